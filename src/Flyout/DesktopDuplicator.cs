@@ -318,7 +318,7 @@ internal sealed class DesktopDuplicator : IDisposable
         nint output1 = IntPtr.Zero;
         try
         {
-            ThrowIfFailed(Marshal.QueryInterface(output, in output1Id, out output1));
+            ThrowIfFailed(Marshal.QueryInterface(output, ref output1Id, out output1));
             ThrowIfFailed(GetVtableMethod<DuplicateOutputDelegate>(output1, 22).Invoke(output1, device, out duplication));
         }
         finally
@@ -377,7 +377,7 @@ internal sealed class DesktopDuplicator : IDisposable
                     nint texture = IntPtr.Zero;
                     try
                     {
-                        ThrowIfFailed(Marshal.QueryInterface(resource, in textureId, out texture));
+                        ThrowIfFailed(Marshal.QueryInterface(resource, ref textureId, out texture));
                         GetVtableMethod<CopySubresourceRegionDelegate>(context, 46).Invoke(context, stagingTexture, 0u, 0u, 0u, 0u, texture, 0u, ref sourceBox);
                         hasFrame = true;
                     }

@@ -160,6 +160,7 @@ namespace App.Flyout
             ThemeManager.BindFormSizing(this, layout);
             // Positioning is posted so it runs after the DPI change has rescaled the form;
             // failures are swallowed, as BeginInvoke can throw if the handle is already gone.
+#if !MONO
             DpiChanged += delegate
             {
                 try
@@ -176,6 +177,7 @@ namespace App.Flyout
                 }
                 catch { }
             };
+#endif
         }
 
         private Control CreateRecentFileRow(FileInfo file)

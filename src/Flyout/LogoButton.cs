@@ -133,9 +133,9 @@ namespace App.Flyout
 
             // The hover level runs from 0 to 1 and raises the logo by up to 3 logical pixels.
             // Example: at level 0.5 and 96 DPI the lift is 1.5 pixels.
-            float lift = _hover.GetLevel() * base.LogicalToDeviceUnits(3);
+            float lift = _hover.GetLevel() * LogicalToDeviceUnits(3);
             // An 8 logical-pixel inset leaves room for the glow and shadow drawn around the logo.
-            float size = (float)Math.Min(base.Width, base.Height) - (float)base.LogicalToDeviceUnits(8);
+            float size = (float)Math.Min(base.Width, base.Height) - (float)LogicalToDeviceUnits(8);
             RectangleF bounds = new RectangleF(((float)base.Width - size) / 2f, ((float)base.Height - size) / 2f - lift, size, size);
 
             // Glow and shadow are skipped at rest so that an idle button draws only the logo.
@@ -144,14 +144,14 @@ namespace App.Flyout
                 // Glow alpha scales up to 36 at full hover. Example: level 0.5 gives alpha 18.
                 using (SolidBrush glowBrush = new SolidBrush(Color.FromArgb((int)(36f * _hover.GetLevel()), ThemeManager.TextColor)))
                 {
-                    graphics.FillEllipse(glowBrush, RectangleF.Inflate(bounds, base.LogicalToDeviceUnits(5), base.LogicalToDeviceUnits(5)));
+                    graphics.FillEllipse(glowBrush, RectangleF.Inflate(bounds, LogicalToDeviceUnits(5), LogicalToDeviceUnits(5)));
                 }
 
                 using (SolidBrush shadowBrush = new SolidBrush(Color.FromArgb((int)(60f * _hover.GetLevel()), 0, 0, 0)))
                 {
                     // The shadow sits under the logo and moves away from it as the logo lifts, at
                     // 40 percent of the lift.
-                    graphics.FillEllipse(shadowBrush, bounds.X + size * 0.15f, (float)bounds.Bottom + lift * 0.4f, size * 0.7f, base.LogicalToDeviceUnits(4));
+                    graphics.FillEllipse(shadowBrush, bounds.X + size * 0.15f, (float)bounds.Bottom + lift * 0.4f, size * 0.7f, LogicalToDeviceUnits(4));
                 }
             }
 

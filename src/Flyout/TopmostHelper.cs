@@ -15,6 +15,6 @@ public static class TopmostHelper
 public static void RaiseTopmost(Form form)
 {
     if (form is not null && form.Visible && !form.IsDisposed)
-        SetWindowPos(form.Handle, new nint(-1), 0, 0, 0, 0, 19);
+        SetWindowPos(form.Handle, new IntPtr(-1), 0, 0, 0, 0, 19);
 }
 }

@@ -97,7 +97,7 @@ internal sealed class ColorEditDialog : Form
 
     private int ToDevice(int logicalValue)
     {
-        return base.LogicalToDeviceUnits(logicalValue);
+        return LogicalToDeviceUnits(logicalValue);
     }
 
     private void OnHexTextChanged(object sender, EventArgs e)

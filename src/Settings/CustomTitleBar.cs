@@ -68,7 +68,9 @@ internal sealed class CustomTitleBar : Control
         targetForm.Activated += OnFormActivated;
         targetForm.Deactivate += OnFormDeactivate;
         targetForm.SizeChanged += OnFormSizeChanged;
+#if !MONO
         targetForm.DpiChanged += OnFormDpiChanged;
+#endif
         targetForm.BackColorChanged += OnFormBackColorChanged;
     }
 

@@ -139,6 +139,7 @@ namespace App.Settings
             thread.Start();
         }
 
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             base.OnDpiChanged(e);
@@ -146,6 +147,7 @@ namespace App.Settings
             // screenBounds.
             base.Bounds = screenBounds;
         }
+#endif
 
         protected override void OnShown(EventArgs e)
         {
@@ -678,7 +680,7 @@ namespace App.Settings
             }
         }
 
-        private float DpiScale => base.DeviceDpi / 96f;
+        private float DpiScale => DeviceDpi / 96f;
 
         private Rectangle GetHintBounds()
         {

@@ -400,6 +400,7 @@ namespace App.Settings
         /// <summary>
         /// Schedules a rebuild after a DPI change.
         /// </summary>
+#if !MONO
         protected override void OnDpiChanged(DpiChangedEventArgs e)
         {
             base.OnDpiChanged(e);
@@ -413,6 +414,7 @@ namespace App.Settings
             }
             catch { }
         }
+#endif
 
         private void BuildNavigation()
         {

@@ -114,7 +114,7 @@ namespace App.Settings {
             var workingArea = Screen.FromPoint(Cursor.Position).WorkingArea;
             this.MinimumSize = new Size(Math.Min(this.LogicalToDeviceUnits(720), workingArea.Width), Math.Min(this.LogicalToDeviceUnits(480), workingArea.Height));
             ThemeManager.HookForm(this);
-            this.Size = base.LogicalToDeviceUnits(new Size(1360, 860));
+            this.Size = LogicalToDeviceUnits(new Size(1360, 860));
             // The restore size is capped at 90% of the working area. For example, at 150% scaling
             // 1360x860 becomes 2040x1290, and on a 1920x1040 working area it is cut to 1728x936.
             this.Size = new Size(Math.Min(this.Width, workingArea.Width * 9 / 10), Math.Min(this.Height, workingArea.Height * 9 / 10));
@@ -182,19 +182,19 @@ namespace App.Settings {
             handler.Owner = this;
             handler.StretchToWidth = true;
             handler.Preview = new RoundedButton { RightToLeft = this.RightToLeft };
-            handler.Padding = base.LogicalToDeviceUnits(14);
+            handler.Padding = LogicalToDeviceUnits(14);
             if (handler.StretchToWidth) {
                 handler.Preview.A(LazyStringTable.jo());
                 handler.Preview.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString143(), LazyStringTable.GetString144());
                 // Width is 260 logical units minus padding on both sides. At 96 DPI that is 260 -
                 // 2 * 14 = 232.
-                this.ApplyScaledStyle(handler.Preview, Color.FromArgb(217, 119, 6), base.LogicalToDeviceUnits(260) - 2 * handler.Padding);
+                this.ApplyScaledStyle(handler.Preview, Color.FromArgb(217, 119, 6), LogicalToDeviceUnits(260) - 2 * handler.Padding);
                 handler.Preview.Click += handler.OpenColorPicker;
                 this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.Qi(), LazyStringTable.QJ()));
             } else {
                 handler.Preview.A(LazyStringTable.Qj());
                 handler.Preview.Font = FontScaling.CreateTrackedFont(9.5f * ThemeManager.SoftScale(), FontStyle.Bold);
-                handler.Preview.Height = base.LogicalToDeviceUnits(42);
+                handler.Preview.Height = LogicalToDeviceUnits(42);
                 handler.Preview.Click += handler.RefreshLayout;
                 this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.QK(), LazyStringTable.Qk()));
                 this.secondaryAction = handler.Preview;
@@ -400,6 +400,7 @@ namespace App.Settings {
         /// Deferred like in OnHandleCreated, and only once a handle exists, because BeginInvoke
         /// needs one.
         /// </summary>
+#if !MONO
         protected override void OnDpiChanged(System.Windows.Forms.DpiChangedEventArgs e) {
             base.OnDpiChanged(e);
             Logger.LogInfo(LazyStringTable.Qt() + e.DeviceDpiOld.ToString() + LazyStringTable.QU() + e.DeviceDpiNew.ToString() + LazyStringTable.Qu());
@@ -410,6 +411,7 @@ namespace App.Settings {
             } catch {
             }
         }
+#endif
 
         /// <summary>
         /// lastDpi is stored before any work, so it is recorded even if rescaling throws. Order:

@@ -164,11 +164,13 @@ namespace App.Settings
             if (Items.Count > 0) Relayout();   // تصميم الشرائح يتم مرة واحدة بعد البناء
         }
 
+#if !MONO
         protected override void OnDpiChangedAfterParent(EventArgs e)
         {
             base.OnDpiChangedAfterParent(e);
             if (Items.Count > 0) Relayout();
         }
+#endif
 
         protected override void OnMouseMove(MouseEventArgs e)
         {

@@ -201,6 +201,7 @@ namespace App.Settings
             // Scaling runs on both Load and Shown, since layout can still change between the two.
             form.Load += delegate { FontScaling.ApplyScaling(form); };
             form.Shown += delegate { FontScaling.ApplyScaling(form); };
+#if !MONO
             form.DpiChanged += delegate
             {
                 try
@@ -216,6 +217,7 @@ namespace App.Settings
                 {
                 }
             };
+#endif
 
             try
             {
@@ -231,6 +233,7 @@ namespace App.Settings
         public static void BindFormSizing(Form form, Control content)
         {
             form.Load += delegate { FitHeight(form, content); };
+#if !MONO
             form.DpiChanged += delegate
             {
                 try
@@ -244,6 +247,7 @@ namespace App.Settings
                 {
                 }
             };
+#endif
         }
 
         private static void FitHeight(Form form, Control content)
