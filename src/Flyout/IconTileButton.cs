@@ -163,7 +163,7 @@ private static bool IsDark
 {
 get
 {
-return ThemeManager.IsDarkMode;
+return ThemeManager.IsDarkMode();
 }
 }
 private static Color Blend(Color from,Color to,float amount)
@@ -233,7 +233,7 @@ iconBackColor=FillColor;
 iconForeColor=Color.White;
 }
 // The default radius is 12; a custom theme radius is raised to at least 6.
-using(GraphicsPath bodyPath=GraphicsHelpers.CreateRoundedRectPath(bounds,Scale(ThemeManager.CustomTheme==null?12:Math.Max(6,ThemeManager.CustomTheme.Radius))))
+using(GraphicsPath bodyPath=GraphicsHelpers.CreateRoundedRectPath(bounds,Scale(ThemeManager.CustomTheme()==null?12:Math.Max(6,ThemeManager.CustomTheme().Radius))))
 {
 using(SolidBrush bodyBrush=new SolidBrush(bodyColor))
 {
@@ -247,7 +247,7 @@ g.DrawPath(borderPen,bodyPath);
 int iconSize=Scale(26);
 int iconTop=Scale(6);
 Rectangle iconRect=new Rectangle((base.Width-iconSize)/2,iconTop,iconSize,iconSize);
-ThemePalette theme=ThemeManager.CustomTheme;
+ThemePalette theme=ThemeManager.CustomTheme();
 if(theme!=null&&Icon!=null)
 {
 using(GraphicsPath iconPath=GraphicsHelpers.CreateRoundedRectPath(iconRect,iconSize*theme.Scale))

@@ -18,13 +18,13 @@ namespace App.Settings {
 
         internal static Color GetCardFill {
             get {
-                return !ThemeManager.IsDarkMode ? ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.85F) : ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.06F);
+                return !ThemeManager.IsDarkMode() ? ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.85F) : ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.06F);
             }
         }
 
         private static Color GetCardStroke {
             get {
-                return ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode ? 0.13F : 0.1F);
+                return ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.13F : 0.1F);
             }
         }
 
@@ -34,12 +34,12 @@ namespace App.Settings {
             // negative, so adding scrollY moves the cards up by the scrolled amount plus
             // scrollOffset2.
             var scrollY = contentPanel2.AutoScrollPosition.Y - scrollOffset2;
-            var rightToLeft = LocalizationHelper.IsRightToLeft;
+            var rightToLeft = LocalizationHelper.IsRightToLeft();
             var textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | (rightToLeft ? TextFormatFlags.RightToLeft | TextFormatFlags.Right : 0);
             //           Card title font
-            using var titleFont = FontScaling.CreateFontForControl(this, 9.5F * ThemeManager.SoftScale, FontStyle.Bold);
-            using var bodyFont = FontScaling.CreateFontForControl(this, 8.25F * ThemeManager.SoftScale, FontStyle.Regular);
-            using var badgeFont = FontScaling.CreateFontForControl(this, 8F * ThemeManager.SoftScale, FontStyle.Bold);
+            using var titleFont = FontScaling.CreateFontForControl(this, 9.5F * ThemeManager.SoftScale(), FontStyle.Bold);
+            using var bodyFont = FontScaling.CreateFontForControl(this, 8.25F * ThemeManager.SoftScale(), FontStyle.Regular);
+            using var badgeFont = FontScaling.CreateFontForControl(this, 8F * ThemeManager.SoftScale(), FontStyle.Bold);
             var padding = LogicalToDeviceUnits(12);
             var headerHeight = LogicalToDeviceUnits(28);
             // Two passes paint the ordinary cards first and the card titled
@@ -64,7 +64,7 @@ namespace App.Settings {
                         continue;
                     }
                     using (var cardPath = GraphicsHelpers.CreateRoundedRectPath(cardBounds, LogicalToDeviceUnits(highlighted ? 10 : 12))) {
-                        using (var cardBrush = new SolidBrush(highlighted ? ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode ? 0.07F : 0.045F) : GetCardFill)) {
+                        using (var cardBrush = new SolidBrush(highlighted ? ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.07F : 0.045F) : GetCardFill)) {
                             graphics.FillPath(cardBrush, cardPath);
                         }
                         using (var cardPen = new Pen(GetCardStroke)) {
@@ -94,7 +94,7 @@ namespace App.Settings {
                     if (isKey) {
                         // A radius of half the height gives fully rounded ends.
                         using var badgePath = GraphicsHelpers.CreateRoundedRectPath(badgeBounds, badgeHeight / 2F);
-                        using var badgeBrush = new SolidBrush(ThemeManager.Blend(GetCardFill, ThemeManager.PrimaryColor, ThemeManager.IsDarkMode ? 0.32F : 0.14F));
+                        using var badgeBrush = new SolidBrush(ThemeManager.Blend(GetCardFill, ThemeManager.PrimaryColor, ThemeManager.IsDarkMode() ? 0.32F : 0.14F));
                         graphics.FillPath(badgeBrush, badgePath);
                         TextRenderer.DrawText(graphics, shortcut, badgeFont, badgeBounds, ThemeManager.TextColor, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
                     } else {
@@ -120,7 +120,7 @@ namespace App.Settings {
             SymbolRenderer.DrawSymbol(graphics, snapshot.Item1, RectangleF.Inflate(iconBounds, -(iconBounds.Width * 0.22F), -(iconBounds.Height * 0.22F)), Color.White, 2.4F);
             var contentBounds = snapshot.Item7;
             contentBounds.Offset(0, scrollY);
-            using (var headingFont = FontScaling.CreateFontForControl(this, 12F * ThemeManager.SoftScale, FontStyle.Bold)) {
+            using (var headingFont = FontScaling.CreateFontForControl(this, 12F * ThemeManager.SoftScale(), FontStyle.Bold)) {
                 // The heading takes 11/20 of the height with integer division, and the body gets
                 // the rest. A height of 40 gives 22 and 18.
                 var headingBounds = new Rectangle(contentBounds.X, contentBounds.Y, contentBounds.Width, (contentBounds.Height * 11) / 20);
@@ -155,7 +155,7 @@ namespace App.Settings {
             }
             // With a custom theme the accent is chosen by the resolved title. Otherwise it is
             // chosen by the raw key.
-            return (title, ThemeManager.CustomTheme != null ? ThemePalette.GetAccentColor(title) : ColorPalette.ColorForName(key));
+            return (title, ThemeManager.CustomTheme() != null ? ThemePalette.GetAccentColor(title) : ColorPalette.ColorForName(key));
         }
 
         /// <summary>

@@ -186,7 +186,7 @@ internal sealed partial class EditorForm : Form
             button.BackColor = Color.Transparent;
             button.SetBackgroundColor(Color.Transparent);
             button.SetHoverColor(Color.Empty);
-            button.SetBorderColor(ThemeManager.IsDarkMode ? ThemeManager.Blend(GetCardFill(), ThemeManager.PrimaryColor, 0.45f) : ThemeManager.Blend(GetCardFill(), ThemeManager.PrimaryColor, 0.18f));
+            button.SetBorderColor(ThemeManager.IsDarkMode() ? ThemeManager.Blend(GetCardFill(), ThemeManager.PrimaryColor, 0.45f) : ThemeManager.Blend(GetCardFill(), ThemeManager.PrimaryColor, 0.18f));
             button.SetCheckedColor(ThemeManager.Blend(GetCardFill(), ThemeManager.TextColor, 0.1f));
             button.Font = FontScaling.CreateTrackedFont(9f * ThemeManager.SoftScale(), handler.Item.Item2 ? FontStyle.Bold : FontStyle.Regular);
             button.Click += handler.RunItemAction;

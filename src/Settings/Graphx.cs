@@ -73,7 +73,7 @@ namespace App.Settings {
             return Color.FromArgb(59, 130, 246);
         }
     }
-    abstract class Shape {
+    abstract class Shape : IDrawable {
         /// <summary>
         /// This default matches ColorPalette.Red.
         /// </summary>
@@ -117,6 +117,10 @@ namespace App.Settings {
             return y;
         }
         protected abstract Shape Clone();
+        int IDrawable.Id { get => Ordinal; set => Ordinal = value; }
+        string IDrawable.Tool => Kind;
+        // Page snapshots keep each item's number, so the copy is a Duplicate.
+        IDrawable IDrawable.Clone() => Duplicate();
         public virtual string Name => Kind;
         public virtual string Description => NumberFormatting.ResolveLocalizedText(Name) + LazyStringTable.GetString77() + NumberFormatting.ToLocalizedDigits(Ordinal);
         public virtual bool HitTest(PointF aa, float ab) {

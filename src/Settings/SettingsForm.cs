@@ -1015,12 +1015,12 @@ namespace App.Settings
             // The grid column count fits as many 84-unit tiles with 8-unit gaps as the width
             // allows, at least one. Example: width 600 gives (600 + 8) / 92 = 6 columns.
             int columns = Math.Max(1, (ContentWidth + gap) / (size + gap));
-            var buttons = new List<IconButton>();
+            var buttons = new List<App.Access.IconButton>();
             string[] names = Recorder.CursorNames;
             for (int index = 0; index < names.Length; index++)
             {
                 string name = names[index];
-                var button = new IconButton(name);
+                var button = new App.Access.IconButton(name);
                 // name is captured per iteration, so each click stores its own cursor name. The
                 // selection state lives only in this local list.
                 button.SetActive(name == _cursorStyle);

@@ -34,12 +34,18 @@ namespace App.Settings
         public static Color OnPrimaryColor;
         public static Color OnSurfaceColor;
 
-        public static bool IsDarkMode { get; private set; } = true;
+        private static bool isDarkMode = true;
+
+        public static bool IsDarkMode() => isDarkMode;
 
         // The custom theme chosen by name. Null for the built-in palette.
-        public static ThemePalette CustomTheme { get; private set; }
+        private static ThemePalette customTheme;
 
-        public static float ScaleFactor { get; private set; } = 0.85f;
+        public static ThemePalette CustomTheme() => customTheme;
+
+        private static float scaleFactor = 0.85f;
+
+        public static float ScaleFactor() => scaleFactor;
 
         // The selectable scale values, in picker order.
         public static readonly float[] ScaleSteps = new float[] { 0.85f, 1.0f, 1.2f, 1.4f, };
@@ -56,10 +62,10 @@ namespace App.Settings
             initializing = false;
         }
 
-        public static float SoftScale
+        public static float SoftScale()
         {
             // Halves the distance from 1.0: ScaleFactor 1.4 gives 1.2 and 0.85 gives 0.925.
-            get { return 1.0f + ((ScaleFactor - 1.0f) * 0.5f); }
+            return 1.0f + ((scaleFactor - 1.0f) * 0.5f);
         }
 
         public static void ApplyMode(bool dark)
@@ -70,10 +76,10 @@ namespace App.Settings
         public static void ApplyPalette(string mode, string themeName, string surfaceHex, int scaleIndex, string headerHex = "")
         {
             // An out-of-range index is clamped to the nearest step instead of throwing.
-            ScaleFactor = ScaleSteps[Math.Clamp(scaleIndex, 0, ScaleSteps.Length - 1)];
+            scaleFactor = ScaleSteps[Math.Clamp(scaleIndex, 0, ScaleSteps.Length - 1)];
             bool dark = mode != LazyStringTable.JN();
-            CustomTheme = themeName == null || themeName == LazyStringTable.QE() ? null : ThemePalette.FindTheme(themeName)?.GetVariant(dark);
-            IsDarkMode = dark;
+            customTheme = themeName == null || themeName == LazyStringTable.QE() ? null : ThemePalette.FindTheme(themeName)?.GetVariant(dark);
+            isDarkMode = dark;
 
             if (dark)
             {
@@ -123,20 +129,20 @@ namespace App.Settings
             }
 
             // A custom theme drives the surfaces, text and accent; the remaining tones are blended from its background.
-            if (CustomTheme != null)
+            if (customTheme != null)
             {
                 // Surface and alt surface both take the theme background, so the two are identical
                 // under a custom theme.
-                SurfaceColor = SurfaceAltColor = CustomTheme.Background;
-                BorderColor = CustomTheme.Border;
-                HeaderColor = CustomTheme.Surface;
-                TextColor = CustomTheme.Text;
-                MutedTextColor = CustomTheme.TextMuted;
-                PrimaryColor = CustomTheme.Accent;
-                ControlBackground = Blend(CustomTheme.Background, dark ? Color.Black : Color.White, 0.12f);
-                HoverColor = Blend(CustomTheme.Background, dark ? Color.White : Color.Black, dark ? 0.08f : 0.05f);
-                PressedColor = Blend(CustomTheme.Background, dark ? Color.White : Color.Black, dark ? 0.15f : 0.1f);
-                PrimarySubtleColor = Blend(CustomTheme.Background, CustomTheme.Accent, dark ? 0.35f : 0.2f);
+                SurfaceColor = SurfaceAltColor = customTheme.Background;
+                BorderColor = customTheme.Border;
+                HeaderColor = customTheme.Surface;
+                TextColor = customTheme.Text;
+                MutedTextColor = customTheme.TextMuted;
+                PrimaryColor = customTheme.Accent;
+                ControlBackground = Blend(customTheme.Background, dark ? Color.Black : Color.White, 0.12f);
+                HoverColor = Blend(customTheme.Background, dark ? Color.White : Color.Black, dark ? 0.08f : 0.05f);
+                PressedColor = Blend(customTheme.Background, dark ? Color.White : Color.Black, dark ? 0.15f : 0.1f);
+                PrimarySubtleColor = Blend(customTheme.Background, customTheme.Accent, dark ? 0.35f : 0.2f);
             }
 
             // A custom surface colour is pulled toward the mode's tone (at most 12 steps) until its
@@ -158,7 +164,7 @@ namespace App.Settings
                 PressedColor = Blend(surface, surfaceDark ? Color.White : Color.Black, surfaceDark ? 0.16f : 0.1f);
                 // A custom theme's text colours stay only when the surface still agrees with the
                 // mode; otherwise fixed light or dark text keeps contrast on the new surface.
-                if (surfaceDark != dark || CustomTheme == null)
+                if (surfaceDark != dark || customTheme == null)
                 {
                     TextColor = surfaceDark ? Color.FromArgb(240, 243, 248) : Color.FromArgb(15, 23, 42);
                     MutedTextColor = surfaceDark ? Blend(surface, Color.White, 0.7f) : Blend(surface, Color.Black, 0.55f);
@@ -166,7 +172,7 @@ namespace App.Settings
                 PrimarySubtleColor = Blend(surface, PrimaryColor, surfaceDark ? 0.35f : 0.2f);
                 // The mode reported afterwards follows the adjusted surface, not the requested
                 // mode, because the loop may stop before the brightness crosses over.
-                IsDarkMode = surfaceDark;
+                isDarkMode = surfaceDark;
             }
             if (TryParseHexColor(headerHex, out Color header))
             {
@@ -221,7 +227,7 @@ namespace App.Settings
 
             try
             {
-                p.A(form);
+                CustomTitleBar.Attach(form);
             }
             catch (Exception ex)
             {
@@ -283,7 +289,7 @@ namespace App.Settings
                 {
                     return;
                 }
-                int useDark = IsDarkMode ? 1 : 0;
+                int useDark = isDarkMode ? 1 : 0;
                 // Attribute 20 is tried first and 19 only when it fails, so the dark title bar is
                 // also set where only the older attribute number is accepted.
                 if (DwmSetWindowAttribute(form.Handle, 20, ref useDark, sizeof(int)) != 0)
