@@ -894,7 +894,7 @@ internal sealed partial class EditorForm : Form
 		internal void PaintSwatches(object sender, PaintEventArgs e)
 		{
 			// The draw delegate is created once and reused on each paint.
-			this.Owner.thumbnailCache.A(this.SwatchPanel, e.Graphics, this.Owner.BuildStateKey(this.SwatchPanel), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawSwatches)));
+			this.Owner.thumbnailCache.Draw(this.SwatchPanel, e.Graphics, this.Owner.BuildStateKey(this.SwatchPanel), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawSwatches)));
 		}
 
 		

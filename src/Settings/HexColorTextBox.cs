@@ -13,6 +13,8 @@ internal sealed class HexColorTextBox : TextBox
 
     public event Action<Color> ColorChanged;
 
+    public void AddColorChanged(Action<Color> handler) => ColorChanged += handler;
+
     public HexColorTextBox(Color color) { committedColor = color; Text = HexColor.ToHexString(color); CharacterCasing = CharacterCasing.Upper; MaxLength = 7; BorderStyle = BorderStyle.FixedSingle; BackColor = ThemeManager.HoverColor; ForeColor = ThemeManager.TextColor; Font = FontScaling.CreateTrackedFont(10f, FontStyle.Regular); RightToLeft = RightToLeft.No; TextAlign = HorizontalAlignment.Center; AccessibleName = LocalizationHelper.SelectByDirection(LazyStringTable.ei(), LazyStringTable.eJ()); }
 
     /// <summary>

@@ -27,7 +27,7 @@ internal sealed class NumericSpinner : Panel
 
     public int Minimum => minimum;
     public int Maximum => maximum;
-    public int Value => currentValue;
+    public int Value() => currentValue;
 
     // fire once when a change of the value begins / once when it ends.
     public event Action ChangeBegan;
@@ -41,7 +41,7 @@ internal sealed class NumericSpinner : Panel
 
     public NumericSpinner(int minimum, int maximum, int value, string suffix = "")
     {
-        this.minimum = minimum; this.maximum = Math.Max(minimum, maximum); currentValue = Math.Clamp(value, Minimum, Maximum); this.suffix = suffix; BackColor = ThemeManager.SurfaceAltColor; RightToLeft = RightToLeft.No;
+        this.minimum = minimum; this.maximum = Math.Max(minimum, maximum); currentValue = Math.Clamp(value, Minimum, Maximum); this.suffix = suffix; BackColor = ThemeManager.SurfaceAltColor;
 
         valueBox = new TextBox { BorderStyle = BorderStyle.FixedSingle, BackColor = ThemeManager.HoverColor, ForeColor = ThemeManager.TextColor, Font = FontScaling.CreateTrackedFont(11f, FontStyle.Regular), TextAlign = HorizontalAlignment.Center, RightToLeft = RightToLeft.No, MaxLength = 7 };
 
@@ -62,11 +62,19 @@ internal sealed class NumericSpinner : Panel
         repeatTimer.Tick += OnRepeatTick;
 
         RefreshText();
+        // Set once the parts exist: Mono lays the panel out as soon as its direction is set.
+        RightToLeft = RightToLeft.No;
     }
 
     public void ApplyAccessibleName(string name) { AccessibleName = name; valueBox.AccessibleName = name; }
 
-    public TextBox ValueBox => valueBox;
+    public TextBox ValueBox() => valueBox;
+
+    public void AddChangeBegan(Action handler) => ChangeBegan += handler;
+
+    public void AddValueChanged(Action<int> handler) => ValueChanged += handler;
+
+    public void AddChangeEnded(Action handler) => ChangeEnded += handler;
 
     protected override void OnLayout(LayoutEventArgs e)
     {

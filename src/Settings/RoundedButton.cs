@@ -60,6 +60,14 @@ internal sealed class RoundedButton : Control
 
 	private HoverFadeAnimator animator;
 
+	private bool mutable;
+
+	private float cornerRadius = 9f;
+
+	private Color gradientColor = Color.Empty;
+
+	private Color hoverBorderColor = Color.Empty;
+
 	public string Glyph()
 	{
 		return glyph;
@@ -240,6 +248,76 @@ internal sealed class RoundedButton : Control
 		fontSize = value;
 	}
 
+	// The names the forms use for the properties above.
+	public void A(string value) => SetGlyph(value);
+
+	public void SetFillColor(Color value) => SetNormalBackColor(value);
+
+	public void SetBaseColor(Color value) => SetNormalBackColor(value);
+
+	public void SetBackgroundColor(Color value) => SetNormalBackColor(value);
+
+	public void SetContentColor(Color value) => SetNormalBackColor(value);
+
+	public void A(Color value) => SetNormalBackColor(value);
+
+	public void C(Color value) => SetNormalBackColor(value);
+
+	public Color C() => NormalBackColor();
+
+	public void SetHoverColor(Color value) => SetHoverBackColor(value);
+
+	public void a(Color value) => SetHoverBackColor(value);
+
+	public void SetCheckedColor(Color value) => SetSelectedBackColor(value);
+
+	public void b(Color value) => SetTextColor(value);
+
+	// The glyph is drawn in the text colour.
+	public void SetGlyphColor(Color value) => SetTextColor(value);
+
+	public Color GlyphColor() => TextColor();
+
+	public void c(Color value) => SetBorderColor(value);
+
+	public void SetAccentColor(Color value) => SetIconColor(value);
+
+	public void SetIconTint(Color value) => SetIconColor(value);
+
+	// An emphasized button shows its icon highlighted, as a checked one does.
+	public void SetEmphasis(bool value) => SetChecked(value);
+
+	public void SetEmphasized(bool value) => SetChecked(value);
+
+	public void SetIconOnly(bool value) => SetVertical(value);
+
+	public void SetShortcutText(string value) => SetBadgeText(value);
+
+	public void SetHintText(string value) => AccessibleDescription = value;
+
+	// Whether the user may pick this button's tool; only those count as results.
+	public bool b() => mutable;
+
+	public void SetMutable(bool value)
+	{
+		mutable = value;
+	}
+
+	public void SetCornerRadius(float value)
+	{
+		cornerRadius = value;
+	}
+
+	public void SetGradientColor(Color value)
+	{
+		gradientColor = value;
+	}
+
+	public void SetHoverBorderColor(Color value)
+	{
+		hoverBorderColor = value;
+	}
+
 	public float GetDpiScale()
 	{
 		// Combines the system DPI ratio with the theme scale and this button's own UI scale. At
@@ -358,7 +436,7 @@ internal sealed class RoundedButton : Control
 		TextRenderer.DrawText(graphics, this.TagText(), font, new Point(x, inset), this.IsSelected() ? ThemeManager.TextColor : ThemeManager.MutedTextColor, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
 	}
 
-	private bool IsHighlighted()
+	public bool IsHighlighted()
 	{
 		if (!this.IsChecked())
 		{
@@ -428,14 +506,15 @@ internal sealed class RoundedButton : Control
 			backColor = ControlPaint.Dark(backColor, 0.05f);
 		}
 		// The half-pixel offset keeps the 1 px stroke on whole pixels.
-		using (GraphicsPath frame = GraphicsHelpers.CreateRoundedRectPath(new RectangleF(0.5f, 0.5f, base.Width - 1.5f, base.Height - 1.5f), LogicalToDeviceUnits(9)))
+		using (GraphicsPath frame = GraphicsHelpers.CreateRoundedRectPath(new RectangleF(0.5f, 0.5f, base.Width - 1.5f, base.Height - 1.5f), LogicalToDeviceUnits((int)cornerRadius)))
 		{
 			if (backColor.A > 0)
 			{
-				using SolidBrush brush = new SolidBrush(backColor);
+				// A gradient colour blends the fill into it from top to bottom.
+				using Brush brush = gradientColor.IsEmpty ? new SolidBrush(backColor) : new LinearGradientBrush(ClientRectangle, backColor, gradientColor, 90f);
 				state.Canvas.FillPath(brush, frame);
 			}
-			outlineColor = (this.IsSelected() ? ThemeManager.PrimaryColor : this.BorderColor());
+			outlineColor = (this.IsSelected() ? ThemeManager.PrimaryColor : (hovered && !hoverBorderColor.IsEmpty ? hoverBorderColor : this.BorderColor()));
 			// An empty or fully transparent border colour draws no outline.
 			if (outlineColor != Color.Empty && outlineColor.A > 0)
 			{

@@ -851,7 +851,7 @@ namespace App.Settings
             // The spinner docks to the reading-start side of its row panel.
             spinner.Dock = IsRtl ? DockStyle.Right : DockStyle.Left;
             // The change callback is wired before the row is laid out.
-            spinner.AddChangeBegan(onChange);
+            spinner.AddValueChanged(onChange);
             _spinnerTips.SetToolTip(spinner.ValueBox(), min.ToString() + GetString1095() + max.ToString() + suffix);
             row.Controls.Add(spinner);
             AddRow(label, null, row, false);
