@@ -52,10 +52,10 @@ namespace App.Flyout
         public string ProfileName { get { return settings.F(); } }
         public AnnotationOverlay CaptureSurface { get { return captureSurface; } private set { captureSurface = value; } }
         public string OutputPath { get { return outputPath; } private set { outputPath = value; } }
-        public string TempFolder { get { return tempFolder; } private set { tempFolder = value; } }
+        public string TempFolder() { return tempFolder; }
         public Rectangle CaptureRect { get { return captureRect; } private set { captureRect = value; } }
         public bool IsInBackground { get { return isInBackground; } private set { isInBackground = value; } }
-        public bool IsSessionActive { get { return recorder != null; } }
+        public bool IsSessionActive() { return recorder != null; }
         public bool IsPaused { get { return isPaused; } private set { isPaused = value; } }
         public bool IsSessionPaused { get { return recorder != null && recorder.IsPaused; } }
         public bool HasWebcam { get { return webcam != null; } }
@@ -70,6 +70,7 @@ namespace App.Flyout
 
         /// <summary>Fired whenever the recording state changes (used by tray status/menu refresh)</summary>
         public event EventHandler StateChanged;
+        public void AddStateChanged(EventHandler handler) { StateChanged += handler; }
 
         /// <summary>Fired when a recording finishes, with the output file path</summary>
         public event Action<string> FileSaved;
@@ -174,10 +175,10 @@ namespace App.Flyout
             // The key hook mode is chosen from the profile name and the message thread restarted
             // before the overlay is built, since the overlay takes the hook.
             keyHook.SetMode(settings.F() == LazyStringTable.Ev() ? 1 : 0);
-            if (!keyHook.TryRestartMessageThread()) ReportWarning(LocalizationHelper.SelectByDirection(LazyStringTable.FC() + keyHook.RetryCount + LazyStringTable.Fc(), LazyStringTable.FD() + keyHook.RetryCount + LazyStringTable.Fd()));
+            if (!keyHook.TryRestartMessageThread()) ReportWarning(LocalizationHelper.SelectByDirection(LazyStringTable.FC() + keyHook.RetryCount() + LazyStringTable.Fc(), LazyStringTable.FD() + keyHook.RetryCount() + LazyStringTable.Fd()));
             CaptureSurface = new AnnotationOverlay(settings, area, keyHook, GetToolbarForm);
-            CaptureSurface.Changed += OnAnnotationChanged;
-            CaptureSurface.DrawingStateChanged += OnDrawingStateChanged;
+            CaptureSurface.AddChanged(OnAnnotationChanged);
+            CaptureSurface.AddDrawingStateChanged(OnDrawingStateChanged);
             keyHook.SetEnabled(true);
         }
         /// <summary>Close the annotation overlay</summary>
@@ -251,7 +252,7 @@ namespace App.Flyout
         }
 
         /// <summary>Formats an elapsed time as hours, minutes and seconds</summary>
-        private static string FormatElapsed(TimeSpan elapsed)
+        internal static string FormatElapsed(TimeSpan elapsed)
         {
             // Hours come from TotalHours so sessions past a day keep counting, e.g. 26h 5m 3s
             // shows 26 hours, not 2.
@@ -265,7 +266,7 @@ namespace App.Flyout
             // cannot open another progress window.
             if (recorder == null || IsPaused || IsStopping || toolbar == null || toolbar.IsDisposed) return;
 
-            if (CaptureSurface?.IsActive ?? false)
+            if (CaptureSurface?.IsActive() ?? false)
                 CaptureSurface.Deactivate();
             IsStopping = true;
             toolbar.HideOverlay();
@@ -535,7 +536,7 @@ namespace App.Flyout
             else
             {
                 DeleteRecoveryMarker();
-                TempFolder = OutputPath;
+                tempFolder = OutputPath;
 
                 var message = LocalizationHelper.SelectByDirection(LazyStringTable.FV(), LazyStringTable.GetString210()) + OutputPath;
 
@@ -654,7 +655,7 @@ namespace App.Flyout
             }
             else
             {
-                TempFolder = job.B();
+                tempFolder = job.B();
                 Logger.LogInfo(LazyStringTable.fD());
                 notify(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.fd(), LazyStringTable.fE()) + job.B(), ToolTipIcon.Info);
             }
@@ -687,7 +688,7 @@ namespace App.Flyout
         {
             if (IsStopping)
             {
-                if (CaptureSurface?.IsActive ?? false)
+                if (CaptureSurface?.IsActive() ?? false)
                     FinishStopping();
             }
             toolbar?.UpdateLayout();
