@@ -167,7 +167,7 @@ namespace App.Settings
 				{
 					return;
 				}
-				if (this.Recorder.IsStopping())
+				if (this.Recorder.IsStopping)
 				{
 					this.Recorder.FinishStopping();
 					return;
@@ -430,7 +430,7 @@ namespace App.Settings
 			else if (key == LazyStringTable.GetString292())
 			{
 				// Only available while a recording is active and not in the background.
-				if (this.Recorder.IsSessionActive() && !this.Recorder.IsInBackground())
+				if (this.Recorder.IsSessionActive() && !this.Recorder.IsInBackground)
 				{
 					this.SafeInvoke(new Action(this.Recorder.CreateEventRelay));
 				}
@@ -1167,7 +1167,7 @@ namespace App.Settings
 			{
 				bool active = this.Recorder.IsSessionActive();
 				recordItem.Enabled = (recordAreaItem.Enabled = (folderMenu.Enabled = !active));
-				stopItem.Enabled = (active && !this.Recorder.IsPaused());
+				stopItem.Enabled = (active && !this.Recorder.IsPaused);
 				openSavedItem.Enabled = (this.Capture.GetSavedPath() != null);
 				openTempItem.Enabled = (this.Recorder.TempFolder() != null);
 				modeItem.Checked = this.Settings.GetFallbackEnabled();
@@ -1195,7 +1195,7 @@ namespace App.Settings
 			// Order matters: IsPaused is checked before IsSessionPaused and IsSessionActive, so a
 			// stopping or paused state wins over the plain active label; null means no recording
 			// status is shown.
-			string text = this.Recorder.IsPaused() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1373(), LazyStringTable.GetString1374()) : (this.Recorder.IsSessionPaused() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1371(), LazyStringTable.GetString1372()) : (this.Recorder.IsSessionActive() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1369(), LazyStringTable.GetString1370()) : null));
+			string text = this.Recorder.IsPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1373(), LazyStringTable.GetString1374()) : (this.Recorder.IsSessionPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1371(), LazyStringTable.GetString1372()) : (this.Recorder.IsSessionActive() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1369(), LazyStringTable.GetString1370()) : null));
 			string text2 = (text == null) ? LazyStringTable.GetString134() : (LazyStringTable.GetString1336() + text);
 			// NotifyIcon.Text throws when longer than 63 characters, so the tooltip is cut to that
 			// length rather than letting a long translated status fail.
@@ -1395,7 +1395,7 @@ namespace App.Settings
 		/// </summary>
 		private void HandleSuspend()
 		{
-			if (!this.Recorder.IsSessionActive() || this.Recorder.IsPaused() || this.Recorder.IsSessionPaused())
+			if (!this.Recorder.IsSessionActive() || this.Recorder.IsPaused || this.Recorder.IsSessionPaused)
 			{
 				return;
 			}
@@ -1411,7 +1411,7 @@ namespace App.Settings
 				return;
 			}
 			this.pausedBySuspend = false;
-			if (this.Recorder.IsSessionActive() && this.Recorder.IsSessionPaused())
+			if (this.Recorder.IsSessionActive() && this.Recorder.IsSessionPaused)
 			{
 				this.ShowBalloon(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1377(), LazyStringTable.GetString1378()), ToolTipIcon.Info);
 			}
