@@ -851,7 +851,7 @@ namespace App.Settings
             // The spinner docks to the reading-start side of its row panel.
             spinner.Dock = IsRtl ? DockStyle.Right : DockStyle.Left;
             // The change callback is wired before the row is laid out.
-            spinner.AddChangeBegan(onChange);
+            spinner.AddValueChanged(onChange);
             _spinnerTips.SetToolTip(spinner.ValueBox(), min.ToString() + GetString1095() + max.ToString() + suffix);
             row.Controls.Add(spinner);
             AddRow(label, null, row, false);
@@ -1015,12 +1015,12 @@ namespace App.Settings
             // The grid column count fits as many 84-unit tiles with 8-unit gaps as the width
             // allows, at least one. Example: width 600 gives (600 + 8) / 92 = 6 columns.
             int columns = Math.Max(1, (ContentWidth + gap) / (size + gap));
-            var buttons = new List<IconButton>();
+            var buttons = new List<App.Access.IconButton>();
             string[] names = Recorder.CursorNames;
             for (int index = 0; index < names.Length; index++)
             {
                 string name = names[index];
-                var button = new IconButton(name);
+                var button = new App.Access.IconButton(name);
                 // name is captured per iteration, so each click stores its own cursor name. The
                 // selection state lives only in this local list.
                 button.SetActive(name == _cursorStyle);
