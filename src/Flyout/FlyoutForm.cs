@@ -115,7 +115,7 @@ namespace App.Flyout
             var creditLink = new LinkLabel { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString368(), LazyStringTable.GetString369()), AutoSize = true, LinkColor = MutedTextColor, ActiveLinkColor = PrimaryColor, LinkBehavior = LinkBehavior.HoverUnderline, Margin = Padding.Empty };
             creditLink.LinkClicked += delegate
             {
-                app.GetLibrary().ActivateCurrent();
+                app.GetSettings().ResetSeen();
                 CloseAndRefresh();
             };
             creditRow.Controls.Add(creditLink, 1, 0);
@@ -146,7 +146,7 @@ namespace App.Flyout
             footer.Controls.Add(CreateFooterButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), () =>
             {
                 Close();
-                app.ShowEditor(null, null);
+                app.ShowSettings(null, null);
             }));
             layout.Controls.Add(footer, 0, row);
             layout.SetColumnSpan(footer, 2);
@@ -227,7 +227,7 @@ namespace App.Flyout
             rowPanel.Controls.Add(revealButton, 1, 0);
             Button pinButton = CreateIconButton(LazyStringTable.GetString381(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString382(), LazyStringTable.GetString383()), MutedTextColor, delegate
             {
-                app.GetLibrary().PinFile(path);
+                app.GetSettings().MarkSeen(path);
                 CloseAndRefresh();
             });
             rowPanel.Controls.Add(pinButton, 2, 0);
@@ -308,7 +308,7 @@ namespace App.Flyout
             contextMenuStrip.Items.Add(new ToolStripSeparator());
             contextMenuStrip.Items.Add(LocalizationHelper.SelectByDirection(LazyStringTable.GetString382(), LazyStringTable.GetString383()), null, delegate
             {
-                app.GetLibrary().PinFile(path);
+                app.GetSettings().MarkSeen(path);
                 CloseAndRefresh();
             });
             contextMenuStrip.Items.Add(LocalizationHelper.SelectByDirection(LazyStringTable.GetString392(), LazyStringTable.GetString393()), null, delegate
@@ -377,7 +377,7 @@ namespace App.Flyout
             {
                 // A file must be listed by the library for its exact path and write time; names
                 // containing the excluded marker are left out.
-                return !file.Name.Contains(LazyStringTable.GetString208(), StringComparison.OrdinalIgnoreCase) && context.GetLibrary().IsListed(file.FullName, file.LastWriteTimeUtc);
+                return !file.Name.Contains(LazyStringTable.GetString208(), StringComparison.OrdinalIgnoreCase) && context.GetSettings().IsUnseen(file.FullName, file.LastWriteTimeUtc);
             }
 
             void ScanFolder(string folder, string pattern)
@@ -398,8 +398,8 @@ namespace App.Flyout
                 }
             }
 
-            ScanFolder(context.GetLibrary().GetFirstFolder(), LazyStringTable.GetString399());
-            ScanFolder(context.GetLibrary().GetSecondFolder(), LazyStringTable.GetString400());
+            ScanFolder(context.GetSettings().GetScreenshotFolder(), LazyStringTable.GetString399());
+            ScanFolder(context.GetSettings().GetVideoFolder(), LazyStringTable.GetString400());
             return results.OrderByDescending(f => f.LastWriteTimeUtc);
         }
 
@@ -434,16 +434,16 @@ namespace App.Flyout
             return tableLayoutPanel;
         }
 
-        private EditorForm CreateTile(string title, string description, string shortcut, Color accent, Action action, bool highlighted = false)
+        private IconTileButton CreateTile(string title, string description, string shortcut, Color accent, Action action, bool highlighted = false)
         {
-            EditorForm tile = new EditorForm();
-            tile.SetTitle(title);
-            tile.SetDescription(description);
+            IconTileButton tile = new IconTileButton();
+            tile.GlyphText = title;
+            tile.Title = description;
             // A null shortcut becomes an empty string before the replacements, so a tile without a
             // shortcut still renders.
-            tile.SetShortcut((shortcut ?? LazyStringTable.GetString0()).Replace(LazyStringTable.GetString401(), LazyStringTable.GetString402()).Replace(LazyStringTable.GetString316(), LazyStringTable.GetString307()));
-            tile.SetAccent(accent);
-            tile.SetHighlighted(highlighted);
+            tile.Caption = ((shortcut ?? LazyStringTable.GetString0()).Replace(LazyStringTable.GetString401(), LazyStringTable.GetString402()).Replace(LazyStringTable.GetString316(), LazyStringTable.GetString307()));
+            tile.AccentColor = accent;
+            tile.IsFilled = highlighted;
             tile.Dock = DockStyle.Top;
             tile.Height = LogicalToDeviceUnits(72);
             tile.Margin = new Padding(3);
@@ -451,7 +451,7 @@ namespace App.Flyout
             tile.RightToLeft = RightToLeft;
             // The icon is chosen by comparing the title against known tile titles; any other title
             // gets no icon.
-            tile.SetIcon(title == LazyStringTable.GetString351() ? LazyStringTable.GetString405() : ((title == LazyStringTable.GetString354()) ? LazyStringTable.GetString277() : ((title == LazyStringTable.GetString356()) ? LazyStringTable.GetString303() : ((title == LazyStringTable.GetString358()) ? LazyStringTable.GetString406() : ((title == LazyStringTable.GetString403()) ? LazyStringTable.GetString248() : ((!(title == LazyStringTable.GetString404())) ? null : LazyStringTable.GetString263()))))));
+            tile.Icon = (title == LazyStringTable.GetString351() ? LazyStringTable.GetString405() : ((title == LazyStringTable.GetString354()) ? LazyStringTable.GetString277() : ((title == LazyStringTable.GetString356()) ? LazyStringTable.GetString303() : ((title == LazyStringTable.GetString358()) ? LazyStringTable.GetString406() : ((title == LazyStringTable.GetString403()) ? LazyStringTable.GetString248() : ((!(title == LazyStringTable.GetString404())) ? null : LazyStringTable.GetString263()))))));
             tile.Click += delegate
             {
                 // The popup closes first and the action is deferred, so the action runs after the

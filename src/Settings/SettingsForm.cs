@@ -2026,7 +2026,7 @@ namespace App.Settings
         /// Nav order follows this array. The colour supplies each page's header accent, and keys
         /// hidden through SecondaryKeys are left out.
         /// </summary>
-        private static readonly (string Key, string Icon, Color Color)[] Categories =
+        internal static readonly (string Key, string Icon, Color Color)[] Categories =
         {
             (GetString980(), GetString1276(), Color.FromArgb(168, 85, 247)),
             (GetString981(), GetString351(), Color.FromArgb(59, 130, 246)),

@@ -1370,6 +1370,61 @@ namespace App.Settings
 			this.ExitApplication();
 		}
 
+		// The names the windows call the members above by.
+		public AppSettings GetSettings() => this.Settings;
+
+		public Icon GetAppIcon() => this.AppIcon;
+
+		public Icon c() => this.AppIcon;
+
+		public ContextMenuStrip GetTrayMenu() => this.TrayMenu;
+
+		public HotkeyManager GetHotkeys() => this.hotkeyManager;
+
+		public string GetHotkeyBackend() => this.HookStatusText;
+
+		public string GetHotkeyText(string action) => this.GetHotkeyDisplay(action);
+
+		public string GetShortcutText(string action) => this.GetHotkeyDisplay(action);
+
+		public bool IsHotkeyAvailable(string key) => this.TryRegisterKey(key);
+
+		public string SuggestAlternativeHotkey(string key, IEnumerable<string> usedKeys) => this.FindAvailableAlias(key, usedKeys);
+
+		public void SetHotkeysPaused(bool paused) => this.SetHotkeysSuspended(paused);
+
+		public void OpenSettings(string category, Point location) => this.ShowSettings(category, location);
+
+		public void HandleCommand(string category, object location) => this.ShowSettings(category, (Point?)location);
+
+		public void OpenPage(int index) => this.ShowSettings(SettingsForm.Categories[index].Key, null);
+
+		public void Reload() => this.CaptureFullScreen();
+
+		public void Sync() => this.CaptureArea();
+
+		public void Apply() => this.CaptureWindow();
+
+		public void SetAutoStart(bool atCursorScreen) => this.StartRegionCapture(atCursorScreen);
+
+		public void A(Level level) => this.CaptureDelayed(level);
+
+		public void A(Control anchor) => this.ShowMenuAt(anchor);
+
+		public void RefreshRecent() => this.ShowFlyout();
+
+		public void Quit() => this.Exit();
+
+		public void N() => this.Exit();
+
+		public static void A(Exception exception) => TrayApplicationContext.ReportError(exception);
+
+		public static void A(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
+
+		public static void OpenFile(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
+
+		public static void OpenLink(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
+
 		/// <summary>
 		/// Stops any active recording, saves the editor session, then waits for pending capture
 		/// tasks so nothing is lost as the session ends.
