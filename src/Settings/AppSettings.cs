@@ -14,7 +14,7 @@ namespace App.Settings;
 /// <summary>
 /// Application settings persisted to a JSON file, with validation and factory defaults.
 /// </summary>
-internal sealed class AppSettings
+internal sealed partial class AppSettings
 {
     /// <summary>
     /// Default counter values, keyed by setting name.
@@ -713,12 +713,14 @@ internal sealed class AppSettings
         bns[LazyStringTable.GetString945()] = Hue;
         bns[LazyStringTable.GetString946()] = Saturation;
         bns[LazyStringTable.GetString947()] = Lightness;
+        bns[LazyStringTable.GetString948()] = Loop;
         bns[LazyStringTable.GetString949()] = Region;
         bns[LazyStringTable.GetString950()] = Sync;
         bns[LazyStringTable.GetString951()] = PrimaryTone;
         bns[LazyStringTable.GetString953()] = SecondaryTone;
         bns[LazyStringTable.GetString954()] = Accent;
         bns[LazyStringTable.GetString956()] = Repeat;
+        bns[LazyStringTable.GetString957()] = Fallback;
         bns[LazyStringTable.GetString958()] = Shuffle;
         JsonArray aj2 = [];
         // At most 200 keys are written. Any more are dropped from the file.
@@ -729,6 +731,9 @@ internal sealed class AppSettings
         bns[LazyStringTable.GetString959()] = aj2;
         // The MinValue sentinel is not formatted as a date.
         bns[LazyStringTable.GetString960()] = LastSeen == DateTime.MinValue ? LazyStringTable.GetString0() : LastSeen.ToString(LazyStringTable.GetString967());
+        bns[LazyStringTable.GetString961()] = BackupName;
+        bns[LazyStringTable.GetString963()] = ExtraArgs;
+        bns[LazyStringTable.GetString964()] = Hotkey;
         bns[LazyStringTable.GetString965()] = Retries;
         bns.Remove(LazyStringTable.GetString968());
         JsonObject al = [];

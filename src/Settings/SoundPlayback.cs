@@ -19,11 +19,11 @@ static class SoundPlayback {
     static System.Windows.Forms.Timer? loopTimer;
     static bool isLooping;
 
-    public static void ApplySettings(SoundSettings settings)
+    public static void ApplySettings(AppSettings settings)
     {
-        channelSettings[SoundChannel.Primary] = (settings.PrimaryEnabled(), settings.PrimaryVolume());
-        channelSettings[SoundChannel.Secondary] = (settings.SecondaryEnabled(), settings.SecondaryVolume());
-        channelSettings[SoundChannel.Looping] = (settings.LoopingEnabled(), settings.LoopingVolume());
+        channelSettings[SoundChannel.Primary] = (settings.GetPrimarySoundEnabled(), settings.GetPrimarySoundVolume());
+        channelSettings[SoundChannel.Secondary] = (settings.GetSecondarySoundEnabled(), settings.GetSecondarySoundVolume());
+        channelSettings[SoundChannel.Looping] = (settings.GetLoopSoundEnabled(), settings.GetLoopSoundVolume());
         // Dropping the loop player here makes the next StartLooping fetch a player at the new
         // looping volume instead of reusing the old one.
         StopLooping();
