@@ -12,7 +12,7 @@ namespace App.Flyout
     /// <summary>A live recording session, completely independent of the UI form</summary>
     internal sealed class ScreenRecorder : IDisposable
     {
-        private readonly SettingsStore settings;
+        private readonly AppSettings settings;
         private readonly Action<string, string, ToolTipIcon> notify;
 
         private Recorder recorder;
@@ -44,12 +44,12 @@ namespace App.Flyout
 
         public string ResolveConfiguredFolder(string key)
         {
-            if (!settings.aD().TryGetValue(key, out var value) || string.IsNullOrEmpty(value))
+            if (!settings.GetHotkeys().TryGetValue(key, out var value) || string.IsNullOrEmpty(value))
                 return LazyStringTable.GetString0();
             return HotkeyManager.ToDisplayString(value);
         }
 
-        public string ProfileName { get { return settings.F(); } }
+        public string ProfileName { get { return settings.GetDrawingMode(); } }
         public AnnotationOverlay CaptureSurface { get { return captureSurface; } private set { captureSurface = value; } }
         public string OutputPath { get { return outputPath; } private set { outputPath = value; } }
         public string TempFolder { get { return tempFolder; } private set { tempFolder = value; } }
@@ -62,7 +62,7 @@ namespace App.Flyout
         public bool IsStarted { get { return isStarted; } private set { isStarted = value; } }
         public bool IsCursorEnabled { get { return Recorder.MuteMicrophone; } }
         public bool IsStopping { get { return isStopping; } private set { isStopping = value; } }
-        public bool UsesRegionMode { get { return settings.U() == LazyStringTable.eV(); } }
+        public bool UsesRegionMode { get { return settings.GetStopPromptMode() == LazyStringTable.eV(); } }
         public Action<string> StatusCallback { get { return statusCallback; } set { statusCallback = value; } }
         public Icon TrayIcon { get { return trayIcon; } set { trayIcon = value; } }
         internal string WebcamDeviceName { get { return webcam?.a() ?? LazyStringTable.ev(); } }
@@ -77,7 +77,7 @@ namespace App.Flyout
         private readonly System.Windows.Forms.Timer statusTimer = new System.Windows.Forms.Timer { Interval = 300 };
         private readonly System.Windows.Forms.Timer repairTimer = new System.Windows.Forms.Timer { Interval = 400 };
 
-        public ScreenRecorder(SettingsStore settings, KeyHookWindow keyHook, Action<string, string, ToolTipIcon> notify)
+        public ScreenRecorder(AppSettings settings, KeyHookWindow keyHook, Action<string, string, ToolTipIcon> notify)
         {
             this.settings = settings;
             this.keyHook = keyHook;
@@ -89,7 +89,7 @@ namespace App.Flyout
         private string GetOutputFolder()
         {
             var defaultFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyVideos);
-            var configured = settings.B();
+            var configured = settings.GetVideoFolder();
             // A configured folder equal to My Videos (ignoring a trailing backslash and case)
             // skips the write probe and falls through to the default path below.
             if (!string.IsNullOrWhiteSpace(configured) && !string.Equals(configured.TrimEnd('\\'), defaultFolder.TrimEnd('\\'), StringComparison.OrdinalIgnoreCase))
@@ -134,7 +134,7 @@ namespace App.Flyout
             Recorder.MuteMicrophone = false;
             // Background and foreground sessions read different settings for the initial started
             // flag, which ToggleCursorHighlight requires to be true.
-            IsStarted = background ? settings.O() : settings.d();
+            IsStarted = background ? settings.GetAudioMicAudio() : settings.GetVideoMicAudio();
             lastStatus = null;
             // Per-session disk checks reset so the first status tick checks space at once and the
             // low-space warning can fire again.
@@ -173,7 +173,7 @@ namespace App.Flyout
         {
             // The key hook mode is chosen from the profile name and the message thread restarted
             // before the overlay is built, since the overlay takes the hook.
-            keyHook.SetMode(settings.F() == LazyStringTable.Ev() ? 1 : 0);
+            keyHook.SetMode(settings.GetDrawingMode() == LazyStringTable.Ev() ? 1 : 0);
             if (!keyHook.TryRestartMessageThread()) ReportWarning(LocalizationHelper.SelectByDirection(LazyStringTable.FC() + keyHook.RetryCount + LazyStringTable.Fc(), LazyStringTable.FD() + keyHook.RetryCount + LazyStringTable.Fd()));
             CaptureSurface = new AnnotationOverlay(settings, area, keyHook, GetToolbarForm);
             CaptureSurface.Changed += OnAnnotationChanged;
@@ -271,7 +271,7 @@ namespace App.Flyout
             toolbar.HideOverlay();
             CaptureSurface?.UpdateRegion();
 
-            var regionMode = settings.U() == LazyStringTable.eV();
+            var regionMode = settings.GetStopPromptMode() == LazyStringTable.eV();
             // In region mode a minimized, off-screen window stands in for the stop prompt;
             // restoring or closing it calls FinishStopping.
             if (regionMode)
@@ -373,7 +373,7 @@ namespace App.Flyout
             StateChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public void ApplyHighlightColor(Color color) { settings.A(color); }
+        public void ApplyHighlightColor(Color color) { settings.SetDefaultColor(color); }
         public TimeSpan ElapsedTime { get { return elapsedWatch?.Elapsed ?? TimeSpan.Zero; } }
         public float SessionProgress { get { return recorder?.SystemAudioLevel ?? 0; } }
         public float AudioLevel { get { return recorder?.MicAudioLevel ?? 0; } }
@@ -393,7 +393,7 @@ namespace App.Flyout
             if (size == 0 && !IsInBackground && !CaptureRect.IsEmpty)
             {
                 // The estimate assumes 30 fps when that setting is on, else 60.
-                var frameRate = settings.C() ? 30 : 60;
+                var frameRate = settings.GetHalfFrameRate() ? 30 : 60;
                 // The estimate drops the first 0.3 s and divides by 8, treating the buffer size as
                 // bits per second; e.g. 10.3 s at a size of 8,000,000 gives 10 s × 1,000,000 =
                 // 10,000,000 bytes.
@@ -560,7 +560,7 @@ namespace App.Flyout
 
                 if (!IsInBackground) FileSaved?.Invoke(OutputPath);
                 // Background and foreground sessions read separate after-save settings.
-                var action = IsInBackground ? settings.t() : settings.T();
+                var action = IsInBackground ? settings.GetSavedAudioAction() : settings.GetSavedVideoAction();
                 if (action == LazyStringTable.Fz()) TrayApplicationContext.A(OutputPath, false);
                 else if (action == LazyStringTable.fA()) TrayApplicationContext.A(OutputPath, true);
             }
@@ -793,8 +793,8 @@ namespace App.Flyout
             public WebcamPreview webcamRef;
             internal void OnAudioToggled(bool enabled)
             {
-                owner.settings.D(enabled);
-                owner.settings.af();
+                owner.settings.SetVideoMicAudio(enabled);
+                owner.settings.Save();
             }
 
             internal void OnWebcamClosed(object sender, EventArgs e)

@@ -685,7 +685,7 @@ namespace App.Settings
                 case var _ when CurrentTool() == LazyStringTable.ToolRectangle(): return settings.GetRectangleWidth();
                 case var _ when CurrentTool() == LazyStringTable.ToolEllipse(): return settings.GetEllipseWidth();
                 case var _ when CurrentTool() == LazyStringTable.GetString8(): return settings.GetTextSize();
-                case var _ when CurrentTool() == LazyStringTable.GetString5(): return settings.GetBlurStrength();
+                case var _ when CurrentTool() == LazyStringTable.GetString5(): return settings.GetHighlighterSize();
                 case var _ when CurrentTool() == LazyStringTable.ToolEraser(): return eraserSize;
             }
             return null;
@@ -706,7 +706,7 @@ namespace App.Settings
                 case var _ when CurrentTool() == LazyStringTable.ToolRectangle(): settings.SetRectangleWidth(ClampSetting(settings.GetRectangleWidth(), settings.GetRectangleWidth() < 6 ? 1 : settings.GetRectangleWidth() < 40 ? 2 : 10, 1, 200, direction)); break;
                 case var _ when CurrentTool() == LazyStringTable.ToolEllipse(): settings.SetEllipseWidth(ClampSetting(settings.GetEllipseWidth(), settings.GetEllipseWidth() < 6 ? 1 : settings.GetEllipseWidth() < 40 ? 2 : 10, 1, 200, direction)); break;
                 case var _ when CurrentTool() == LazyStringTable.GetString8(): settings.SetTextSize(ClampSetting(settings.GetTextSize(), settings.GetTextSize() < 120 ? 4 : 20, 8, 400, direction)); break;
-                case var _ when CurrentTool() == LazyStringTable.GetString5(): settings.SetBlurStrength(ClampSetting(settings.GetBlurStrength(), settings.GetBlurStrength() < 24 ? 2 : 8, 2, 80, direction)); break;
+                case var _ when CurrentTool() == LazyStringTable.GetString5(): settings.SetHighlighterSize(ClampSetting(settings.GetHighlighterSize(), settings.GetHighlighterSize() < 24 ? 2 : 8, 2, 80, direction)); break;
                 case var _ when CurrentTool() == LazyStringTable.ToolEraser(): eraserSize = ClampSetting(eraserSize, eraserSize < 40 ? 4 : 10, 8, 120, direction); break;
                 default:
                     return;
@@ -763,7 +763,7 @@ namespace App.Settings
 				case var _ when CurrentTool() == LazyStringTable.ToolRectangle(): settings.SetRectangleWidth(value); break;
 				case var _ when CurrentTool() == LazyStringTable.ToolEllipse(): settings.SetEllipseWidth(value); break;
 				case var _ when CurrentTool() == LazyStringTable.GetString8(): settings.SetTextSize(value); break;
-				case var _ when CurrentTool() == LazyStringTable.GetString5(): settings.SetBlurStrength(value); break;
+				case var _ when CurrentTool() == LazyStringTable.GetString5(): settings.SetHighlighterSize(value); break;
 				case var _ when CurrentTool() == LazyStringTable.ToolEraser(): eraserSize = value; break;
 				default:
 					return;
@@ -1008,7 +1008,7 @@ namespace App.Settings
 			{
 				graphics.DrawImage(backgroundCapture, new WindowsRectangle(0, 0, area.Width, area.Height), area, GraphicsUnit.Pixel);
 			}
-			var blurred = BlurEffect.SoftenBitmap(source, settings.GetBlurStrength());
+			var blurred = BlurEffect.SoftenBitmap(source, settings.GetHighlighterSize());
 			var blur = new Annotation
 			{
 				Tool = LazyStringTable.GetString5(),

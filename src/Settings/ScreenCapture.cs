@@ -17,7 +17,7 @@ internal sealed class ScreenCapture : IDisposable
 {
 	private static readonly Regex SequencePattern = new(LazyStringTable.GetString601(), RegexOptions.CultureInvariant);
 
-	private readonly AnnotationSettings settings;
+	private readonly AppSettings settings;
 	/// <summary>
 	/// Keyed case-insensitively because Windows paths are case-insensitive. Each folder is scanned
 	/// only once per instance; later numbers come from the persisted counter.
@@ -30,7 +30,7 @@ internal sealed class ScreenCapture : IDisposable
 
 	private static readonly List<Task> PendingTasks = new();
 
-	public ScreenCapture(AnnotationSettings settings)
+	public ScreenCapture(AppSettings settings)
 	{
 		this.settings = settings;
 	}
@@ -64,7 +64,7 @@ internal sealed class ScreenCapture : IDisposable
 
 	public string EnsureFolder()
 	{
-		var folder = string.IsNullOrWhiteSpace(settings.GetSaveFolder()) ? null : settings.GetSaveFolder();
+		var folder = string.IsNullOrWhiteSpace(settings.GetScreenshotFolder()) ? null : settings.GetScreenshotFolder();
 		if (folder != null)
 		{
 			try
@@ -202,7 +202,7 @@ internal sealed class ScreenCapture : IDisposable
 
 	public bool IsCopyToClipboardEnabled()
 	{
-		return settings.IsCopyToClipboardEnabled() && false;
+		return settings.GetScreenshotToClipboard() && false;
 	}
 
 	public static void CopyToClipboard(Image image, bool withPng = false)

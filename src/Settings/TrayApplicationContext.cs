@@ -100,7 +100,7 @@ namespace App.Settings
 		{
 			this.settings = settings;
 			LocalizationHelper.SetRightToLeft(settings.GetLanguage() == LazyStringTable.GetString331());
-			ThemeManager.ApplyPalette(settings.GetThemePrimary(), settings.GetThemeSurface(), settings.GetThemeText(), settings.GetThemeScale(), settings.GetThemeMode());
+			ThemeManager.ApplyPalette(settings.GetTileCaption(), settings.GetThemeName(), settings.GetSurfaceColor(), settings.GetThemeMode(), settings.GetAccentColor());
 			NumberFormatting.InvariantDigitsOnly = settings.GetLatinDigitsOnly();
 			StartupRegistry.SetStartup(settings.GetRunAtStartup(), false);
 			this.startupEnabled = settings.GetRunAtStartup();
@@ -582,7 +582,7 @@ namespace App.Settings
 			{
 				LocalizationHelper.SetRightToLeft(this.Settings.GetLanguage() == LazyStringTable.GetString331());
 				Program.TraceStep?.Invoke(LazyStringTable.GetString1318());
-				ThemeManager.ApplyPalette(this.Settings.GetThemePrimary(), this.Settings.GetThemeSurface(), this.Settings.GetThemeText(), this.Settings.GetThemeScale(), this.Settings.GetThemeMode());
+				ThemeManager.ApplyPalette(this.Settings.GetTileCaption(), this.Settings.GetThemeName(), this.Settings.GetSurfaceColor(), this.Settings.GetThemeMode(), this.Settings.GetAccentColor());
 				Program.TraceStep?.Invoke(LazyStringTable.GetString1319());
 				// OpenForms is copied to an array first because invalidating can create or close
 				// forms, and enumerating the live collection while it changes would throw.
