@@ -142,7 +142,7 @@ namespace App.Flyout
                 row++;
             }
             var footer = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Top, Margin = new Padding(0, 8, 0, 0), WrapContents = false };
-            footer.Controls.Add(CreateFooterButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString372(), LazyStringTable.GetString373()), () => TrayApplicationContext.OpenFile(app.GetOptions().GetSaveFolder(), false)));
+            footer.Controls.Add(CreateFooterButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString372(), LazyStringTable.GetString373()), () => TrayApplicationContext.OpenFile(app.GetSettings().GetScreenshotFolder(), false)));
             footer.Controls.Add(CreateFooterButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), () =>
             {
                 Close();
