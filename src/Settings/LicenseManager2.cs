@@ -38,7 +38,7 @@ internal static class LicenseManager2
 
     private static bool TryActivate(string license)
     {
-        bool result = LicenseManager.VerifySignature(license, MachineId.GetMachineId());
+        bool result = VerifySignature(license, MachineId.GetMachineId());
         if (result)
         {
             _grantedThisProcess = true;

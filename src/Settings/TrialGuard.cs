@@ -171,7 +171,7 @@ namespace App.Settings
 						bool corrupted;
 						// A signed license file for this machine takes priority over the trial.
 						// Any error while reading it falls through to the trial path.
-						if (LicenseManager.VerifySignature(LicenseManager.ReadLicenseFile(out corrupted), MachineId.GetMachineId()))
+						if (LicenseManager2.VerifySignature(LicenseManager.ReadLicenseFile(out corrupted), MachineId.GetMachineId()))
 						{
 							TrialGuard.activated = true;
 							TrialGuard.blocked = false;
