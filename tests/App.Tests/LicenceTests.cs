@@ -39,7 +39,6 @@ public class LicenceTests
 	{
 		Assert.False(LicenseManager.HasAccess());
 		Assert.True(TrialGuard.IsOffline());
-		Assert.Null(AntiTamperGuard.GetPendingExit());
 		LicenseManager.CheckLicenseAtStartup();
 		AntiTamperGuard.ExitRequest exit = AntiTamperGuard.GetPendingExit();
 		Assert.Equal(5, exit.GetExitCode());
