@@ -851,7 +851,7 @@ namespace App.Settings
             // The spinner docks to the reading-start side of its row panel.
             spinner.Dock = IsRtl ? DockStyle.Right : DockStyle.Left;
             // The change callback is wired before the row is laid out.
-            spinner.AddChangeBegan(onChange);
+            spinner.AddValueChanged(onChange);
             _spinnerTips.SetToolTip(spinner.ValueBox(), min.ToString() + GetString1095() + max.ToString() + suffix);
             row.Controls.Add(spinner);
             AddRow(label, null, row, false);
@@ -2026,7 +2026,7 @@ namespace App.Settings
         /// Nav order follows this array. The colour supplies each page's header accent, and keys
         /// hidden through SecondaryKeys are left out.
         /// </summary>
-        private static readonly (string Key, string Icon, Color Color)[] Categories =
+        internal static readonly (string Key, string Icon, Color Color)[] Categories =
         {
             (GetString980(), GetString1276(), Color.FromArgb(168, 85, 247)),
             (GetString981(), GetString351(), Color.FromArgb(59, 130, 246)),
