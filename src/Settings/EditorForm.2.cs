@@ -10,22 +10,16 @@ namespace App.Settings {
 
     internal sealed partial class EditorForm : Form {
 
-        internal static Color GetHighlightTint {
-            get {
-                return ThemeManager.Blend(ThemeManager.SurfaceAltColor, ThemeManager.PrimaryColor, 0.035f);
-            }
+        internal static Color GetHighlightTint() {
+            return ThemeManager.Blend(ThemeManager.SurfaceAltColor, ThemeManager.PrimaryColor, 0.035f);
         }
 
-        internal static Color GetCardFill {
-            get {
-                return !ThemeManager.IsDarkMode() ? ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.85F) : ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.06F);
-            }
+        internal static Color GetCardFill() {
+            return !ThemeManager.IsDarkMode() ? ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.85F) : ThemeManager.Blend(ThemeManager.SurfaceAltColor, Color.White, 0.06F);
         }
 
-        private static Color GetCardStroke {
-            get {
-                return ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.13F : 0.1F);
-            }
+        private static Color GetCardStroke() {
+            return ThemeManager.Blend(GetCardFill(), ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.13F : 0.1F);
         }
 
         private void PaintCards(Graphics graphics) {
@@ -64,10 +58,10 @@ namespace App.Settings {
                         continue;
                     }
                     using (var cardPath = GraphicsHelpers.CreateRoundedRectPath(cardBounds, LogicalToDeviceUnits(highlighted ? 10 : 12))) {
-                        using (var cardBrush = new SolidBrush(highlighted ? ThemeManager.Blend(GetCardFill, ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.07F : 0.045F) : GetCardFill)) {
+                        using (var cardBrush = new SolidBrush(highlighted ? ThemeManager.Blend(GetCardFill(), ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.07F : 0.045F) : GetCardFill())) {
                             graphics.FillPath(cardBrush, cardPath);
                         }
-                        using (var cardPen = new Pen(GetCardStroke)) {
+                        using (var cardPen = new Pen(GetCardStroke())) {
                             graphics.DrawPath(cardPen, cardPath);
                         }
                     }
@@ -94,7 +88,7 @@ namespace App.Settings {
                     if (isKey) {
                         // A radius of half the height gives fully rounded ends.
                         using var badgePath = GraphicsHelpers.CreateRoundedRectPath(badgeBounds, badgeHeight / 2F);
-                        using var badgeBrush = new SolidBrush(ThemeManager.Blend(GetCardFill, ThemeManager.PrimaryColor, ThemeManager.IsDarkMode() ? 0.32F : 0.14F));
+                        using var badgeBrush = new SolidBrush(ThemeManager.Blend(GetCardFill(), ThemeManager.PrimaryColor, ThemeManager.IsDarkMode() ? 0.32F : 0.14F));
                         graphics.FillPath(badgeBrush, badgePath);
                         TextRenderer.DrawText(graphics, shortcut, badgeFont, badgeBounds, ThemeManager.TextColor, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
                     } else {
@@ -134,10 +128,10 @@ namespace App.Settings {
             var actionBounds = snapshot.Rest.Item1;
             actionBounds.Offset(0, scrollY);
             using (var actionPath = GraphicsHelpers.CreateRoundedRectPath(actionBounds, LogicalToDeviceUnits(7))) {
-                using (var actionBrush = new SolidBrush(GetCardFill)) {
+                using (var actionBrush = new SolidBrush(GetCardFill())) {
                     graphics.FillPath(actionBrush, actionPath);
                 }
-                using (var actionPen = new Pen(GetCardStroke)) {
+                using (var actionPen = new Pen(GetCardStroke())) {
                     graphics.DrawPath(actionPen, actionPath);
                 }
             }

@@ -43,10 +43,10 @@ internal sealed partial class EditorForm : Form
             contentPanel2.BackColor = GetHighlightTint();
         }
 
-        var shape = editor.SelectedShape();
+        var shape = editor.SelectedShape;
         // A selected shape decides the page. The active tool is used only when nothing is
         // selected.
-        layout.PageKey = shape?.Kind() ?? editor.Tool();
+        layout.PageKey = shape?.Kind ?? editor.Tool();
         layout.RightAligned = LocalizationHelper.IsRightToLeft();
         var num = LogicalToDeviceUnits(10);
         layout.ItemSpacing = LogicalToDeviceUnits(12);

@@ -18,18 +18,6 @@ namespace App.Settings;
 
 internal sealed partial class EditorForm : Form
 {
-    [DllImport("dwmapi.dll", EntryPoint = "DwmSetWindowAttribute")]
-    private static extern int DwmSetWindowAttribute(nint hwnd, int attribute, ref int value, int size);
-
-    [DllImport("user32.dll", EntryPoint = "RedrawWindow")]
-    private static extern bool RedrawWindow(nint hwnd, nint updateRect, nint updateRegion, uint flags);
-
-    [DllImport("user32.dll", EntryPoint = "SendMessage")]
-    private static extern nint SendMessage(nint hwnd, int message, nint wParam, nint lParam);
-
-    [DllImport("uxtheme.dll", EntryPoint = "SetWindowTheme", CharSet = CharSet.Unicode)]
-    private static extern int SetWindowTheme(nint hwnd, string subAppName, string subIdList);
-
     private NumericSpinner AddToggleRow(ref int curY, int leftBound, int width, string label, int minimum, int maximum, int value, string unit, bool requireCustomItem, Action<int> apply, string tooltipAction, Color? selectedColor = null)
     {
         // Pending is cleared before the spinner events are wired. Each spinner change runs begin
@@ -351,7 +339,7 @@ internal sealed partial class EditorForm : Form
             document.CommitChange();
         }
 
-        if (editor.Tool != LazyStringTable.GetString495())
+        if (editor.Tool() != LazyStringTable.GetString495())
         {
             editor.DefaultColor = value;
             host.GetSettings().SetDefaultColor(value);
@@ -459,7 +447,7 @@ internal sealed partial class EditorForm : Form
 
     private void RefreshList()
     {
-        var list = contentPanel2.Controls.OfType<ListBox>().FirstOrDefault(ColorCache.Instance.IsLayerList);
+        var list = contentPanel2.Controls.OfType<ListBox>().FirstOrDefault(ColorCache.Instance.IsTaggedList);
         if (list is null)
         {
             return;
@@ -529,7 +517,7 @@ internal sealed partial class EditorForm : Form
             e.Bounds.Y + (e.Bounds.Height - num) / 2, num, num);
         using (var path2 = GraphicsHelpers.CreateRoundedRectPath(bounds, LogicalToDeviceUnits(6)))
         {
-            using (var brush2 = new SolidBrush(ThemeManager.IsDarkMode
+            using (var brush2 = new SolidBrush(ThemeManager.IsDarkMode()
                        ? Color.FromArgb(30, 34, 42)
                        : Color.FromArgb(241, 245, 249)))
             {
@@ -569,7 +557,7 @@ internal sealed partial class EditorForm : Form
                 e.Bounds.Y, bounds.X - num2, e.Bounds.Bottom)
             : Rectangle.FromLTRB(bounds.Right + num2, e.Bounds.Y,
                 rectangle2.X - LogicalToDeviceUnits(4), e.Bounds.Bottom);
-        TextRenderer.DrawText(graphics, shape.Description(), listBox.Font, rectangle3,
+        TextRenderer.DrawText(graphics, shape.Description, listBox.Font, rectangle3,
             flag2 ? ThemeManager.MutedTextColor : ThemeManager.TextColor,
             TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter | (isRtl ? TextFormatFlags.RightToLeft | TextFormatFlags.Right : TextFormatFlags.Left));
         // The drop line is drawn at the top edge when dragging toward higher indexes and at the
@@ -614,7 +602,7 @@ internal sealed partial class EditorForm : Form
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
             graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
             graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
-            var rectangleF = shape.Bounds();
+            var rectangleF = shape.Bounds;
             var flag = shape is PolylineShape or RectangleShape or EllipseShape or ArrowShape;
             // Stroked shapes are padded by half their stroke width so the outline is not clipped.
             // Arrows get 2.4 times the width to leave room for the head.
@@ -828,7 +816,7 @@ internal sealed partial class EditorForm : Form
         }, 6);
         // Fixed 8.5 pt; unlike the other labels it does not follow SoftScale.
         footerLink.Font = FontScaling.CreateTrackedFont(8.5f, FontStyle.Regular);
-        footerLink.LinkClicked += ColorCache.Instance.OnFooterLinkClicked;
+        footerLink.LinkClicked += ColorCache.Instance.OnLinkClicked;
         flowLayoutPanel.Controls.Add(helpLink);
         flowLayoutPanel.Controls.Add(statusLabel);
         flowLayoutPanel2.Controls.Add(descriptionLabel);

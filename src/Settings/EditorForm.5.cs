@@ -19,18 +19,6 @@ namespace App.Settings
 {
     internal sealed partial class EditorForm : Form
     {
-        [DllImport("dwmapi.dll", EntryPoint = "DwmSetWindowAttribute")]
-        private static extern int DwmSetWindowAttribute(nint hwnd, int attribute, ref int value, int size);
-
-        [DllImport("user32.dll", EntryPoint = "RedrawWindow")]
-        private static extern bool RedrawWindow(nint hwnd, nint updateRect, nint updateRegion, uint flags);
-
-        [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        private static extern nint SendMessage(nint hwnd, int msg, nint wParam, nint lParam);
-
-        [DllImport("uxtheme.dll", EntryPoint = "SetWindowTheme", CharSet = CharSet.Unicode)]
-        private static extern int SetWindowTheme(nint hwnd, string subAppName, string subIdList);
-
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // While a text edit is open or a text box has focus, every key goes to the default
@@ -53,7 +41,7 @@ namespace App.Settings
                     RefreshPreview();
                     return true;
                 case Keys.Control | Keys.C:
-                    if (editor.Tool() == LazyStringTable.pp() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
                     {
                         CutImage(false);
                         return true;
@@ -61,7 +49,7 @@ namespace App.Settings
                     CommitEdits();
                     return true;
                 case Keys.Control | Keys.X:
-                    if (editor.Tool() == LazyStringTable.pp() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
                     {
                         CutImage(true);
                         return true;
@@ -69,7 +57,7 @@ namespace App.Settings
                     // Without a marked area under tool pp, Ctrl+X is not consumed here.
                     break;
                 case Keys.Delete:
-                    if (editor.Tool() == LazyStringTable.pp() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
                     {
                         // This is the same pair of calls that HandleCommand makes for command ps.
                         editor.AddSelectionAsImage();
@@ -114,9 +102,9 @@ namespace App.Settings
                         editor.ClearExportArea();
                         return true;
                     }
-                    if (editor.SelectedShape() == null)
+                    if (editor.SelectedShape == null)
                     {
-                        HideAndReset();
+                        HideEditor();
                         ScheduleCompletion();
                         return true;
                     }
@@ -135,7 +123,7 @@ namespace App.Settings
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        public void HideAndReset()
+        public void HideEditor()
         {
             // The open text edit is committed before SaveIfNeeded, so its text is part of what
             // gets saved.
@@ -156,9 +144,9 @@ namespace App.Settings
         /// This is true only with a document loaded. OnShown2 sets both forceVisible and
         /// hasSaveError, so after it runs this reduces to document != null.
         /// </summary>
-        public bool IsAccepting() => document != null && (forceVisible || (document.GetIsRefreshing() && hasSaveError));
+        public bool HasUnsavedChanges() => document != null && (forceVisible || (document.GetIsRefreshing() && hasSaveError));
 
-        public void ResetState()
+        public void SaveSession()
         {
             editor.CommitTextEdit();
             SaveIfNeeded();
@@ -168,7 +156,7 @@ namespace App.Settings
         {
             // This condition and the one below are exact complements, so exactly one branch runs.
             // A close that is not cancelled saves here. A cancelled user close saves through
-            // HideAndReset instead.
+            // HideEditor instead.
             if (host.D() || e.CloseReason != CloseReason.UserClosing)
             {
                 editor.CommitTextEdit();
@@ -180,7 +168,7 @@ namespace App.Settings
                 // A user close that host.D() does not allow is cancelled and turned into a hide,
                 // so the form and its document stay alive for reuse.
                 e.Cancel = true;
-                HideAndReset();
+                HideEditor();
                 ScheduleCompletion();
                 return;
             }
@@ -218,24 +206,24 @@ namespace App.Settings
             base.Dispose(disposing);
         }
 
-        private static readonly string[] CommandKeys = { LazyStringTable.iF(), LazyStringTable.GetString13(), LazyStringTable.el(), LazyStringTable.em(), LazyStringTable.GetString8(), LazyStringTable.@if(), LazyStringTable.en(), LazyStringTable.GetString5(), LazyStringTable.pp() };
+        private static readonly string[] CommandKeys = { LazyStringTable.GetString894(), LazyStringTable.GetString13(), LazyStringTable.GetString491(), LazyStringTable.GetString493(), LazyStringTable.GetString8(), LazyStringTable.GetString895(), LazyStringTable.GetString495(), LazyStringTable.GetString5(), LazyStringTable.GetString1643() };
         private static readonly HashSet<string> ToggleCommands = new HashSet<string> { LazyStringTable.RB() };
         /// <summary>
         /// Indexer initialisers assign instead of adding, so two equal keys silently keep the last
         /// value rather than throwing. Every command in KeyBindings has an entry in both KeyLabels
         /// and KeyStyles.
         /// </summary>
-        private static readonly Dictionary<string, string> KeyLabels = new Dictionary<string, string> { [LazyStringTable.pU()] = LazyStringTable.sb(), [LazyStringTable.GetString1()] = LazyStringTable.pP(), [LazyStringTable.el()] = LazyStringTable.eM(), [LazyStringTable.em()] = LazyStringTable.eN(), [LazyStringTable.GetString13()] = LazyStringTable.eL(), [LazyStringTable.ek()] = LazyStringTable.Ee(), [LazyStringTable.iF()] = LazyStringTable.Rb(), [LazyStringTable.GetString8()] = LazyStringTable.eo(), [LazyStringTable.@if()] = LazyStringTable.sC(), [LazyStringTable.en()] = LazyStringTable.eO(), [LazyStringTable.GetString5()] = LazyStringTable.GetString271(), [LazyStringTable.RB()] = LazyStringTable.GetString258(), [LazyStringTable.pp()] = LazyStringTable.py() };
-        private static readonly Dictionary<string, (string, bool)> KeyStyles = new Dictionary<string, (string, bool)> { [LazyStringTable.pU()] = (LazyStringTable.qI(), false), [LazyStringTable.GetString1()] = (LazyStringTable.qD(), true), [LazyStringTable.el()] = (LazyStringTable.sc(), false), [LazyStringTable.em()] = (LazyStringTable.sD(), false), [LazyStringTable.GetString13()] = (LazyStringTable.sd(), false), [LazyStringTable.ek()] = (LazyStringTable.MB(), true), [LazyStringTable.iF()] = (LazyStringTable.sE(), true), [LazyStringTable.GetString8()] = (LazyStringTable.se(), true), [LazyStringTable.@if()] = (LazyStringTable.sF(), false), [LazyStringTable.en()] = (LazyStringTable.sf(), true), [LazyStringTable.GetString5()] = (LazyStringTable.sG(), false), [LazyStringTable.qH()] = (LazyStringTable.qg(), true), [LazyStringTable.pY()] = (LazyStringTable.jt(), true), [LazyStringTable.RB()] = (LazyStringTable.Qj(), true), [LazyStringTable.GetString198()] = (LazyStringTable.MO(), true), [LazyStringTable.pp()] = (LazyStringTable.qi(), true) };
+        private static readonly Dictionary<string, string> KeyLabels = new Dictionary<string, string> { [LazyStringTable.GetString1652()] = LazyStringTable.sb(), [LazyStringTable.GetString1()] = LazyStringTable.pP(), [LazyStringTable.GetString491()] = LazyStringTable.eM(), [LazyStringTable.GetString493()] = LazyStringTable.eN(), [LazyStringTable.GetString13()] = LazyStringTable.eL(), [LazyStringTable.ek()] = LazyStringTable.Ee(), [LazyStringTable.GetString894()] = LazyStringTable.Rb(), [LazyStringTable.GetString8()] = LazyStringTable.eo(), [LazyStringTable.GetString895()] = LazyStringTable.sC(), [LazyStringTable.GetString495()] = LazyStringTable.eO(), [LazyStringTable.GetString5()] = LazyStringTable.GetString271(), [LazyStringTable.RB()] = LazyStringTable.GetString258(), [LazyStringTable.GetString1643()] = LazyStringTable.py() };
+        private static readonly Dictionary<string, (string, bool)> KeyStyles = new Dictionary<string, (string, bool)> { [LazyStringTable.GetString1652()] = (LazyStringTable.qI(), false), [LazyStringTable.GetString1()] = (LazyStringTable.qD(), true), [LazyStringTable.GetString491()] = (LazyStringTable.sc(), false), [LazyStringTable.GetString493()] = (LazyStringTable.sD(), false), [LazyStringTable.GetString13()] = (LazyStringTable.sd(), false), [LazyStringTable.ek()] = (LazyStringTable.MB(), true), [LazyStringTable.GetString894()] = (LazyStringTable.sE(), true), [LazyStringTable.GetString8()] = (LazyStringTable.se(), true), [LazyStringTable.GetString895()] = (LazyStringTable.sF(), false), [LazyStringTable.GetString495()] = (LazyStringTable.sf(), true), [LazyStringTable.GetString5()] = (LazyStringTable.sG(), false), [LazyStringTable.qH()] = (LazyStringTable.qg(), true), [LazyStringTable.pY()] = (LazyStringTable.jt(), true), [LazyStringTable.RB()] = (LazyStringTable.Qj(), true), [LazyStringTable.GetString198()] = (LazyStringTable.MO(), true), [LazyStringTable.GetString1643()] = (LazyStringTable.qi(), true) };
         /// <summary>
         /// Each letter maps to one command. Keys.C's command is bound here but is not listed in
         /// Sections.
         /// </summary>
         private static readonly Dictionary<Keys, string> KeyBindings = new Dictionary<Keys, string>
         {
-            [Keys.V] = LazyStringTable.pU(), [Keys.C] = LazyStringTable.GetString1(), [Keys.R] = LazyStringTable.el(), [Keys.O] = LazyStringTable.em(),
-            [Keys.A] = LazyStringTable.GetString13(), [Keys.P] = LazyStringTable.iF(), [Keys.T] = LazyStringTable.GetString8(), [Keys.N] = LazyStringTable.@if(),
-            [Keys.H] = LazyStringTable.en(), [Keys.B] = LazyStringTable.GetString5(), [Keys.M] = LazyStringTable.pp()
+            [Keys.V] = LazyStringTable.GetString1652(), [Keys.C] = LazyStringTable.GetString1(), [Keys.R] = LazyStringTable.GetString491(), [Keys.O] = LazyStringTable.GetString493(),
+            [Keys.A] = LazyStringTable.GetString13(), [Keys.P] = LazyStringTable.GetString894(), [Keys.T] = LazyStringTable.GetString8(), [Keys.N] = LazyStringTable.GetString895(),
+            [Keys.H] = LazyStringTable.GetString495(), [Keys.B] = LazyStringTable.GetString5(), [Keys.M] = LazyStringTable.GetString1643()
         };
 
         private static readonly Color[] Palette = new[]
@@ -248,9 +236,9 @@ namespace App.Settings
 
         private static readonly (string, string, string[])[] Sections = new[]
         {
-            (LazyStringTable.sg(), LazyStringTable.Ef(), new[] { LazyStringTable.iF(), LazyStringTable.GetString13(), LazyStringTable.el(), LazyStringTable.em() }),
-            (LazyStringTable.sH(), LazyStringTable.sh(), new[] { LazyStringTable.GetString8(), LazyStringTable.@if() }),
-            (LazyStringTable.sI(), LazyStringTable.si(), new[] { LazyStringTable.en(), LazyStringTable.GetString5(), LazyStringTable.pp(), LazyStringTable.pU() })
+            (LazyStringTable.sg(), LazyStringTable.Ef(), new[] { LazyStringTable.GetString894(), LazyStringTable.GetString13(), LazyStringTable.GetString491(), LazyStringTable.GetString493() }),
+            (LazyStringTable.sH(), LazyStringTable.sh(), new[] { LazyStringTable.GetString8(), LazyStringTable.GetString895() }),
+            (LazyStringTable.sI(), LazyStringTable.si(), new[] { LazyStringTable.GetString495(), LazyStringTable.GetString5(), LazyStringTable.GetString1643(), LazyStringTable.GetString1652() })
         };
 
         private void PaintHeader(object sender, PaintEventArgs e)
@@ -293,7 +281,7 @@ namespace App.Settings
 
         private void OnDeactivateHide(object sender, EventArgs e) { if (!isLocked) RefreshPreview(); }
         private void OnSearchTextChanged(object sender, EventArgs e) => RefreshView();
-        private void OnCopyPathClicked(object sender, EventArgs e) => ApplySelection(LazyStringTable.pU());
+        private void OnCopyPathClicked(object sender, EventArgs e) => ApplySelection(LazyStringTable.GetString1652());
 
         private void ScrollToRow(object sender, Rectangle bounds) => RefreshSelectionAsync(bounds);
 
@@ -325,7 +313,7 @@ namespace App.Settings
             hasSaveError = true;
             // A selected shape that is no longer among the document's items is dropped before the
             // view refreshes.
-            if (editor.SelectedShape() != null && !document.GetItems().Contains(editor.SelectedShape())) editor.SelectedShape(null);
+            if (editor.SelectedShape != null && !document.GetItems().Contains(editor.SelectedShape)) editor.SelectShape(null);
             RefreshView();
             editor.RequestRedraw();
         }
@@ -395,7 +383,7 @@ namespace App.Settings
             var primary = cardsByKey.Values.FirstOrDefault(button => button.b() && button.Visible);
             // The sidebar cache key follows the same rule as the header key: theme, direction, row
             // offset, per-group counts and the primary card's position and icon.
-            var cacheKey = new StringBuilder(128).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.BorderColor.ToArgb()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.CustomTheme()?.dcc)
+            var cacheKey = new StringBuilder(128).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.BorderColor.ToArgb()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.CustomTheme()?.Key)
                 .Append('|').Append(rowOffset);
             foreach (var (_, count) in groupCounts)
             {
@@ -628,7 +616,7 @@ namespace App.Settings
             internal bool HasValue((string, string) item) => item.Item2 != null;
             internal Color ToColor(int argb) => Color.FromArgb(argb);
             internal Color ToColorAlt(int argb) => Color.FromArgb(argb);
-            internal bool IsTaggedList(ListBox list) => (string)list.Tag == LazyStringTable.rC();
+            internal bool IsTaggedList(ListBox list) => (string)list.Tag == LazyStringTable.GetString1824();
             internal void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => TrayApplicationContext.A(LazyStringTable.WO(), false);
             /// <summary>
             /// This tests for the Unicode Arabic block, U+0600 to U+06FF inclusive.

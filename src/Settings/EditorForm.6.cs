@@ -192,7 +192,7 @@ internal sealed partial class EditorForm : Form
 			{
 				return;
 			}
-			Shape item = this.Owner.document.GetItems()[itemIndex];
+			Shape item = (Shape)this.Owner.document.GetItems()[itemIndex];
 			// Hidden and pinned items cannot be selected; the list is rebuilt so its highlight
 			// goes back to the editor's real selection.
 			if (this.Owner.document.IsHidden(item) || this.Owner.document.IsPinned(item))
@@ -204,7 +204,7 @@ internal sealed partial class EditorForm : Form
 			// isLocked is raised around the editor call so the selection change it triggers is
 			// ignored by the guard at the top of this handler instead of re-entering it.
 			this.Owner.isLocked = true;
-			this.Owner.editor.A(item);
+			this.Owner.editor.SelectShape(item);
 			this.Owner.isLocked = false;
 			if (this.ListControl.ignoreNextUp)
 			{
@@ -230,7 +230,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void ResetPalette(object sender, EventArgs e)
 		{
-			this.Owner.editor.M();
+			this.Owner.editor.DeleteSelected();
 		}
 
 		
@@ -351,7 +351,7 @@ internal sealed partial class EditorForm : Form
 			}
 			// With RequireCustomItem only a ShadowPolyline selection qualifies; otherwise any
 			// selection does.
-			if (!(this.RequireCustomItem ? (this.Owner.editor.B() is ShadowPolyline) : (this.Owner.editor.B() != null)))
+			if (!(this.RequireCustomItem ? (this.Owner.editor.SelectedShape is ShadowPolyline) : (this.Owner.editor.SelectedShape != null)))
 			{
 				return;
 			}
@@ -509,7 +509,7 @@ internal sealed partial class EditorForm : Form
 			this.Builder.Dropdown.Close();
 			// The colour is applied only if the editor still has the item this grid was built for;
 			// the selection may have changed while the dropdown was open.
-			if (this.Builder.Owner.editor.B() == this.Builder.SelectedItem)
+			if (this.Builder.Owner.editor.SelectedShape == this.Builder.SelectedItem)
 			{
 				this.Builder.Owner.ApplyColor(this.Color);
 			}
@@ -536,9 +536,9 @@ internal sealed partial class EditorForm : Form
 				bool pin = !this.Owner.document.IsPinned(this.Item);
 				// A selected item is deselected before being pinned, so no pinned item stays
 				// selected.
-				if (pin && this.Owner.editor.B() == this.Item)
+				if (pin && this.Owner.editor.SelectedShape == this.Item)
 				{
-					this.Owner.editor.A((Shape)null);
+					this.Owner.editor.SelectShape((Shape)null);
 				}
 				this.Owner.document.SetPinned(this.Item, pin);
 				this.Owner.statusLabel.Text = (pin ? LocalizationHelper.SelectByDirection(LazyStringTable.xk(), LazyStringTable.xL()) : LocalizationHelper.SelectByDirection(LazyStringTable.xj(), LazyStringTable.xK()));
@@ -548,14 +548,14 @@ internal sealed partial class EditorForm : Form
 				bool hide = !this.Owner.document.IsHidden(this.Item);
 				// A selected item is deselected before being hidden, so no hidden item stays
 				// selected.
-				if (hide && this.Owner.editor.B() == this.Item)
+				if (hide && this.Owner.editor.SelectedShape == this.Item)
 				{
-					this.Owner.editor.A((Shape)null);
+					this.Owner.editor.SelectShape((Shape)null);
 				}
 				this.Owner.document.SetHidden(this.Item, hide);
 				this.Owner.statusLabel.Text = (hide ? LocalizationHelper.SelectByDirection(LazyStringTable.xm(), LazyStringTable.xN()) : LocalizationHelper.SelectByDirection(LazyStringTable.xl(), LazyStringTable.xM()));
 			}
-			this.Owner.editor.e();
+			this.Owner.editor.RequestRedraw();
 			foreach (ListBox listBox in this.Owner.contentPanel2.Controls.OfType<ListBox>())
 			{
 				listBox.Invalidate();
@@ -583,7 +583,7 @@ internal sealed partial class EditorForm : Form
 			this.Owner.dragState.anchor = e.Location;
 			this.Owner.dragState.IsHovered = false;
 			int itemIndex = this.Owner.document.GetItems().Count - 1 - index;
-			this.Owner.dragState.item = ((index >= 0 && itemIndex >= 0 && itemIndex < this.Owner.document.GetItems().Count) ? this.Owner.document.GetItems()[itemIndex] : null);
+			this.Owner.dragState.item = ((index >= 0 && itemIndex >= 0 && itemIndex < this.Owner.document.GetItems().Count) ? (Shape)this.Owner.document.GetItems()[itemIndex] : null);
 		}
 
 		
@@ -605,10 +605,10 @@ internal sealed partial class EditorForm : Form
 					return;
 				}
 				this.Owner.dragState.IsHovered = true;
-				if (this.Owner.editor.B() != this.Owner.dragState.item)
+				if (this.Owner.editor.SelectedShape != this.Owner.dragState.item)
 				{
 					this.Owner.isLocked = true;
-					this.Owner.editor.A(this.Owner.dragState.item);
+					this.Owner.editor.SelectShape(this.Owner.dragState.item);
 					this.Owner.isLocked = false;
 					this.Owner.dragState.IsFocused = true;
 				}
@@ -659,7 +659,7 @@ internal sealed partial class EditorForm : Form
 				// 0 moves the item to index 3.
 				moved = this.Owner.document.MoveItem(item, this.Owner.document.GetItems().Count - 1 - target);
 				this.Owner.isLocked = true;
-				this.Owner.editor.A(item);
+				this.Owner.editor.SelectShape(item);
 				this.Owner.isLocked = false;
 			}
 			if (moved || this.Owner.dragState.IsFocused)
@@ -999,7 +999,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.pU());
+				this.Owner.ApplySelection(LazyStringTable.GetString1652());
 			}
 		}
 
@@ -1008,7 +1008,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.pp());
+				this.Owner.ApplySelection(LazyStringTable.GetString1643());
 			}
 		}
 

@@ -13,25 +13,13 @@ namespace App.Settings;
 
 internal sealed partial class EditorForm : Form
 {
-    [DllImport("dwmapi.dll", EntryPoint = "DwmSetWindowAttribute")]
-    private static extern int DwmSetWindowAttribute(nint hwnd, int attribute, ref int value, int size);
-
-    [DllImport("user32.dll", EntryPoint = "RedrawWindow")]
-    private static extern bool RedrawWindow(nint hwnd, nint updateRect, nint updateRegion, uint flags);
-
-    [DllImport("user32.dll", EntryPoint = "SendMessage")]
-    private static extern nint SendMessage(nint hwnd, int message, nint wParam, nint lParam);
-
-    [DllImport("uxtheme.dll", EntryPoint = "SetWindowTheme", CharSet = CharSet.Unicode)]
-    private static extern int SetWindowTheme(nint hwnd, string appName, string idList);
-
     private void BuildLayout2()
     {
         BuildContext context = new BuildContext();
         context.Owner = this;
         // The row never wraps or scrolls, so when the window narrows ArrangeRow has to hide
         // buttons to make them fit.
-        context.SwatchPanel = this.MakeDoubleBuffered(new FlowLayoutPanel
+        context.SwatchPanel = MakeDoubleBuffered(new FlowLayoutPanel
         {
             Dock = DockStyle.Fill,
             WrapContents = false,
@@ -141,7 +129,7 @@ internal sealed partial class EditorForm : Form
         flowOrder.AddRange([skyButton, cancelAction, moveUpButton, resetButton]);
         flowOrder.AddRange([settingsButton, exportButton, redButton, leftPage]);
         // Buttons that the context excludes are never hidden or re-sized by ArrangeRow.
-        flowOrder.RemoveAll(context.IsExcluded);
+        flowOrder.RemoveAll(context.IsNotInSwatchPanel);
 
         // Only a custom theme without compact or icons-only mode gives every primary button with
         // text the same width.
@@ -246,7 +234,7 @@ internal sealed partial class EditorForm : Form
         UpdateToolTip(resetButton, LazyStringTable.GetString1752());
     }
 
-    public static void RenderPreview()
+    public static void WarmUp()
     {
         using Bitmap image = new(220, 90);
         // One test button is drawn for each variant. The None variant gets no badge.

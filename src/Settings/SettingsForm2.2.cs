@@ -12,7 +12,7 @@ using Resources;
 
 namespace App.Settings
 {
-    internal sealed partial class SettingsForm2 : Form
+    internal sealed partial class EditorForm : Form
     {
         private void ShowLanguageMenu()
         {
@@ -107,9 +107,9 @@ namespace App.Settings
                     actionsByCard.Clear();
                     originalSizes.Clear();
                     BuildLayout2();
-                    moveUpButton.Enabled = document?.CanMoveUp() ?? false;
-                    cancelAction.Enabled = document?.CanCancel() ?? false;
-                    string tool = editor.CurrentTool();
+                    moveUpButton.Enabled = document?.CanUndo() ?? false;
+                    cancelAction.Enabled = document?.CanRedo() ?? false;
+                    string tool = editor.Tool();
                     leftPage?.SetSelected(tool == LazyStringTable.GetString1());
                     historyButton?.SetSelected(tool == LazyStringTable.GetString1660());
                     exportButton?.SetSelected(tool == LazyStringTable.GetString1652());
@@ -322,7 +322,7 @@ namespace App.Settings
                 item.SetVariant(AccessLevel.Secondary);
                 item.SetHintText(shortcut);
                 RoundedButton navigationItem = item;
-                navigationItem.Click += delegate(object sender, EventArgs e) { HandleCommand(sender, navigationKey); };
+                navigationItem.Click += delegate(object sender, EventArgs e) { ApplySelection(navigationKey); };
                 bodyPanel.Controls.Add(navigationItem);
                 cardsByKey[navigationKey] = navigationItem;
                 // The separator and shortcut are appended only when a binding exists.
@@ -714,7 +714,7 @@ namespace App.Settings
             }
             // Editing is finished before the tool switches. Pending input is cancelled for every
             // key except one.
-            editor.FinishEditing();
+            editor.CommitTextEdit();
             if (key != LazyStringTable.GetString1643())
             {
                 editor.CancelPending();
@@ -741,7 +741,7 @@ namespace App.Settings
             settingsButton?.Invalidate();
             // A selected shape of another kind is deselected. Otherwise the options panel is
             // refreshed directly.
-            if (key != LazyStringTable.GetString1652() && editor.SelectedShape() != null && editor.SelectedShape().Kind() != key)
+            if (key != LazyStringTable.GetString1652() && editor.SelectedShape != null && editor.SelectedShape.Kind != key)
             {
                 editor.SelectShape(null);
             }
@@ -754,18 +754,18 @@ namespace App.Settings
 
         private string BuildStateKey()
         {
-            Shape selectedSet = editor.SelectedShape();
-            string text = selectedSet?.Kind() ?? editor.CurrentTool();
+            Shape selectedSet = editor.SelectedShape;
+            string text = selectedSet?.Kind ?? editor.Tool();
             // Every value that affects the options panel goes into the key. Values from the
             // selected shape take priority over the editor defaults, and a change to any of them
             // forces a rebuild.
             return string.Join(LazyStringTable.GetString1467(), text, selectedSet != null,
-                (selectedSet?.StrokeColor ?? editor.CurrentColor).ToArgb(), selectedSet?.StrokeWidth ?? editor.GetToolSetting(text),
+                (selectedSet?.StrokeColor ?? editor.DefaultColor).ToArgb(), selectedSet?.StrokeWidth ?? editor.GetCode(text),
                 (selectedSet as Shapes.TextShape)?.FontSize ?? 0f, (selectedSet as Shapes.BadgeShape)?.Diameter ?? 0f,
-                (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.CurvedArrows,
-                (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.ArrowShadow, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.OutlinedText,
-                (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetToolSetting(LazyStringTable.GetString896()),
-                contentPanel2.Width, document?.Items().Count > 1);
+                (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.IsClosed,
+                (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.SnapEnabled, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.DrawBorder,
+                (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetCode(LazyStringTable.GetString896()),
+                contentPanel2.Width, document?.GetItems().Count > 1);
         }
 
         private void RefreshPreview()

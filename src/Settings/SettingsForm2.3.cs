@@ -11,7 +11,7 @@ using Resources;
 using Shadows;
 
 namespace App.Settings {
-    sealed partial class SettingsForm2 : Form {
+    sealed partial class EditorForm : Form {
         /// <summary>
         /// The form-wide document and autoRedactPending can change while OCR is awaited, so both
         /// are captured first. Every later check compares against these copies.
@@ -44,7 +44,7 @@ namespace App.Settings {
                     // the whole batch sits between one pair of calls.
                     target.Checkpoint();
                     // The value is never below 12, whatever editor.a returns.
-                    int fontSize = Math.Max(12, editor.a(LazyStringTable.GetString5()));
+                    int fontSize = Math.Max(12, editor.GetCode(LazyStringTable.GetString5()));
                     foreach ((ReceiptParser.FieldKind, RectangleF) field in list2) {
                         RectangleF item = field.Item2;
                         // The padding grows with field height but has a floor. A 100x20 field gets
@@ -65,7 +65,7 @@ namespace App.Settings {
                     }
                     CommitEdits();
                     RefreshPreview();
-                    editor.e();
+                    editor.RequestRedraw();
                     statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2480() + list2.Count.ToString() + LazyStringTable.GetString2481(), LazyStringTable.GetString2482() + list2.Count.ToString() + LazyStringTable.GetString2483());
                 } catch (Exception x) {
                     Logger.LogError(LazyStringTable.GetString2484() + x.Message);
@@ -93,7 +93,7 @@ namespace App.Settings {
                 }
             }
         }
-        private async Task<string> GetTextAsync() {
+        private static async Task<string> GetTextAsync() {
             try {
                 ProcessStartInfo startInfo = new ProcessStartInfo(LazyStringTable.GetString2489(), LazyStringTable.GetString2490() + LazyStringTable.GetString1900().Replace(LazyStringTable.GetString179(), LazyStringTable.GetString2491()) + LazyStringTable.GetString2492())
                 {

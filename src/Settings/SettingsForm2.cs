@@ -11,7 +11,7 @@ using App.Flyout;
 using Resources;
 
 namespace App.Settings {
-    internal sealed partial class SettingsForm2 : Form {
+    internal sealed partial class EditorForm : Form {
         private readonly TrayApplicationContext host;
         private readonly CanvasControl editor = new CanvasControl { Dock = DockStyle.Fill };
         private readonly Panel contentPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Top, BackColor = ThemeManager.SurfaceColor });
@@ -53,7 +53,7 @@ namespace App.Settings {
         private System.Action deferredAction;
         private bool isRepainted;
         private int headerHeight;
-        private readonly List<(string, Control[])> controlGroups = [];
+        private readonly List<(string Title, Control[] Items)> controlGroups = [];
         private RoundedButton expandButton;
         private RoundedButton lastButton;
         private int panelHeight;
@@ -98,7 +98,7 @@ namespace App.Settings {
         /// Static field initializers, including the double-buffered panels, have already run before
         /// this body.
         /// </summary>
-        public SettingsForm2(TrayApplicationContext owner) {
+        public EditorForm(TrayApplicationContext owner) {
             this.host = owner;
             this.lastDpi = this.DeviceDpi;
             this.Text = LazyStringTable.GetString134();
@@ -175,7 +175,7 @@ namespace App.Settings {
         /// added even if it was removed just before.
         /// </summary>
         private static string[] GetPendingLanguages() {
-            return CommandKeys.Except(AppDefaults.PrimaryKeys).Except(new[] { LazyStringTable.pp() }).Concat(new[] { LazyStringTable.pU() }).ToArray();
+            return CommandKeys.Except(AppDefaults.PrimaryKeys).Except(new[] { LazyStringTable.GetString1643() }).Concat(new[] { LazyStringTable.GetString1652() }).ToArray();
         }
         private void BuildActionButton() {
             ResizeHandler handler = new ResizeHandler();
@@ -240,7 +240,7 @@ namespace App.Settings {
         /// page is disposed only after the editor holds the new one, so it never points at a
         /// disposed page.
         /// </summary>
-        public void LoadImage(System.Drawing.Bitmap bitmap, string name, string tool = "Freehand", bool showNotice = false) {
+        public void LoadCapture(System.Drawing.Bitmap bitmap, string name, string tool = "Freehand", bool showNotice = false) {
             RefreshIfCurrentHandler handler = new RefreshIfCurrentHandler();
             handler.Owner = this;
             this.SaveIfNeeded();
@@ -261,15 +261,16 @@ namespace App.Settings {
             if (this.host.A().W()) {
                 // Records the page loaded now for the idle callback.
                 handler.Scheme = this.document;
+                this.autoRedactPending = true;
                 UiThreadWatchdog.RunWhenIdle(handler.RefreshIfCurrent);
             }
         }
 
         /// <summary>
         /// Hands the page to the caller: the form drops its reference and detaches handlers, so it
-        /// no longer reacts to that page. Pass the tuple back to RestoreState to take it back.
+        /// no longer reacts to that page. Pass the tuple back to ImportState to take it back.
         /// </summary>
-        public (PageCache?, bool, string?) CaptureState() {
+        public (PageCache?, bool, string?) ExportState() {
             this.editor.CommitTextEdit();
             PageCache current = this.document;
             this.document = null;
@@ -280,7 +281,7 @@ namespace App.Settings {
         /// <summary>
         /// A tuple without a page is ignored. A missing tool falls back to a default.
         /// </summary>
-        public void RestoreState((PageCache?, bool, string?) state) {
+        public void ImportState((PageCache?, bool, string?) state) {
             if (state.Item1 == null) {
                 return;
             }
@@ -310,7 +311,7 @@ namespace App.Settings {
         /// If the handle already exists, the attribute is set before Show. Otherwise
         /// OnHandleCreated sets it. A minimized window is brought back maximized.
         /// </summary>
-        public void ShowAndFocus() {
+        public void ShowAndActivate() {
             if (!base.Visible) {
                 this.WindowState = FormWindowState.Maximized;
                 if (base.IsHandleCreated) {
