@@ -148,6 +148,7 @@ namespace App.Settings {
             this.BuildActionButton();
             Program.bar?.Invoke(LazyStringTable.Qo());
             this.editor.codeLookup = owner.A().K();
+            this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
             this.rightPanel.BackColor = this.bottomPanel.BackColor = this.contentPanel2.BackColor = GetHighlightTint();
             this.contentPanel2.Paint += this.PaintHeader;
             this.Disposed += this.DisposeHeaderRenderer;
