@@ -209,6 +209,15 @@ internal sealed class InfoDialog : Form
     }
 
     /// <summary>
+    /// The licence entry of the About page, the logo menu and the editor: shows the activation
+    /// dialog, or activates at once when a valid licence is stored.
+    /// </summary>
+    public static void OpenOrActivate(Form owner)
+    {
+        LicenseManager2.PromptActivation();
+    }
+
+    /// <summary>
     /// Places a control in column 0 and spans both columns, so full-width content ignores the
     /// shortcut column.
     /// </summary>

@@ -17,6 +17,10 @@ internal static class StartupRegistry
 
     internal static readonly string EntryName = Assembly.GetExecutingAssembly().GetName().Name;
 
+    // The argument the entry starts the program with: it then waits in the tray without opening
+    // a window.
+    internal const string SilentArgument = "/silent";
+
     /// <summary>
     /// Writes the entry (with the current path) when enabled and removes it otherwise. Only when
     /// the option has just been switched on is a disabled mark left by the shell lifted too.
@@ -28,7 +32,7 @@ internal static class StartupRegistry
             using RegistryKey run = Registry.CurrentUser.CreateSubKey(RunKey);
             if (enabled)
             {
-                run.SetValue(EntryName, "\"" + Application.ExecutablePath + "\"");
+                run.SetValue(EntryName, "\"" + Application.ExecutablePath + "\" " + SilentArgument);
             }
             else
             {

@@ -112,7 +112,7 @@ public class SettingsTests
 		{
 			StartupRegistry.SetStartup(true, true);
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(StartupRegistry.RunKey))
-				Assert.Equal("\"" + System.Windows.Forms.Application.ExecutablePath + "\"", key.GetValue(StartupRegistry.EntryName));
+				Assert.Equal("\"" + System.Windows.Forms.Application.ExecutablePath + "\" " + StartupRegistry.SilentArgument, key.GetValue(StartupRegistry.EntryName));
 			StartupRegistry.SetStartup(false, false);
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(StartupRegistry.RunKey))
 				Assert.Null(key.GetValue(StartupRegistry.EntryName));
