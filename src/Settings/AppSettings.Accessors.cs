@@ -175,4 +175,9 @@ internal sealed partial class AppSettings
     public string GetStopPromptMode() => null;
     public string GetSavedVideoAction() => null;
     public string GetSavedAudioAction() => null;
+
+    // The editor reads two options that no page offers and no key holds: redacting receipt fields
+    // after a load and revealing a saved image. They read as unset.
+    public bool GetAutoRedact() => false;
+    public bool GetRevealSaved() => false;
 }

@@ -179,9 +179,9 @@ namespace App.Settings
         private void ScheduleCompletion()
         {
             var opener = new FileOpener();
-            // Nothing is scheduled when host.A().u() is false or there is no document. The opener
+            // Nothing is scheduled when GetRevealSaved() is false or there is no document. The opener
             // built above is then discarded.
-            if (!host.A().u() || document == null) return;
+            if (!host.GetSettings().GetRevealSaved() || document == null) return;
 
             opener.PrimaryPath = lastPath;
             opener.FallbackPath = document.GetCacheKey();

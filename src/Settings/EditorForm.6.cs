@@ -379,7 +379,7 @@ internal sealed partial class EditorForm : Form
 			}
 			if (!this.Owner.isBackgroundReady)
 			{
-				this.Owner.host.A().af();
+				this.Owner.host.GetSettings().Save();
 			}
 		}
 	}

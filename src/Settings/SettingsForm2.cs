@@ -147,7 +147,7 @@ namespace App.Settings {
             this.BuildLayout();
             this.BuildActionButton();
             Program.bar?.Invoke(LazyStringTable.Qo());
-            this.editor.codeLookup = owner.A().K();
+            this.editor.codeLookup = owner.GetSettings().GetToolSizes();
             this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
             this.rightPanel.BackColor = this.bottomPanel.BackColor = this.contentPanel2.BackColor = GetHighlightTint();
             this.contentPanel2.Paint += this.PaintHeader;
@@ -255,11 +255,11 @@ namespace App.Settings {
                 previous.Dispose();
             }
             this.ApplySelection(tool);
-            this.isQuickCapture = showNotice && this.host.a().c();
+            this.isQuickCapture = showNotice && this.host.Capture.IsCopyToClipboardEnabled();
             if (this.isQuickCapture) {
                 this.statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.QQ(), LazyStringTable.Qq());
             }
-            if (this.host.A().W()) {
+            if (this.host.GetSettings().GetAutoRedact()) {
                 // Records the page loaded now for the idle callback.
                 handler.Scheme = this.document;
                 this.autoRedactPending = true;

@@ -1411,6 +1411,12 @@ namespace App.Settings
 
 		public void A(Control anchor) => this.ShowMenuAt(anchor);
 
+		public void A(string category, Point? location) => this.ShowSettings(category, location);
+
+		public bool D() => this.IsExiting;
+
+		public string GetSetting(string action) => this.GetHotkeyDisplay(action);
+
 		public void RefreshRecent() => this.ShowFlyout();
 
 		public void Quit() => this.Exit();
