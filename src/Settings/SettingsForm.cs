@@ -703,13 +703,13 @@ namespace App.Settings
                 _y = LogicalToDeviceUnits(14);
                 switch (key)
                 {
-                    case _ when key == GetString979(): BuildGeneralPage(); break;
-                    case _ when key == GetString980(): BuildAppearancePage(false, true); break;
-                    case _ when key == GetString981(): BuildScreenshotPage(); break;
-                    case _ when key == GetString288(): BuildVideoPage(); break;
-                    case _ when key == GetString289(): BuildAudioPage(); break;
-                    case _ when key == GetString287(): BuildDrawingPage(); break;
-                    case _ when key == GetString141(): BuildAboutPage(); break;
+                    case var _ when key == GetString979(): BuildGeneralPage(); break;
+                    case var _ when key == GetString980(): BuildAppearancePage(false, true); break;
+                    case var _ when key == GetString981(): BuildScreenshotPage(); break;
+                    case var _ when key == GetString288(): BuildVideoPage(); break;
+                    case var _ when key == GetString289(): BuildAudioPage(); break;
+                    case var _ when key == GetString287(): BuildDrawingPage(); break;
+                    case var _ when key == GetString141(): BuildAboutPage(); break;
                     default: BuildHotkeysPage(); break;
                 }
                 // A 1×1 spacer at the final _y gives AutoScroll a bottom edge, so the last row can
@@ -832,7 +832,7 @@ namespace App.Settings
             AddToolSizeRow(GetString896(), GetString1082() + SelectByDirection(GetString1083(), GetString1084()), GetString1085());
             AddToolSizeRow(GetString13(), GetString1086() + NumberFormatting.ResolveLocalizedText(GetString13()), GetString0());
             AddToolSizeRow(GetString491(), GetString1087() + NumberFormatting.ResolveLocalizedText(GetString491()), GetString0());
-            AddToolSizeRow(GetString492(), GetString1088() + NumberFormatting.ResolveLocalizedText(GetString492()), GetString0());
+            AddToolSizeRow(GetString493(), GetString1088() + NumberFormatting.ResolveLocalizedText(GetString493()), GetString0());
             AddToolSizeRow(GetString8(), GetString1089() + SelectByDirection(GetString1090(), GetString1091()), GetString0());
             AddToolSizeRow(GetString895(), GetString1092() + SelectByDirection(GetString1093(), GetString1094()), GetString0());
         }
