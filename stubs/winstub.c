@@ -645,6 +645,18 @@ BOOL AllowSetForegroundWindow(int32_t process)
 	return 1; /* X has no foreground lock: any client may raise and focus windows */
 }
 
+/* No global hotkeys: a registration here could never deliver WM_HOTKEY, so it is refused and
+ * the program's own handling of failed hotkeys runs. */
+BOOL RegisterHotKey(Window w, int id, uint32_t modifiers, uint32_t key)
+{
+	return 0;
+}
+
+BOOL UnregisterHotKey(Window w, int id)
+{
+	return 0;
+}
+
 BOOL ShutdownBlockReasonCreate(Window w, const WCHAR *reason)
 {
 	return 0;
