@@ -76,9 +76,9 @@ namespace App.Settings
                 {
                     // Holding Ctrl or moving the cursor out of the area pauses scrolling without
                     // ending the session, and the next tick checks again.
-                    if (ScrollCapture.IsControlDown())
+                    if (ScrollCapture.IsControlDown)
                         return;
-                    if (!session.CaptureArea().Contains(Cursor.Position))
+                    if (!session.CaptureArea.Contains(Cursor.Position))
                         return;
                     session.ScrollDown();
                     scrolled = true;

@@ -39,6 +39,7 @@ namespace App.Settings
         private Rectangle pinnedCandidate;
         private Rectangle lastDragArea;
         private readonly BlurBackdrop backdrop = new BlurBackdrop();
+        private readonly string prompt;
 
         private delegate bool EnumWindowsProc(nint hwnd, nint lParam);
 
@@ -114,8 +115,9 @@ namespace App.Settings
             selection = value;
         }
 
-        public RegionSelectorForm(Rectangle bounds, Bitmap image)
+        public RegionSelectorForm(Rectangle bounds, Bitmap image, string prompt = null)
         {
+            this.prompt = prompt;
             screenBounds = bounds;
             screenshot = image;
             windows = EnumerateWindows(bounds);
@@ -693,7 +695,7 @@ namespace App.Settings
             return new Rectangle((base.ClientSize.Width - width) / 2, (int)(24f * DpiScale), width, size.Height + (int)(16f * DpiScale));
         }
 
-        private static string HintText => LocalizationHelper.SelectByDirection(LazyStringTable.GetString1441(), LazyStringTable.GetString1442());
+        private string HintText => prompt ?? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1441(), LazyStringTable.GetString1442());
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -872,7 +874,7 @@ namespace App.Settings
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        private static List<(nint, Rectangle, string)> EnumerateWindows(Rectangle area)
+        internal static List<(nint, Rectangle, string)> EnumerateWindows(Rectangle area)
         {
             int ownProcessId = Environment.ProcessId;
             List<(nint, Rectangle, string)> found = new List<(nint, Rectangle, string)>();
