@@ -803,7 +803,7 @@ namespace App.Settings
 				Rectangle rectangle = ScreenCapture.PrimaryScreenBounds();
 				using (Bitmap background = this.Capture.CaptureBitmap(rectangle))
 				{
-					using (SnipOverlayForm overlay = new SnipOverlayForm(rectangle, background, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1330(), LazyStringTable.GetString1331())))
+					using (RegionSelectorForm overlay = new RegionSelectorForm(rectangle, background, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1330(), LazyStringTable.GetString1331())))
 					{
 						if (overlay.ShowDialog() != DialogResult.OK)
 						{
@@ -947,13 +947,13 @@ namespace App.Settings
 			{
 				using (Bitmap background = this.Capture.CaptureBitmap(rectangle))
 				{
-					using (SnipOverlayForm overlay = new SnipOverlayForm(rectangle, background, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1334(), LazyStringTable.GetString1335())))
+					using (RegionSelectorForm overlay = new RegionSelectorForm(rectangle, background, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1334(), LazyStringTable.GetString1335())))
 					{
 						if (overlay.ShowDialog() != DialogResult.OK)
 						{
 							return;
 						}
-						area = overlay.Selection();
+						area = overlay.GetSelection();
 					}
 				}
 			}
