@@ -100,7 +100,7 @@ namespace App.Settings
 		{
 			this.settings = settings;
 			LocalizationHelper.SetRightToLeft(settings.GetLanguage() == LazyStringTable.GetString331());
-			ThemeManager.ApplyPalette(settings.GetThemePrimary(), settings.GetThemeSurface(), settings.GetThemeText(), settings.GetThemeScale(), settings.GetThemeMode());
+			ThemeManager.ApplyPalette(settings.GetTileCaption(), settings.GetThemeName(), settings.GetSurfaceColor(), settings.GetThemeMode(), settings.GetAccentColor());
 			NumberFormatting.InvariantDigitsOnly = settings.GetLatinDigitsOnly();
 			StartupRegistry.SetStartup(settings.GetRunAtStartup(), false);
 			this.startupEnabled = settings.GetRunAtStartup();
@@ -582,7 +582,7 @@ namespace App.Settings
 			{
 				LocalizationHelper.SetRightToLeft(this.Settings.GetLanguage() == LazyStringTable.GetString331());
 				Program.TraceStep?.Invoke(LazyStringTable.GetString1318());
-				ThemeManager.ApplyPalette(this.Settings.GetThemePrimary(), this.Settings.GetThemeSurface(), this.Settings.GetThemeText(), this.Settings.GetThemeScale(), this.Settings.GetThemeMode());
+				ThemeManager.ApplyPalette(this.Settings.GetTileCaption(), this.Settings.GetThemeName(), this.Settings.GetSurfaceColor(), this.Settings.GetThemeMode(), this.Settings.GetAccentColor());
 				Program.TraceStep?.Invoke(LazyStringTable.GetString1319());
 				// OpenForms is copied to an array first because invalidating can create or close
 				// forms, and enumerating the live collection while it changes would throw.
@@ -1369,6 +1369,61 @@ namespace App.Settings
 		{
 			this.ExitApplication();
 		}
+
+		// The names the windows call the members above by.
+		public AppSettings GetSettings() => this.Settings;
+
+		public Icon GetAppIcon() => this.AppIcon;
+
+		public Icon c() => this.AppIcon;
+
+		public ContextMenuStrip GetTrayMenu() => this.TrayMenu;
+
+		public HotkeyManager GetHotkeys() => this.hotkeyManager;
+
+		public string GetHotkeyBackend() => this.HookStatusText;
+
+		public string GetHotkeyText(string action) => this.GetHotkeyDisplay(action);
+
+		public string GetShortcutText(string action) => this.GetHotkeyDisplay(action);
+
+		public bool IsHotkeyAvailable(string key) => this.TryRegisterKey(key);
+
+		public string SuggestAlternativeHotkey(string key, IEnumerable<string> usedKeys) => this.FindAvailableAlias(key, usedKeys);
+
+		public void SetHotkeysPaused(bool paused) => this.SetHotkeysSuspended(paused);
+
+		public void OpenSettings(string category, Point location) => this.ShowSettings(category, location);
+
+		public void HandleCommand(string category, object location) => this.ShowSettings(category, (Point?)location);
+
+		public void OpenPage(int index) => this.ShowSettings(SettingsForm.Categories[index].Key, null);
+
+		public void Reload() => this.CaptureFullScreen();
+
+		public void Sync() => this.CaptureArea();
+
+		public void Apply() => this.CaptureWindow();
+
+		public void SetAutoStart(bool atCursorScreen) => this.StartRegionCapture(atCursorScreen);
+
+		public void A(Level level) => this.CaptureDelayed(level);
+
+		public void A(Control anchor) => this.ShowMenuAt(anchor);
+
+		public void RefreshRecent() => this.ShowFlyout();
+
+		public void Quit() => this.Exit();
+
+		public void N() => this.Exit();
+
+		public static void A(Exception exception) => TrayApplicationContext.ReportError(exception);
+
+		public static void A(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
+
+		public static void OpenFile(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
+
+		public static void OpenLink(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
 
 		/// <summary>
 		/// Stops any active recording, saves the editor session, then waits for pending capture
