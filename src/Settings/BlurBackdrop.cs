@@ -6,11 +6,14 @@ namespace App.Settings
 {
     /// <summary>
     /// Paints the frozen screen behind a selection overlay: blurred and shaded outside the
-    /// highlighted region, sharp inside it. The blurred copy is made once per screenshot.
+    /// highlighted region, sharp inside it. The blurred copy and a 32-bit sharp copy are made
+    /// once per screenshot (libgdiplus drops a screen-sized 24-bit draw into a double-buffered
+    /// window, and the rest of that paint with it).
     /// </summary>
     internal sealed class BlurBackdrop : IDisposable
     {
         private Bitmap source;
+        private Bitmap sharp;
         private Bitmap blurred;
 
         /// <summary>
@@ -21,8 +24,9 @@ namespace App.Settings
         {
             if (blurred == null || source != screenshot)
             {
-                blurred?.Dispose();
+                Dispose();
                 blurred = BlurEffect.SoftenBitmap(screenshot, 6);
+                sharp = new Bitmap(screenshot);
                 source = screenshot;
             }
 
@@ -33,10 +37,10 @@ namespace App.Settings
                 graphics.FillRectangle(shade, area);
             }
 
-            Rectangle sharp = Rectangle.Intersect(area, highlight);
-            if (!sharp.IsEmpty)
+            Rectangle inside = Rectangle.Intersect(area, highlight);
+            if (!inside.IsEmpty)
             {
-                graphics.DrawImage(screenshot, sharp, sharp, GraphicsUnit.Pixel);
+                graphics.DrawImage(sharp, inside, inside, GraphicsUnit.Pixel);
             }
 
             return area;
@@ -45,7 +49,9 @@ namespace App.Settings
         public void Dispose()
         {
             blurred?.Dispose();
+            sharp?.Dispose();
             blurred = null;
+            sharp = null;
             source = null;
         }
     }
