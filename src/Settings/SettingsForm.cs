@@ -703,13 +703,13 @@ namespace App.Settings
                 _y = LogicalToDeviceUnits(14);
                 switch (key)
                 {
-                    case var _ when key == GetString979(): BuildGeneralPage(); break;
-                    case var _ when key == GetString980(): BuildAppearancePage(false, true); break;
-                    case var _ when key == GetString981(): BuildScreenshotPage(); break;
-                    case var _ when key == GetString288(): BuildVideoPage(); break;
-                    case var _ when key == GetString289(): BuildAudioPage(); break;
-                    case var _ when key == GetString287(): BuildDrawingPage(); break;
-                    case var _ when key == GetString141(): BuildAboutPage(); break;
+                    case {} when key == GetString979(): BuildGeneralPage(); break;
+                    case {} when key == GetString980(): BuildAppearancePage(false, true); break;
+                    case {} when key == GetString981(): BuildScreenshotPage(); break;
+                    case {} when key == GetString288(): BuildVideoPage(); break;
+                    case {} when key == GetString289(): BuildAudioPage(); break;
+                    case {} when key == GetString287(): BuildDrawingPage(); break;
+                    case {} when key == GetString141(): BuildAboutPage(); break;
                     default: BuildHotkeysPage(); break;
                 }
                 // A 1×1 spacer at the final _y gives AutoScroll a bottom edge, so the last row can
