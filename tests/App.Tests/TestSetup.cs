@@ -1,24 +1,15 @@
 using System.Runtime.CompilerServices;
 
-namespace App.Tests
-{
-	internal static class TestSetup
-	{
-		// The program keeps its files under the user's application data; tests get a folder of their own.
-		[ModuleInitializer]
-		internal static void UseTemporaryApplicationData()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-		}
-	}
-}
+namespace App.Tests;
 
-namespace System.Runtime.CompilerServices
+internal static class TestSetup
 {
-	[AttributeUsage(AttributeTargets.Method)]
-	internal sealed class ModuleInitializerAttribute : Attribute
+	// The program keeps its files under the user's application data; tests get a folder of their own.
+	[ModuleInitializer]
+	internal static void UseTemporaryApplicationData()
 	{
+		string folder = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
 	}
 }
