@@ -470,9 +470,10 @@ namespace App.Settings
         private List<(string, string)> BuildEntries()
         {
             // Separators have a null Item2 and go only between sections, never before the first.
-            // Sections with null key arrays are skipped.
+            // Each section lists only the tools that have a sidebar button; empty sections are
+            // skipped.
             List<(string, string)> list = new List<(string, string)>();
-            string[][] array = Sections.Select(v => v.Item3).Where(v => v != null).ToArray();
+            string[][] array = Sections.Select(ColorCache.Instance.GetSectionKeys).Where(ColorCache.Instance.HasItems).ToArray();
             for (int index = 0; index < array.Length; index++)
             {
                 if (index > 0)
