@@ -53,8 +53,11 @@ namespace App.Settings
             PixelOffsetMode oldPixelOffset = graphics.PixelOffsetMode;
             // SourceCopy with nearest-neighbour and half-pixel offset copies cached pixels
             // one-to-one with no blending or smoothing at the edges; the previous modes are put
-            // back afterwards.
+            // back afterwards. Under Mono a SourceCopy draw in a parent's paint leaves its child
+            // controls unpainted; the cached pixels are opaque, so blending gives the same result.
+#if !MONO
             graphics.CompositingMode = CompositingMode.SourceCopy;
+#endif
             graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
             graphics.PixelOffsetMode = PixelOffsetMode.Half;
             graphics.DrawImage(cachedBitmap, area, area, GraphicsUnit.Pixel);
