@@ -19,13 +19,13 @@ public class EditorTests
 	}
 
 	// The canvas shows the 200x100 page at 100%, unscrolled, so control and page points coincide.
-	private static void Drag(CanvasControl canvas, Point from, Point to)
+	internal static void Drag(CanvasControl canvas, Point from, Point to)
 	{
 		foreach ((string name, Point at) in new[] { ("OnMouseDown", from), ("OnMouseMove", to), ("OnMouseUp", to) })
 			typeof(CanvasControl).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, [new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0)]);
 	}
 
-	private static bool Changed(Bitmap bitmap, Rectangle area)
+	internal static bool Changed(Bitmap bitmap, Rectangle area)
 	{
 		for (int x = area.Left; x < area.Right; x++)
 			for (int y = area.Top; y < area.Bottom; y++)

@@ -1,0 +1,182 @@
+using System.Collections.Concurrent;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Settings;
+using Shadows;
+using Xunit;
+
+namespace App.Tests;
+
+// The editor's jobs as the user reaches them: keys go through the form's ProcessCmdKey and drags
+// through the canvas's mouse handlers. No test pumps the message loop, so the tray's guard poll
+// never runs.
+public class EditorJobTests
+{
+	private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+	private static string Image(int width, int height, string text = "")
+	{
+		string path = Path.Combine(Path.GetTempPath(), "capture-" + Guid.NewGuid().ToString("N") + ".png");
+		using var image = new Bitmap(width, height);
+		using (Graphics g = Graphics.FromImage(image))
+		{
+			g.Clear(Color.White);
+			using var font = new Font("DejaVu Sans", 16);
+			g.DrawString(text, font, Brushes.Black, 10, 10);
+		}
+		image.Save(path);
+		return path;
+	}
+
+	// The tray made as Main makes it behind the gate, with the file at path as the capture saved
+	// last, which key 322 opens in the editor. The job is called directly: the hotkey's error path
+	// is a message box, which would wait here for a click.
+	private sealed class Opened : IDisposable
+	{
+		public readonly TrayApplicationContext Tray = new(AppSettings.Load(), new EventWaitHandle(false, EventResetMode.AutoReset), true);
+		public readonly EditorForm Editor;
+		public readonly CanvasControl Canvas;
+
+		public Opened(string path)
+		{
+			typeof(ScreenCapture).GetMethod("SetSavedPath", Private).Invoke(Tray.Capture, [path]);
+			Tray.OpenLastCapture();
+			Editor = (EditorForm)typeof(TrayApplicationContext).GetProperty("Editor", Private).GetValue(Tray);
+			Canvas = (CanvasControl)typeof(EditorForm).GetField("editor", Private).GetValue(Editor);
+		}
+
+		public PageCache Page => (PageCache)typeof(EditorForm).GetField("document", Private).GetValue(Editor);
+
+		public bool Key(Keys keys)
+		{
+			Message message = Message.Create(Editor.Handle, 0x100, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
+			return (bool)typeof(EditorForm).GetMethod("ProcessCmdKey", Private).Invoke(Editor, [message, keys]);
+		}
+
+		// A drag between two page points, at whatever zoom fits the page into the canvas.
+		public void Drag(PointF from, PointF to)
+		{
+			MethodInfo toClient = typeof(CanvasControl).GetMethod("ToClient", Private, null, [typeof(PointF)], null);
+			EditorTests.Drag(Canvas, Point.Round((PointF)toClient.Invoke(Canvas, [from])), Point.Round((PointF)toClient.Invoke(Canvas, [to])));
+		}
+
+		// Mono's NativeWindow.DestroyHandle throws for the tray's session window (a host limit);
+		// the guard poll is disposed before it.
+		public void Dispose()
+		{
+			Editor.Dispose();
+			try { Tray.Dispose(); } catch (InvalidCastException) { }
+		}
+	}
+
+	[Fact]
+	public void TheLastCaptureKeyOpensTheSavedFileAndAMissingFileAnEmptyEditor()
+	{
+		using (var missing = new Opened(Path.Combine(Path.GetTempPath(), "missing.png")))
+		{
+			Assert.True(missing.Editor.Visible);
+			Assert.False(missing.Editor.HasDocument());
+		}
+		string path = Image(300, 120);
+		using var opened = new Opened(path);
+		Assert.True(opened.Editor.Visible);
+		Assert.Equal(path, opened.Page.GetCacheKey());
+		Assert.Equal(new Size(300, 120), opened.Page.GetSource().Size);
+	}
+
+	[Fact]
+	public void ALetterKeyPicksTheToolThatADragOnTheCanvasDraws()
+	{
+		using var opened = new Opened(Image(400, 200));
+		Assert.True(opened.Key(Keys.R));
+		opened.Drag(new PointF(170, 80), new PointF(230, 120));
+		Assert.True(opened.Key(Keys.O));
+		opened.Drag(new PointF(20, 20), new PointF(80, 60));
+		Assert.Equal([typeof(RectangleShape), typeof(EllipseShape)], opened.Page.GetItems().Select(item => item.GetType()));
+		using Bitmap page = opened.Page.Render();
+		Assert.True(EditorTests.Changed(page, new Rectangle(165, 75, 10, 10)));
+		Assert.False(EditorTests.Changed(page, new Rectangle(280, 140, 100, 50)));
+	}
+
+	[Fact]
+	public void UndoAndRedoKeysStepThroughTheDrawnShapes()
+	{
+		using var opened = new Opened(Image(400, 200));
+		opened.Key(Keys.R);
+		opened.Drag(new PointF(170, 80), new PointF(230, 120));
+		opened.Drag(new PointF(20, 20), new PointF(80, 60));
+		Assert.True(opened.Key(Keys.Control | Keys.Z));
+		Assert.Single(opened.Page.GetItems());
+		opened.Key(Keys.Control | Keys.Z);
+		Assert.Empty(opened.Page.GetItems());
+		opened.Key(Keys.Control | Keys.Y);
+		opened.Key(Keys.Control | Keys.Shift | Keys.Z);
+		Assert.Equal(2, opened.Page.GetItems().Count);
+	}
+
+	[Fact]
+	public void ZoomKeysStepInAndOutAndCtrl0FitsThePageAgain()
+	{
+		using var opened = new Opened(Image(40, 20));
+		Assert.Equal(100, opened.Canvas.ZoomPercent());
+		opened.Key(Keys.Control | Keys.Oemplus);
+		opened.Key(Keys.Control | Keys.Add);
+		Assert.Equal(200, opened.Canvas.ZoomPercent());
+		opened.Key(Keys.Control | Keys.OemMinus);
+		Assert.Equal(150, opened.Canvas.ZoomPercent());
+		opened.Key(Keys.Control | Keys.D0);
+		Assert.Equal(100, opened.Canvas.ZoomPercent());
+	}
+
+	[Fact]
+	public void CtrlSSavesThePageOverItsFileAndClosingTheEditorSavesTheNextChange()
+	{
+		string path = Image(400, 200);
+		using var opened = new Opened(path);
+		opened.Key(Keys.R);
+		opened.Drag(new PointF(170, 80), new PointF(230, 120));
+		Assert.True(opened.Key(Keys.Control | Keys.S));
+		ScreenCapture.WaitForTasks();
+		using (var saved = new Bitmap(path)) Assert.True(EditorTests.Changed(saved, new Rectangle(165, 75, 10, 10)));
+		opened.Key(Keys.H);
+		opened.Drag(new PointF(50, 150), new PointF(100, 180));
+		opened.Editor.Close();
+		Assert.False(opened.Editor.Visible);
+		Assert.False(opened.Editor.HasUnsavedChanges());
+		ScreenCapture.WaitForTasks();
+		using (var saved = new Bitmap(path)) Assert.True(EditorTests.Changed(saved, new Rectangle(70, 160, 10, 10)));
+	}
+
+	// Continuations posted while OCR runs are queued here and run by the test, not by a message loop.
+	private sealed class Posts : SynchronizationContext
+	{
+		public readonly BlockingCollection<(SendOrPostCallback, object)> Queue = [];
+
+		public override void Post(SendOrPostCallback callback, object state) => Queue.Add((callback, state));
+	}
+
+	[Fact]
+	public void TextReadFromAMarkedAreaGoesToTheClipboardAndTheTextDialog()
+	{
+		using var opened = new Opened(Image(360, 50, "Invoice total 56.78"));
+		opened.Key(Keys.M);
+		opened.Drag(new PointF(0, 0), new PointF(360, 50));
+		var read = (EventHandler<Rectangle>)typeof(CanvasControl).GetField("textAreaRequested", Private).GetValue(opened.Canvas);
+		SynchronizationContext previous = SynchronizationContext.Current;
+		var posts = new Posts();
+		SynchronizationContext.SetSynchronizationContext(posts);
+		read(opened.Canvas, opened.Canvas.ExportRect());
+		TextBox shown = null;
+		while (shown == null && posts.Queue.TryTake(out var post, 30000))
+		{
+			post.Item1(post.Item2);
+			shown = Application.OpenForms.Cast<Form>().SelectMany(form => form.Controls.OfType<TextBox>()).FirstOrDefault();
+		}
+		SynchronizationContext.SetSynchronizationContext(previous);
+		Assert.Contains("Invoice", Clipboard.GetText());
+		Assert.Contains("56.78", Clipboard.GetText());
+		Assert.Equal(Clipboard.GetText(), shown.Text);
+		shown.FindForm().Dispose();
+	}
+}
