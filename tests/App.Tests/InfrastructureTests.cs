@@ -2,6 +2,7 @@ using App.Access;
 using App.Flyout;
 using App.Settings;
 using Resources;
+using System.Drawing;
 using Xunit;
 
 namespace App.Tests;
@@ -50,5 +51,54 @@ public class InfrastructureTests
 		string log = File.ReadAllText(StoragePaths.GetFourthFilePath());
 		Assert.Contains("first failure", log);
 		Assert.Contains("inner cause", log);
+	}
+
+	[Fact]
+	public void SpinnerParsesLocalDigitsClampsAndKeepsItsValueOnBadInput()
+	{
+		Assert.True(NumericSpinner.TryParseValue("\u0661\u0662 %", out int value));
+		Assert.Equal(12, value);
+		Assert.False(NumericSpinner.TryParseValue("1234567", out _));
+		var spinner = new NumericSpinner(1, 50, 12);
+		int raised = 0;
+		spinner.AddValueChanged(v => raised = v);
+		spinner.ValueBox().Text = "99";
+		spinner.CommitValue();
+		Assert.Equal(50, spinner.Value());
+		Assert.Equal(50, raised);
+		spinner.ValueBox().Text = "abc";
+		spinner.CommitValue();
+		Assert.Equal(50, spinner.Value());
+	}
+
+	[Fact]
+	public void HexBoxCommitsAValidColourOnceAndRevertsAnInvalidOne()
+	{
+		var box = new HexColorTextBox(Color.Red);
+		var changes = new List<Color>();
+		box.AddColorChanged(changes.Add);
+		var commit = typeof(HexColorTextBox).GetMethod("Commit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		box.Text = "#00ff00";
+		commit.Invoke(box, null);
+		box.Text = "zzz";
+		commit.Invoke(box, null);
+		Assert.Equal(new[] { Color.FromArgb(255, 0, 255, 0).ToArgb() }, changes.Select(c => c.ToArgb()));
+		Assert.Equal(HexColor.ToHexString(Color.FromArgb(255, 0, 255, 0)), box.Text);
+	}
+
+	[Fact]
+	public void AnUnknownThemeLeavesTheBuiltInPalette()
+	{
+		try
+		{
+			ThemeManager.ApplyPalette(LazyStringTable.JN(), "no such theme", LazyStringTable.GetString0(), 1);
+			Assert.Null(ThemeManager.CustomTheme());
+			Assert.False(ThemeManager.IsDarkMode());
+			Assert.Equal(Color.White.ToArgb(), ThemeManager.SurfaceColor.ToArgb());
+		}
+		finally
+		{
+			ThemeManager.ApplyMode(true);
+		}
 	}
 }
