@@ -28,6 +28,7 @@ internal static class Program
         AppSettings settings = AppSettings.Load();
         LocalizationHelper.SetRightToLeft(settings.GetLanguage() == LazyStringTable.GetString331());
         LicenseManager.RequireAccess();
-        Application.Run(new TrayApplicationContext(settings, activationEvent, args.Contains(StartupRegistry.SilentArgument)));
+        using var tray = new TrayApplicationContext(settings, activationEvent, args.Contains(StartupRegistry.SilentArgument));
+        Application.Run(tray);
     }
 }

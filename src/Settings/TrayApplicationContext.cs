@@ -1499,11 +1499,17 @@ namespace App.Settings
 				this.pollTimer.Dispose();
 				this.invokeControl.Dispose();
 				this.spareTimer?.Dispose();
+				// Mono's NativeWindow.DestroyHandle throws for a window that is not a control's (here and
+				// for the hotkey window below).
+#if !MONO
 				this.sessionEvents.Dispose();
+#endif
 				this.flyoutForm?.Dispose();
 				this.editorForm?.Dispose();
 				this.settingsForm?.Dispose();
+#if !MONO
 				this.hotkeyManager.Dispose();
+#endif
 				this.regionCapture.Dispose();
 				this.Recorder.Dispose();
 				this.Capture.Dispose();
