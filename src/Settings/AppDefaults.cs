@@ -4,7 +4,8 @@ namespace App.Settings;
 
 /// <summary>
 /// What this build leaves out of the settings and hotkeys. It starts no recording session, so the
-/// recording pages and hotkey actions are hidden, and loaded settings bind no key to those actions.
+/// recording pages and hotkey actions are hidden, and loaded or saved settings bind no key to those
+/// actions.
 /// </summary>
 internal static class AppDefaults
 {

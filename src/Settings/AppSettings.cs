@@ -655,6 +655,9 @@ internal sealed partial class AppSettings
     /// </summary>
     public void Save()
     {
+        // As in Load: the reserved actions stay unbound, also after the hotkeys page restored
+        // every default or Reset copied them in.
+        AppDefaults.ApplyDefaults(this);
         // Writes into the loaded object, so keys this class does not read are saved unchanged.
         bns[LazyStringTable.GetString904()] = Language;
         bns[LazyStringTable.GetString905()] = VideoFolder;
@@ -835,8 +838,6 @@ internal sealed partial class AppSettings
         {
             Logger.LogError(LazyStringTable.GetString970() + al.Message);
         }
-        // Runs before Save so the saved file includes what it sets, as in Load.
-        AppDefaults.ApplyDefaults(this);
         Save();
         Logger.LogInfo(LazyStringTable.GetString971());
     }
