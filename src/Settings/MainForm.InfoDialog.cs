@@ -172,6 +172,8 @@ internal sealed class InfoDialog : Form
             DialogResult = DialogResult.OK
         };
         updatesButton.FlatAppearance.BorderSize = 0;
+        // The tray shows this dialog modeless, where a DialogResult alone closes nothing.
+        updatesButton.Click += (_, _) => Close();
 
         var closeButton = new Button
         {
