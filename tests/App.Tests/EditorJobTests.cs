@@ -61,13 +61,7 @@ public class EditorJobTests
 			EditorTests.Drag(Canvas, Point.Round((PointF)toClient.Invoke(Canvas, [from])), Point.Round((PointF)toClient.Invoke(Canvas, [to])));
 		}
 
-		// Mono's NativeWindow.DestroyHandle throws for the tray's session window (a host limit);
-		// the guard poll is disposed before it.
-		public void Dispose()
-		{
-			Editor.Dispose();
-			try { Tray.Dispose(); } catch (InvalidCastException) { }
-		}
+		public void Dispose() => Tray.Dispose();
 	}
 
 	[Fact]
