@@ -97,7 +97,9 @@ public class TrayTests
 	[Fact]
 	public void EachActionKeyReachesItsJob()
 	{
-		using TrayApplicationContext tray = NewTray(AppSettings.Load());
+		AppSettings settings = AppSettings.Load();
+		settings.SetScreenshotFolder(Path.Combine(StoragePaths.BaseDirectory, "keys"));
+		using TrayApplicationContext tray = NewTray(settings);
 		var shown = new HashSet<string>();
 		var watch = new Timer { Interval = 100 };
 		watch.Tick += delegate
