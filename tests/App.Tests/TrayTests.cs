@@ -169,7 +169,7 @@ public class TrayTests
 	public void TheGuardPollOpensTheEditorOnASecondLaunchAndCarriesOutAPendingExit()
 	{
 		// The exit ends the process, so the tray runs in a child: this assembly's Main below.
-		using Process child = Process.Start(new ProcessStartInfo("mono", '"' + typeof(TrayTests).Assembly.Location + '"') { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+		using Process child = Process.Start(new ProcessStartInfo("mono", '"' + typeof(TrayTests).Assembly.Location + '"') { UseShellExecute = false, RedirectStandardOutput = true });
 		if (!child.WaitForExit(60000))
 			child.Kill();
 		Assert.Equal(new[] { "editor", "exit 6" }, child.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
