@@ -8,21 +8,12 @@ using App.Flyout;
 using App.Settings;
 using Resources;
 using Xunit;
+using static App.Tests.Ui;
 
 namespace App.Tests;
 
 public class CaptureTests
 {
-	private static void Pump(int milliseconds)
-	{
-		var clock = Stopwatch.StartNew();
-		while (clock.ElapsedMilliseconds < milliseconds)
-		{
-			Application.DoEvents();
-			Thread.Sleep(10);
-		}
-	}
-
 	// The pointer moves there, then the form's own handler runs, as for the user's mouse.
 	private static void Mouse(Form form, string handler, Point at)
 	{

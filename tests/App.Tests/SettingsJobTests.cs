@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Flyout;
@@ -6,6 +5,7 @@ using App.Settings;
 using Microsoft.Win32;
 using Resources;
 using Xunit;
+using static App.Tests.Ui;
 
 namespace App.Tests;
 
@@ -26,15 +26,13 @@ public sealed class SettingsJobTests : IDisposable
 			createdKey = path;
 	}
 
-	// A silent start shows nothing; a first start shows the welcome. The guard poll is stopped: it
-	// would carry out an exit that another test's licence check recorded.
+	// A silent start shows nothing; a first start shows the welcome.
 	private void StartTray(bool firstStart, Action<AppSettings> edit = null)
 	{
 		File.Delete(StoragePaths.GetFirstFilePath());
 		AppSettings settings = AppSettings.Load();
 		edit?.Invoke(settings);
-		tray = new TrayApplicationContext(settings, new EventWaitHandle(false, EventResetMode.AutoReset), !firstStart);
-		((System.Windows.Forms.Timer)Field(tray, "pollTimer")).Stop();
+		tray = NewTray(settings, !firstStart);
 	}
 
 	public void Dispose()
@@ -48,18 +46,10 @@ public sealed class SettingsJobTests : IDisposable
 		LocalizationHelper.SetRightToLeft(false);
 		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			form.Dispose();
-		// Disposing the tray stops at its session window (Mono's NativeWindow.DestroyHandle throws):
-		// its icon is removed here.
-		((NotifyIcon)Field(tray, "notifyIcon")).Dispose();
+		tray.Dispose();
 	}
 
 	private static object Field(object target, string name) => target.GetType().GetField(name, Any).GetValue(target);
-
-	private static void Pump(int milliseconds)
-	{
-		for (var watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < milliseconds; Thread.Sleep(10))
-			Application.DoEvents();
-	}
 
 	private static void Raise(Control control, string handler, EventArgs args) => typeof(Control).GetMethod(handler, Any).Invoke(control, [args]);
 

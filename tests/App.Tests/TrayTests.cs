@@ -7,6 +7,7 @@ using App.Flyout;
 using App.Settings;
 using Resources;
 using Xunit;
+using static App.Tests.Ui;
 using Timer = System.Windows.Forms.Timer;
 
 namespace App.Tests;
@@ -15,24 +16,7 @@ public class TrayTests
 {
 	private const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
 
-	// The tray as Program.Main creates it after the gate. With no key here every save records the
-	// licence exit, so the guard poll that carries it out runs only in the child process below.
-	private static TrayApplicationContext NewTray(AppSettings settings, bool silentStart = true)
-	{
-		var tray = new TrayApplicationContext(settings, new EventWaitHandle(false, EventResetMode.AutoReset), silentStart);
-		((Timer)typeof(TrayApplicationContext).GetField("pollTimer", Hidden).GetValue(tray)).Stop();
-		return tray;
-	}
-
-	private static void Pump(int milliseconds)
-	{
-		var clock = Stopwatch.StartNew();
-		while (clock.ElapsedMilliseconds < milliseconds)
-		{
-			Application.DoEvents();
-			Thread.Sleep(10);
-		}
-	}
+	// The guard poll, stopped in NewTray, runs only in the child process below.
 
 	// What HotkeyManager invokes for a pressed binding.
 	private static void Press(TrayApplicationContext tray, string key) => typeof(TrayApplicationContext).GetMethod("OnHotkeyPressed", Hidden).Invoke(tray, [key]);
