@@ -523,8 +523,12 @@ namespace App.Flyout
                 Margin = new Padding(0, 0, 0, LogicalToDeviceUnits(12))
             };
             // Only the substring matching the link word is clickable. If that word is missing from
-            // the text, IndexOf returns -1.
-            linkLabel2.LinkArea = new LinkArea(linkLabel2.Text.IndexOf(LazyStringTable.GetString166()), LazyStringTable.GetString166().Length);
+            // the text, the whole text stays the link.
+            int linkStart = linkLabel2.Text.IndexOf(LazyStringTable.GetString166());
+            if (linkStart >= 0)
+            {
+                linkLabel2.LinkArea = new LinkArea(linkStart, LazyStringTable.GetString166().Length);
+            }
             linkLabel2.LinkClicked += delegate
             {
                 TrayApplicationContext.A(LazyStringTable.Wo(), false);

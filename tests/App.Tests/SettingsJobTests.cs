@@ -188,11 +188,13 @@ public sealed class SettingsJobTests : IDisposable
 	}
 
 	[Fact]
-	public void TheLogoMenuOpensTheLicencesNoticeAndTheAboutPageTheActivationThatRefusesAMadeUpKey()
+	public void TheLogoMenuOpensTheAboutDialogAndTheLicencesNoticeAndTheAboutPageTheActivationThatRefusesAMadeUpKey()
 	{
 		StartTray(false);
 		SettingsForm form = OpenSettings(LazyStringTable.GetString141());
 		ContextMenuStrip menu = MenuFactory.ShowMenu(tray, form);
+		Assert.Null(AnswerMessageBox(DialogResult.OK, () => menu.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == LazyStringTable.GetString141()).PerformClick()));
+		Assert.True(Application.OpenForms.OfType<AboutForm>().Single().Visible);
 		menu.Items.OfType<ToolStripMenuItem>().Single(item => item.Text == LazyStringTable.GetString152()).PerformClick();
 		LicenseForm licences = Application.OpenForms.OfType<LicenseForm>().Single();
 		Assert.Equal(LazyStringTable.GetString174(), SettingsForm.DescendantControls(licences).OfType<RichTextBox>().Single().Text);
