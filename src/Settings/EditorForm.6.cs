@@ -493,6 +493,11 @@ internal sealed partial class EditorForm : Form
 		
 		internal void DisposeDropdownLater(object sender, ToolStripDropDownClosedEventArgs e)
 		{
+			// Mono's Close leaves the closed dropdown as the keyboard target, so the next key would
+			// reach it disposed; its internal Dismiss hands the keyboard back.
+#if MONO
+			typeof(ToolStrip).GetMethod("Dismiss", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, [typeof(ToolStripDropDownCloseReason)], null).Invoke(this.Dropdown, [e.CloseReason]);
+#endif
 			// Disposal is posted so the dropdown is not disposed while its own Closed event is
 			// still running.
 			this.Owner.BeginInvoke(new Action(this.Dropdown.Dispose));

@@ -9,8 +9,7 @@ using Xunit;
 namespace App.Tests;
 
 // The editor's jobs as the user reaches them: keys go through the form's ProcessCmdKey and drags
-// through the canvas's mouse handlers. No test pumps the message loop, so the tray's guard poll
-// never runs.
+// through the canvas's mouse handlers.
 public class EditorJobTests
 {
 	private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -34,7 +33,7 @@ public class EditorJobTests
 	// is a message box, which would wait here for a click.
 	private sealed class Opened : IDisposable
 	{
-		public readonly TrayApplicationContext Tray = new(AppSettings.Load(), new EventWaitHandle(false, EventResetMode.AutoReset), true);
+		public readonly TrayApplicationContext Tray = Ui.NewTray(AppSettings.Load());
 		public readonly EditorForm Editor;
 		public readonly CanvasControl Canvas;
 
@@ -140,6 +139,37 @@ public class EditorJobTests
 		Assert.False(opened.Editor.HasUnsavedChanges());
 		ScreenCapture.WaitForTasks();
 		using (var saved = new Bitmap(path)) Assert.True(EditorTests.Changed(saved, new Rectangle(70, 160, 10, 10)));
+	}
+
+	// Right click on the shape, its menu's colour item, a swatch of the popup; then a key pressed in
+	// the message loop. Each open menu or popup is Mono's keyboard target while it is up.
+	[Fact]
+	public void AColourPickedFromAShapesPopupIsAppliedAndTheNextKeyStillReachesTheEditor()
+	{
+		using var opened = new Opened(Image(400, 200));
+		opened.Key(Keys.R);
+		opened.Drag(new PointF(100, 50), new PointF(300, 150));
+		string rectangle = opened.Canvas.Tool();
+		Point edge = Point.Round((PointF)typeof(CanvasControl).GetMethod("ToClient", Private, null, [typeof(PointF)], null).Invoke(opened.Canvas, [new PointF(100, 100)]));
+		typeof(CanvasControl).GetMethod("OnMouseUp", Private).Invoke(opened.Canvas, [new MouseEventArgs(MouseButtons.Right, 1, edge.X, edge.Y, 0)]);
+		ToolStrip Target() => (ToolStrip)typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Target().Items[2].PerformClick();
+		ColorSwatch swatch = ((ToolStripControlHost)Target().Items[0]).Control.Controls.OfType<ColorSwatch>().Last();
+		typeof(Control).GetMethod("OnClick", Private).Invoke(swatch, [EventArgs.Empty]);
+		// The key as Mono's X11 backend posts what it reads: WM_KEYDOWN to the editor.
+		MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethods(BindingFlags.NonPublic | BindingFlags.Static).Single(method => method.Name == "PostMessage" && method.GetParameters().Length == 4);
+		var user = new System.Windows.Forms.Timer { Interval = 200 };
+		int ticks = 0;
+		user.Tick += delegate
+		{
+			if (++ticks == 1) post.Invoke(null, [opened.Editor.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x100), (IntPtr)(int)Keys.O, IntPtr.Zero]);
+			if (ticks == 5) Application.ExitThread();
+		};
+		user.Start();
+		Application.Run();
+		user.Dispose();
+		Assert.Equal(swatch.SwatchColor().ToArgb(), ((Shape)opened.Page.GetItems()[0]).StrokeColor.ToArgb());
+		Assert.NotEqual(rectangle, opened.Canvas.Tool());
 	}
 
 	// Continuations posted while OCR runs are queued here and run by the test, not by a message loop.
