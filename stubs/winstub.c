@@ -169,10 +169,32 @@ BOOL BitBlt(void *dest, int x0, int y0, int width, int height, void *src, int sr
 	return ok;
 }
 
+/* Mono's embedding API: the program's own WinForms state (its X display, its focus). */
+void *mono_reflection_type_from_name(char *name, void *image);
+void *mono_class_from_mono_type(void *type);
+void *mono_class_get_method_from_name(void *klass, const char *name, int count);
+void *mono_runtime_invoke(void *method, void *target, void **args, void **exception);
+void *mono_object_unbox(void *object);
+void *mono_class_get_field_from_name(void *klass, const char *name);
+void *mono_class_vtable(void *domain, void *klass);
+void *mono_domain_get(void);
+void mono_field_static_get_value(void *vtable, void *field, void *value);
+
+/* As Windows waits for the next composed frame: what the program's own X connection (Mono's
+ * XplatUIX11.DisplayHandle) and ours have queued reaches the server, then a frame's time lets
+ * the windows uncovered meanwhile repaint. */
 int32_t DwmFlush(void)
 {
+	char name[] = "System.Windows.Forms.XplatUIX11, System.Windows.Forms";
+	void *type = mono_reflection_type_from_name(name, NULL), *klass, *field;
+	Display *program = NULL;
+	if (type && (field = mono_class_get_field_from_name(klass = mono_class_from_mono_type(type), "DisplayHandle")))
+		mono_field_static_get_value(mono_class_vtable(mono_domain_get(), klass), field, &program);
+	if (program)
+		XSync(program, False);
 	int32_t result = x() ? (XSync(dpy, False), S_OK) : E_FAIL;
 	done();
+	usleep(16667);
 	return result;
 }
 
@@ -417,12 +439,6 @@ BOOL RedrawWindow(Window w, const RECT *update, void *region, unsigned flags)
 
 /* Mono's WinForms keeps the keyboard focus itself (the X input focus stays on the top-level
  * window), so the focused control's handle comes from it. */
-void *mono_reflection_type_from_name(char *name, void *image);
-void *mono_class_from_mono_type(void *type);
-void *mono_class_get_method_from_name(void *klass, const char *name, int count);
-void *mono_runtime_invoke(void *method, void *target, void **args, void **exception);
-void *mono_object_unbox(void *object);
-
 void *GetFocus(void)
 {
 	char name[] = "System.Windows.Forms.XplatUI, System.Windows.Forms";
