@@ -54,7 +54,7 @@ namespace App.Settings
                         CutImage(true);
                         return true;
                     }
-                    // Without a marked area under tool pp, Ctrl+X is not consumed here.
+                    // Without a marked area under tool GetString1643, Ctrl+X is not consumed here.
                     break;
                 case Keys.Delete:
                     if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)

@@ -43,7 +43,7 @@ namespace App.Settings {
                     // Checkpoint comes before the first Add and CommitChange after the last, so
                     // the whole batch sits between one pair of calls.
                     target.Checkpoint();
-                    // The value is never below 12, whatever editor.a returns.
+                    // The value is never below 12, whatever editor.GetCode returns.
                     int fontSize = Math.Max(12, editor.GetCode(LazyStringTable.GetString5()));
                     foreach ((ReceiptParser.FieldKind, RectangleF) field in list2) {
                         RectangleF item = field.Item2;

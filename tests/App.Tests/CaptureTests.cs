@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
@@ -150,24 +149,6 @@ public class CaptureTests
 		var settings = new AppSettings();
 		settings.SetScreenshotFolder(folder);
 		return new ScreenCapture(settings);
-	}
-
-	[Fact]
-	public void FullScreenCaptureSavesAPngOfTheScreenInTheConfiguredFolder()
-	{
-		string folder = Path.Combine(StoragePaths.BaseDirectory, "full");
-		Color green = Color.FromArgb(0, 200, 0);
-		using var form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(700, 600, 200, 150), BackColor = green, TopMost = true, ShowInTaskbar = false };
-		form.Show();
-		Pump(300);
-		using ScreenCapture capture = NewCapture(folder);
-		using Bitmap shot = capture.CaptureAndSave(ScreenCapture.PrimaryScreenBounds(), out string path);
-		ScreenCapture.WaitForTasks();
-		Assert.Equal(folder, Path.GetDirectoryName(path));
-		using var saved = new Bitmap(path);
-		Assert.Equal(ImageFormat.Png.Guid, saved.RawFormat.Guid);
-		Assert.Equal(Screen.PrimaryScreen.Bounds.Size, saved.Size);
-		Assert.Equal(green.ToArgb(), saved.GetPixel(800, 675).ToArgb());
 	}
 
 	[Fact]

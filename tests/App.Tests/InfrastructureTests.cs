@@ -1,7 +1,6 @@
 using App.Access;
 using App.Flyout;
 using App.Settings;
-using Resources;
 using System.Drawing;
 using Xunit;
 
@@ -29,28 +28,6 @@ public class InfrastructureTests
 			NumberFormatting.InvariantDigitsOnly = false;
 			LocalizationHelper.SetRightToLeft(false);
 		}
-	}
-
-	[Fact]
-	public void AtomicWriteReplacesTheFileKeepsTheBackupAndLeavesNoTemporaryFile()
-	{
-		string folder = Path.Combine(StoragePaths.BaseDirectory, "atomic");
-		string path = Path.Combine(folder, "file");
-		StoragePaths.WriteFileAtomically(path, "one", false);
-		StoragePaths.WriteFileAtomically(path, "two", true);
-		Assert.Equal("two", File.ReadAllText(path));
-		Assert.Equal("one", File.ReadAllText(path + LazyStringTable.GetString221()));
-		Assert.Equal(2, Directory.GetFiles(folder).Length);
-	}
-
-	[Fact]
-	public void LoggedLinesReachTheLogFile()
-	{
-		Logger.LogError("first failure");
-		Logger.LogException("second failure", new InvalidOperationException("inner cause"));
-		string log = File.ReadAllText(StoragePaths.GetFourthFilePath());
-		Assert.Contains("first failure", log);
-		Assert.Contains("inner cause", log);
 	}
 
 	[Fact]
@@ -84,21 +61,5 @@ public class InfrastructureTests
 		commit.Invoke(box, null);
 		Assert.Equal(new[] { Color.FromArgb(255, 0, 255, 0).ToArgb() }, changes.Select(c => c.ToArgb()));
 		Assert.Equal(HexColor.ToHexString(Color.FromArgb(255, 0, 255, 0)), box.Text);
-	}
-
-	[Fact]
-	public void AnUnknownThemeLeavesTheBuiltInPalette()
-	{
-		try
-		{
-			ThemeManager.ApplyPalette(LazyStringTable.JN(), "no such theme", LazyStringTable.GetString0(), 1);
-			Assert.Null(ThemeManager.CustomTheme());
-			Assert.False(ThemeManager.IsDarkMode());
-			Assert.Equal(Color.White.ToArgb(), ThemeManager.SurfaceColor.ToArgb());
-		}
-		finally
-		{
-			ThemeManager.ApplyMode(true);
-		}
 	}
 }

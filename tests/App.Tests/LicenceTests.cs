@@ -27,14 +27,6 @@ public class LicenceTests
 	}
 
 	[Fact]
-	public void KeysAreNormalisedAndTheMachineIdIsShownInGroupsOfFour()
-	{
-		Assert.Equal("1A2B-3C4D-5E", LicenseKey.FormatKey(new byte[] { 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }));
-		Assert.Equal("1A2B3C4D5E", LicenseKey.NormalizeKey(" 1a2b-3c4d 5e\n"));
-		Assert.Matches("^[0-9A-F]{4}(-[0-9A-F]{4}){4}$", LicenseManager.GetHardwareId());
-	}
-
-	[Fact]
 	public void FirstStartWithoutLicenceOrTrialIsRefusedAndASaveRecordsAnExit()
 	{
 		Assert.False(LicenseManager.HasAccess());

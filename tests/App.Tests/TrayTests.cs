@@ -65,6 +65,9 @@ public class TrayTests
 		AppSettings settings = AppSettings.Load();
 		settings.SetScreenshotFolder(folder);
 		StoragePaths.WriteFileAtomically(StoragePaths.GetSecondFilePath(), "7", false);
+		using var form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(700, 600, 200, 150), BackColor = Color.FromArgb(0, 200, 0), TopMost = true, ShowInTaskbar = false };
+		form.Show();
+		Pump(300);
 		using TrayApplicationContext tray = NewTray(settings);
 		tray.TrayMenu.Items[3].PerformClick();
 		Pump(2000);
@@ -73,7 +76,10 @@ public class TrayTests
 		Assert.Equal(folder, Path.GetDirectoryName(path));
 		Assert.EndsWith(8.ToString(LazyStringTable.GetString600(), CultureInfo.InvariantCulture) + LazyStringTable.GetString206(), path);
 		using (var saved = new Bitmap(path))
+		{
 			Assert.Equal(Screen.PrimaryScreen.Bounds.Size, saved.Size);
+			Assert.Equal(form.BackColor.ToArgb(), saved.GetPixel(800, 675).ToArgb());
+		}
 		Assert.Contains(Application.OpenForms.OfType<EditorForm>(), editor => editor.Visible && editor.HasDocument());
 		CloseWindows();
 	}
