@@ -54,11 +54,10 @@ public class EditorJobTests
 		}
 
 		// A drag between two page points, at whatever zoom fits the page into the canvas.
-		public void Drag(PointF from, PointF to)
-		{
-			MethodInfo toClient = typeof(CanvasControl).GetMethod("ToClient", Private, null, [typeof(PointF)], null);
-			EditorTests.Drag(Canvas, Point.Round((PointF)toClient.Invoke(Canvas, [from])), Point.Round((PointF)toClient.Invoke(Canvas, [to])));
-		}
+		public void Drag(PointF from, PointF to) => EditorTests.Drag(Canvas, ToClient(from), ToClient(to));
+
+		// A page point in the canvas's own coordinates.
+		public Point ToClient(PointF page) => Point.Round((PointF)typeof(CanvasControl).GetMethod("ToClient", Private, null, [typeof(PointF)], null).Invoke(Canvas, [page]));
 
 		public void Dispose() => Tray.Dispose();
 	}
@@ -150,7 +149,7 @@ public class EditorJobTests
 		opened.Key(Keys.R);
 		opened.Drag(new PointF(100, 50), new PointF(300, 150));
 		string rectangle = opened.Canvas.Tool();
-		Point edge = Point.Round((PointF)typeof(CanvasControl).GetMethod("ToClient", Private, null, [typeof(PointF)], null).Invoke(opened.Canvas, [new PointF(100, 100)]));
+		Point edge = opened.ToClient(new PointF(100, 100));
 		typeof(CanvasControl).GetMethod("OnMouseUp", Private).Invoke(opened.Canvas, [new MouseEventArgs(MouseButtons.Right, 1, edge.X, edge.Y, 0)]);
 		ToolStrip Target() => (ToolStrip)typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 		Target().Items[2].PerformClick();
