@@ -451,9 +451,9 @@ namespace App.Flyout
                 key = FrameSizeKey; Check(GetMethod<GetUInt64Delegate>(mediaType, 8).Invoke(mediaType, ref key, out long frameSize)); int width = (int)(frameSize >> 32), height = (int)(frameSize & 0xFFFFFFFF);
                 // Caps a frame at 5,000,000 pixels, which bounds the buffers at about 20 MB each.
                 if (width < 1 || height < 1 || (long)width * height > 5_000_000) throw new InvalidOperationException(LazyStringTable.GetString112());
-                // A positive default stride marks a bottom-up image. A missing attribute or a
-                // non-positive stride counts as top-down.
-                key = DefaultStrideKey; bool strideIsPositive = GetMethod<GetUInt32Delegate>(mediaType, 7).Invoke(mediaType, ref key, out int stride) >= 0 && stride > 0;
+                // A negative default stride marks a bottom-up image. A missing attribute or a
+                // non-negative stride counts as top-down.
+                key = DefaultStrideKey; bool strideIsPositive = GetMethod<GetUInt32Delegate>(mediaType, 7).Invoke(mediaType, ref key, out int stride) >= 0 && stride < 0;
                 // Four bytes per RGB32 pixel. checked throws rather than wrapping on overflow.
                 int byteCount = checked(width * height * 4);
                 var scratch = new byte[byteCount];
