@@ -70,6 +70,8 @@ internal sealed partial class EditorForm : Form
         redButton.SetEmphasis(true);
         context.PreviewPanel = this.CreateMenuItem(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
         context.PreviewPanel.Click += context.ShowPreview;
+        context.SwatchPanel.Controls.Add(redButton);
+        context.SwatchPanel.Controls.Add(context.PreviewPanel);
         context.SwatchPanel.Controls.Add(CreateSpacer());
 
         this.historyButton = this.CreateMenuItem(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
@@ -81,10 +83,10 @@ internal sealed partial class EditorForm : Form
         this.settingsButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.ApplyPresetEight, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
         settingsButton.SetHoverColor(ThemeManager.HoverColor);
 
-        context.SwatchPanel.Controls.Add(toolButton);
-        context.SwatchPanel.Controls.Add(settingsButton);
+        foreach (var button in new[] { historyButton, extraButton, toolButton, exportButton, settingsButton })
+            context.SwatchPanel.Controls.Add(button);
 
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [toolButton, settingsButton]));
+        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, extraButton, toolButton, exportButton, settingsButton]));
 
         this.expandButton = this.CreateMenuItem(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
         expandButton.Click += context.RefreshAll;
