@@ -20,7 +20,7 @@ namespace App.Flyout
         private volatile bool stopRequested;
         private byte[] frameBuffer;
         private int frameWidth, frameHeight;
-        private bool positiveStride = true;
+        private bool bottomUp = true;
         private long frameCount;
         private Rectangle region;
         private int rotation;
@@ -453,7 +453,7 @@ namespace App.Flyout
                 if (width < 1 || height < 1 || (long)width * height > 5_000_000) throw new InvalidOperationException(LazyStringTable.GetString112());
                 // A negative default stride marks a bottom-up image. A missing attribute or a
                 // non-negative stride counts as top-down.
-                key = DefaultStrideKey; bool strideIsPositive = GetMethod<GetUInt32Delegate>(mediaType, 7).Invoke(mediaType, ref key, out int stride) >= 0 && stride < 0;
+                key = DefaultStrideKey; bool strideIsNegative = GetMethod<GetUInt32Delegate>(mediaType, 7).Invoke(mediaType, ref key, out int stride) >= 0 && stride < 0;
                 // Four bytes per RGB32 pixel. checked throws rather than wrapping on overflow.
                 int byteCount = checked(width * height * 4);
                 var scratch = new byte[byteCount];
@@ -487,7 +487,7 @@ namespace App.Flyout
                                 if (stopRequested || request.cancelled) break;
                                 // The shared buffer and its size fields are replaced only when the
                                 // size changes. Otherwise the buffer is reused for each frame.
-                                if (frameBuffer == null || frameBuffer.Length != byteCount || frameWidth != width || frameHeight != height) { frameWidth = width; frameHeight = height; positiveStride = strideIsPositive; frameBuffer = new byte[byteCount]; }
+                                if (frameBuffer == null || frameBuffer.Length != byteCount || frameWidth != width || frameHeight != height) { frameWidth = width; frameHeight = height; bottomUp = strideIsNegative; frameBuffer = new byte[byteCount]; }
                                 Buffer.BlockCopy(scratch, 0, frameBuffer, 0, byteCount); frameCount++;
                             }
                             // Set only after a full frame is stored, which tells the capture loop
@@ -516,7 +516,7 @@ namespace App.Flyout
         private BitmapInfoHeader CreateHeader()
         {
             // A negative height tells GDI that the rows are stored top-down.
-            var header = new BitmapInfoHeader { Size = 40u, Width = frameWidth, Height = positiveStride ? frameHeight : -frameHeight, Planes = 1, BitCount = 32 };
+            var header = new BitmapInfoHeader { Size = 40u, Width = frameWidth, Height = bottomUp ? frameHeight : -frameHeight, Planes = 1, BitCount = 32 };
             return header;
         }
 
@@ -548,7 +548,7 @@ namespace App.Flyout
                         switch (rotation) { case 90: sourceX = rotatedY; sourceY = frameHeight - 1 - rotatedX; break; case 180: sourceX = frameWidth - 1 - rotatedX; sourceY = frameHeight - 1 - rotatedY; break; case 270: sourceX = frameWidth - 1 - rotatedY; sourceY = rotatedX; break; default: sourceX = rotatedX; sourceY = rotatedY; break; }
                         // Bottom-up source rows are addressed from the last row, so sourceY is
                         // always counted from the top.
-                        int sourceOffset = ((positiveStride ? frameHeight - 1 - sourceY : sourceY) * frameWidth + sourceX) * 4, targetOffset = (y * outputWidth + x) * 4;
+                        int sourceOffset = ((bottomUp ? frameHeight - 1 - sourceY : sourceY) * frameWidth + sourceX) * 4, targetOffset = (y * outputWidth + x) * 4;
                         outputBuffer[targetOffset] = frameBuffer[sourceOffset]; outputBuffer[targetOffset + 1] = frameBuffer[sourceOffset + 1]; outputBuffer[targetOffset + 2] = frameBuffer[sourceOffset + 2]; outputBuffer[targetOffset + 3] = frameBuffer[sourceOffset + 3];
                     }
                 outputFrameCount = frameCount; outputSettingsVersion = settingsVersion;
