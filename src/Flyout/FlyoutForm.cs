@@ -84,10 +84,10 @@ namespace App.Flyout
             bool actionsLocked = app.GetHotkeys().IsExternallyManaged();
             AddSectionHeader(layout, 1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString349(), LazyStringTable.GetString350()));
             TableLayoutPanel tiles = CreateGrid(2);
-            tiles.Controls.Add(CreateTile(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString352(), LazyStringTable.GetString353()), app.GetShortcutText(LazyStringTable.GetString294()), TileColors.Tile1, () => app.Reload()));
-            tiles.Controls.Add(CreateTile(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), app.GetShortcutText(LazyStringTable.GetString319()), TileColors.Tile2, () => app.Sync()));
-            tiles.Controls.Add(CreateTile(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), app.GetShortcutText(LazyStringTable.GetString320()), TileColors.Tile3, () => app.Apply()));
-            var lockableTile = CreateTile(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), app.GetShortcutText(LazyStringTable.GetString296()), TileColors.Tile4, () => app.SetAutoStart(false));
+            tiles.Controls.Add(CreateTile(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString352(), LazyStringTable.GetString353()), app.GetShortcutText(LazyStringTable.GetString294()), TileColors.Tile1, () => app.CaptureFullScreen()));
+            tiles.Controls.Add(CreateTile(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), app.GetShortcutText(LazyStringTable.GetString319()), TileColors.Tile2, () => app.CaptureArea()));
+            tiles.Controls.Add(CreateTile(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), app.GetShortcutText(LazyStringTable.GetString320()), TileColors.Tile3, () => app.CaptureWindow()));
+            var lockableTile = CreateTile(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), app.GetShortcutText(LazyStringTable.GetString296()), TileColors.Tile4, () => app.StartRegionCapture(false));
             // When hotkeys are managed externally, this tile and the settings links are disabled,
             // while the other three tiles stay usable.
             lockableTile.Enabled = !actionsLocked;
@@ -356,7 +356,7 @@ namespace App.Flyout
         private void CloseAndRefresh()
         {
             Close();
-            app.RefreshRecent();
+            app.ShowFlyout();
         }
 
         private static bool IsNonImageFile(FileInfo file)

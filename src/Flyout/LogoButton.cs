@@ -345,16 +345,16 @@ namespace App.Flyout
             });
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString145(), LazyStringTable.GetString146()), delegate
             {
-                TrayApplicationContext.A(LazyStringTable.GetString176(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.GetString176(), false);
             });
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString147(), LazyStringTable.GetString148()), delegate
             {
-                TrayApplicationContext.A(LazyStringTable.GetString176(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.GetString176(), false);
             });
             contextMenuStrip.Items.Add(new ToolStripSeparator());
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString149(), LazyStringTable.GetString150()), delegate
             {
-                TrayApplicationContext.A(LazyStringTable.GetString176(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.GetString176(), false);
             });
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString151(), LazyStringTable.GetString152()), delegate
             {
@@ -363,7 +363,7 @@ namespace App.Flyout
             contextMenuStrip.Items.Add(new ToolStripSeparator());
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString153(), LazyStringTable.GetString154()), delegate
             {
-                context.N();
+                context.Exit();
             }).ForeColor = ThemeManager.DangerLightColor;
 
             contextMenuStrip.AutoClose = true;
@@ -414,7 +414,7 @@ namespace App.Flyout
                 }
                 catch (Exception ex)
                 {
-                    TrayApplicationContext.A(ex);
+                    TrayApplicationContext.ReportError(ex);
                 }
             };
             menu.Items.Add(toolStripMenuItem);
@@ -450,7 +450,7 @@ namespace App.Flyout
         internal AboutForm(TrayApplicationContext context)
         {
             Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString155(), LazyStringTable.GetString156()) + LazyStringTable.GetString134();
-            base.Icon = context.c();
+            base.Icon = context.GetAppIcon();
             AutoScaleMode = AutoScaleMode.Dpi;
             Font = FontScaling.CreateTrackedFont(10f, FontStyle.Regular);
             BackColor = ThemeManager.ControlBackground;
@@ -505,7 +505,7 @@ namespace App.Flyout
             };
             linkLabel.LinkClicked += delegate
             {
-                TrayApplicationContext.A(LazyStringTable.WO(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.WO(), false);
             };
             flowLayoutPanel.Controls.Add(linkLabel);
 
@@ -531,7 +531,7 @@ namespace App.Flyout
             }
             linkLabel2.LinkClicked += delegate
             {
-                TrayApplicationContext.A(LazyStringTable.Wo(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.Wo(), false);
             };
             flowLayoutPanel.Controls.Add(linkLabel2);
 
@@ -545,7 +545,7 @@ namespace App.Flyout
             };
             AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString145(), LazyStringTable.GetString146()), delegate
             {
-                TrayApplicationContext.A(LazyStringTable.GetString176(), false);
+                TrayApplicationContext.OpenPath(LazyStringTable.GetString176(), false);
             }, primary: true, flowLayoutPanel2);
             AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString151(), LazyStringTable.GetString167()), ShowLicense, primary: false, flowLayoutPanel2);
             AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString168(), LazyStringTable.GetString169()), Close, primary: false, flowLayoutPanel2);
@@ -618,7 +618,7 @@ namespace App.Flyout
                 }
                 catch (Exception ex)
                 {
-                    TrayApplicationContext.A(ex);
+                    TrayApplicationContext.ReportError(ex);
                 }
             };
             panel.Controls.Add(button);
@@ -664,7 +664,7 @@ namespace App.Flyout
             };
             richTextBox.LinkClicked += delegate(object sender, LinkClickedEventArgs e)
             {
-                TrayApplicationContext.A(e.LinkText, false);
+                TrayApplicationContext.OpenPath(e.LinkText, false);
             };
 
             try

@@ -562,8 +562,8 @@ namespace App.Flyout
                 if (!IsInBackground) FileSaved?.Invoke(OutputPath);
                 // Background and foreground sessions read separate after-save settings.
                 var action = IsInBackground ? settings.GetSavedAudioAction() : settings.GetSavedVideoAction();
-                if (action == LazyStringTable.Fz()) TrayApplicationContext.A(OutputPath, false);
-                else if (action == LazyStringTable.fA()) TrayApplicationContext.A(OutputPath, true);
+                if (action == LazyStringTable.Fz()) TrayApplicationContext.OpenPath(OutputPath, false);
+                else if (action == LazyStringTable.fA()) TrayApplicationContext.OpenPath(OutputPath, true);
             }
             StateChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -157,15 +157,15 @@ namespace App.Settings
             // This condition and the one below are exact complements, so exactly one branch runs.
             // A close that is not cancelled saves here. A cancelled user close saves through
             // HideEditor instead.
-            if (host.D() || e.CloseReason != CloseReason.UserClosing)
+            if (host.IsExiting || e.CloseReason != CloseReason.UserClosing)
             {
                 editor.CommitTextEdit();
                 SaveIfNeeded();
             }
 
-            if (e.CloseReason == CloseReason.UserClosing && !host.D())
+            if (e.CloseReason == CloseReason.UserClosing && !host.IsExiting)
             {
-                // A user close that host.D() does not allow is cancelled and turned into a hide,
+                // A user close while the host is not exiting is cancelled and turned into a hide,
                 // so the form and its document stay alive for reuse.
                 e.Cancel = true;
                 HideEditor();
@@ -276,7 +276,7 @@ namespace App.Settings
         private void OpenItem(object sender, string key)
         {
             try { OnSettingChanged(key); }
-            catch (Exception ex) { TrayApplicationContext.A(ex); }
+            catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
         private void OnDeactivateHide(object sender, EventArgs e) { if (!isLocked) RefreshPreview(); }
@@ -297,7 +297,7 @@ namespace App.Settings
                 }
                 else CopyImage(command == LazyStringTable.pq());
             }
-            catch (Exception ex) { TrayApplicationContext.A(ex); }
+            catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
         private void OnResetClicked(object sender, EventArgs e)
@@ -363,8 +363,8 @@ namespace App.Settings
 
         private void OnOpenFolder(object sender, EventArgs e)
         {
-            try { host.A((string)null, null); }
-            catch (Exception ex) { TrayApplicationContext.A(ex); }
+            try { host.ShowSettings(null, null); }
+            catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
         private void OnHideClicked(object sender, EventArgs e) => LayoutItems();
@@ -442,10 +442,10 @@ namespace App.Settings
             {
                 // An existing file is opened with the flag true. Otherwise its folder is opened
                 // with false. A null path does nothing.
-                if (path != null && File.Exists(path)) TrayApplicationContext.A(path, true);
-                else if (path != null) TrayApplicationContext.A(Path.GetDirectoryName(path), false);
+                if (path != null && File.Exists(path)) TrayApplicationContext.OpenPath(path, true);
+                else if (path != null) TrayApplicationContext.OpenPath(Path.GetDirectoryName(path), false);
             }
-            catch (Exception ex) { TrayApplicationContext.A(ex); }
+            catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
         private void DrawSeparator(object sender, PaintEventArgs e)
@@ -617,7 +617,7 @@ namespace App.Settings
             internal Color ToColor(int argb) => Color.FromArgb(argb);
             internal Color ToColorAlt(int argb) => Color.FromArgb(argb);
             internal bool IsTaggedList(ListBox list) => (string)list.Tag == LazyStringTable.GetString1824();
-            internal void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => TrayApplicationContext.A(LazyStringTable.WO(), false);
+            internal void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => TrayApplicationContext.OpenPath(LazyStringTable.WO(), false);
             /// <summary>
             /// This tests for the Unicode Arabic block, U+0600 to U+06FF inclusive.
             /// </summary>
@@ -652,14 +652,14 @@ namespace App.Settings
             {
                 try
                 {
-                    // lastButton is routed to host.A with expandButton. Any other card runs its
+                    // lastButton is routed to host.ShowMenuAt with expandButton. Any other card runs its
                     // registered action, and a card without one does nothing.
                     if (targetItem == parent.owner.lastButton)
-                        parent.owner.host.A(parent.owner.expandButton);
+                        parent.owner.host.ShowMenuAt(parent.owner.expandButton);
                     else if (parent.owner.actionsByCard.TryGetValue(targetItem, out Action action))
                         action();
                 }
-                catch (Exception ex) { TrayApplicationContext.A(ex); }
+                catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
             }
         }
 
@@ -675,7 +675,7 @@ namespace App.Settings
             internal void OnInvoke(object sender, EventArgs e)
             {
                 try { action(); }
-                catch (Exception ex) { TrayApplicationContext.A(ex); }
+                catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
             }
         }
 

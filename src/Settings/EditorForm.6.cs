@@ -859,7 +859,7 @@ internal sealed partial class EditorForm : Form
 			{
 				return;
 			}
-			TrayApplicationContext.A(path, true);
+			TrayApplicationContext.OpenPath(path, true);
 		}
 	}
 
@@ -923,32 +923,32 @@ internal sealed partial class EditorForm : Form
 			}
 			catch (Exception ex)
 			{
-				TrayApplicationContext.A(ex);
+				TrayApplicationContext.ReportError(ex);
 			}
 		}
 
 		
 		internal void SelectPresetOne()
 		{
-			this.Owner.host.A(Level.None);
+			this.Owner.host.CaptureDelayed(Level.None);
 		}
 
 		
 		internal void SelectPresetTwo()
 		{
-			this.Owner.host.A(Level.First);
+			this.Owner.host.CaptureDelayed(Level.First);
 		}
 
 		
 		internal void SelectPresetThree()
 		{
-			this.Owner.host.A(Level.Second);
+			this.Owner.host.CaptureDelayed(Level.Second);
 		}
 
 		
 		internal void SelectPresetFour()
 		{
-			this.Owner.host.A(Level.Third);
+			this.Owner.host.CaptureDelayed(Level.Third);
 		}
 
 		
@@ -963,13 +963,13 @@ internal sealed partial class EditorForm : Form
 		
 		internal void SelectPresetFive()
 		{
-			this.Owner.host.A(Level.Fourth);
+			this.Owner.host.CaptureDelayed(Level.Fourth);
 		}
 
 		
 		internal void ShowPreview(object sender, EventArgs e)
 		{
-			this.Owner.host.A((Control)this.PreviewPanel);
+			this.Owner.host.ShowMenuAt(this.PreviewPanel);
 		}
 
 		
@@ -1057,7 +1057,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void ClearSelection(object sender, EventArgs e)
 		{
-			this.Owner.host.A((string)null, null);
+			this.Owner.host.ShowSettings(null, null);
 		}
 
 		
@@ -1113,7 +1113,7 @@ internal sealed partial class EditorForm : Form
 			}
 			catch (Exception ex)
 			{
-				TrayApplicationContext.A(ex);
+				TrayApplicationContext.ReportError(ex);
 			}
 		}
 
@@ -1126,7 +1126,7 @@ internal sealed partial class EditorForm : Form
 			}
 			catch (Exception ex)
 			{
-				TrayApplicationContext.A(ex);
+				TrayApplicationContext.ReportError(ex);
 			}
 		}
 

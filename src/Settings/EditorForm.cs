@@ -47,7 +47,7 @@ internal sealed partial class EditorForm : Form
         // Clearing the lists first means building again does not add duplicate groups or hide
         // entries.
         controlGroups.Clear();
-        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.SelectPresetOne, true, host.GetSetting(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
+        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.SelectPresetOne, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
         RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.SelectPresetTwo, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
         RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.SelectPresetThree, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
         RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.SelectPresetFour, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
@@ -221,13 +221,13 @@ internal sealed partial class EditorForm : Form
         // deferredAction runs after every layout pass and once more when the form is first shown.
         deferredAction = context.HideExtraPanel;
 
-        UpdateToolTip(blueButton, this.host.GetSetting(LazyStringTable.GetString294()));
+        UpdateToolTip(blueButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString294()));
         UpdateToolTip(this.leftPage, LazyStringTable.GetString1747());
-        UpdateToolTip(tealButton, this.host.GetSetting(LazyStringTable.GetString319()));
-        UpdateToolTip(violetButton, this.host.GetSetting(LazyStringTable.GetString296()));
-        UpdateToolTip(amberButton, this.host.GetSetting(LazyStringTable.GetString320()));
-        UpdateToolTip(redButton, this.host.GetSetting(LazyStringTable.GetString290()));
-        UpdateToolTip(context.PreviewPanel, this.host.GetSetting(LazyStringTable.GetString289()));
+        UpdateToolTip(tealButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString319()));
+        UpdateToolTip(violetButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString296()));
+        UpdateToolTip(amberButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString320()));
+        UpdateToolTip(redButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString290()));
+        UpdateToolTip(context.PreviewPanel, this.host.GetHotkeyDisplay(LazyStringTable.GetString289()));
         UpdateToolTip(this.exportButton, LazyStringTable.GetString1748());
         UpdateToolTip(this.cancelAction, LazyStringTable.GetString1749());
         UpdateToolTip(this.moveUpButton, LazyStringTable.GetString474());

@@ -191,7 +191,7 @@ internal sealed class InfoDialog : Form
         closeButton.Click += (_, _) =>
         {
             Close();
-            owner.HandleCommand(LazyStringTable.GetString992(), null);
+            owner.ShowSettings(LazyStringTable.GetString992(), null);
         };
 
         buttonRow.Controls.Add(updatesButton);

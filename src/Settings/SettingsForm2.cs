@@ -102,7 +102,7 @@ namespace App.Settings {
             this.host = owner;
             this.lastDpi = this.DeviceDpi;
             this.Text = LazyStringTable.GetString134();
-            this.Icon = owner.c();
+            this.Icon = owner.GetAppIcon();
             this.BackColor = ThemeManager.ControlBackground;
             this.ForeColor = ThemeManager.TextColor;
             this.AutoScaleMode = AutoScaleMode.Dpi;

@@ -1375,8 +1375,6 @@ namespace App.Settings
 
 		public Icon GetAppIcon() => this.AppIcon;
 
-		public Icon c() => this.AppIcon;
-
 		public ContextMenuStrip GetTrayMenu() => this.TrayMenu;
 
 		public HotkeyManager GetHotkeys() => this.hotkeyManager;
@@ -1395,37 +1393,9 @@ namespace App.Settings
 
 		public void OpenSettings(string category, Point location) => this.ShowSettings(category, location);
 
-		public void HandleCommand(string category, object location) => this.ShowSettings(category, (Point?)location);
-
 		public void OpenPage(int index) => this.ShowSettings(SettingsForm.Categories[index].Key, null);
 
-		public void Reload() => this.CaptureFullScreen();
-
-		public void Sync() => this.CaptureArea();
-
-		public void Apply() => this.CaptureWindow();
-
-		public void SetAutoStart(bool atCursorScreen) => this.StartRegionCapture(atCursorScreen);
-
-		public void A(Level level) => this.CaptureDelayed(level);
-
-		public void A(Control anchor) => this.ShowMenuAt(anchor);
-
-		public void A(string category, Point? location) => this.ShowSettings(category, location);
-
-		public bool D() => this.IsExiting;
-
-		public string GetSetting(string action) => this.GetHotkeyDisplay(action);
-
-		public void RefreshRecent() => this.ShowFlyout();
-
 		public void Quit() => this.Exit();
-
-		public void N() => this.Exit();
-
-		public static void A(Exception exception) => TrayApplicationContext.ReportError(exception);
-
-		public static void A(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
 
 		public static void OpenFile(string path, bool selectInFolder) => TrayApplicationContext.OpenPath(path, selectInFolder);
 
