@@ -148,8 +148,8 @@ namespace App.Settings
 		}
 
 		/// <summary>
-		/// Repairs a recording left unfinished. A() tells whether it is done, a() the file, B() the
-		/// repaired file and b() the error. No repair runs here, so there is nothing pending.
+		/// Repairs a recording left unfinished. IsDone() tells whether it is done, SourcePath() the
+		/// file, OutputPath() the repaired file and Error() the error. No repair runs here, so there is nothing pending.
 		/// </summary>
 		internal sealed class FileRepairJob
 		{
@@ -157,13 +157,13 @@ namespace App.Settings
 			private readonly string repaired;
 			private readonly string error;
 
-			public bool A() => true;
+			public bool IsDone() => true;
 
-			public string a() => path;
+			public string SourcePath() => path;
 
-			public string B() => repaired;
+			public string OutputPath() => repaired;
 
-			public string b() => error;
+			public string Error() => error;
 		}
 	}
 }

@@ -11,18 +11,18 @@ namespace App.Settings;
 internal sealed class WebcamPreview : Form
 {
 	/// <summary>The device id when no camera is shown; the settings store "none" the same way.</summary>
-	public static readonly string cdo = string.Empty;
+	public static readonly string NoDevice = string.Empty;
 
-	private readonly string deviceId = cdo;
+	private readonly string deviceId = NoDevice;
 
 	/// <summary>The id of the camera shown.</summary>
-	public string A() => deviceId;
+	public string DeviceId() => deviceId;
 
 	/// <summary>The camera's name: the window's title.</summary>
-	public string a() => Text;
+	public string DeviceName() => Text;
 
 	/// <summary>Draws the window into a capture of the screen area 'area', where it sits.</summary>
-	public void A(Graphics graphics, Rectangle area)
+	public void DrawForm(Graphics graphics, Rectangle area)
 	{
 		if (!Visible || Width <= 0 || Height <= 0)
 		{
@@ -34,7 +34,7 @@ internal sealed class WebcamPreview : Form
 	}
 
 	/// <summary>Routes the window's handle to the capture-exclusion mode again.</summary>
-	public void b()
+	public void RouteHandle()
 	{
 		if (IsHandleCreated)
 		{

@@ -602,12 +602,12 @@ namespace App.Flyout
             };
             if (primary)
             {
-                button.A(ThemeManager.PrimaryColor);
-                button.b(Color.White);
+                button.SetNormalBackColor(ThemeManager.PrimaryColor);
+                button.SetTextColor(Color.White);
             }
             else
             {
-                button.c(ThemeManager.BorderColor);
+                button.SetBorderColor(ThemeManager.BorderColor);
             }
 
             button.Click += delegate

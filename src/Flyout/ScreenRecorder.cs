@@ -65,8 +65,8 @@ namespace App.Flyout
         public bool UsesRegionMode { get { return settings.GetStopPromptMode() == LazyStringTable.eV(); } }
         public Action<string> StatusCallback { get { return statusCallback; } set { statusCallback = value; } }
         public Icon TrayIcon { get { return trayIcon; } set { trayIcon = value; } }
-        internal string WebcamDeviceName { get { return webcam?.a() ?? LazyStringTable.ev(); } }
-        internal string WebcamDeviceId { get { return webcam?.A() ?? WebcamPreview.cdo; } }
+        internal string WebcamDeviceName { get { return webcam?.DeviceName() ?? LazyStringTable.ev(); } }
+        internal string WebcamDeviceId { get { return webcam?.DeviceId() ?? WebcamPreview.NoDevice; } }
 
         /// <summary>Fired whenever the recording state changes (used by tray status/menu refresh)</summary>
         public event EventHandler StateChanged;
@@ -330,7 +330,7 @@ namespace App.Flyout
 
             var preview = webcam;
             if (preview != null && !preview.IsDisposed)
-                webcam.A(graphics, bounds);
+                webcam.DrawForm(graphics, bounds);
 
             var bar = toolbar;
             if (bar != null && !bar.IsDisposed)
@@ -341,7 +341,7 @@ namespace App.Flyout
         {
             if (toolbar != null && !toolbar.IsDisposed && toolbar.IsHandleCreated)
                 ModeRouter.RouteHandle(toolbar.Handle);
-            webcam?.b();
+            webcam?.RouteHandle();
         }
 
         public void CreateEventRelay() { var relay = new EventRelay(); relay.owner = this; }
@@ -642,22 +642,22 @@ namespace App.Flyout
             var job = repairJob;
             // Polled by the repair timer until the job reports done; it is handled once, then the
             // timer stops.
-            if (job == null || !job.A()) return;
+            if (job == null || !job.IsDone()) return;
 
             repairTimer.Stop();
             repairJob = null;
 
-            if (job.b() != null)
+            if (job.Error() != null)
             {
-                Logger.LogError(LazyStringTable.fb() + job.b());
-                MessageBox.Show(LocalizationHelper.SelectByDirection(LazyStringTable.fC(), LazyStringTable.fc()) + LocalizationHelper.Translate(job.b()) + Environment.NewLine + job.a(), LazyStringTable.GetString134(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Logger.LogError(LazyStringTable.fb() + job.Error());
+                MessageBox.Show(LocalizationHelper.SelectByDirection(LazyStringTable.fC(), LazyStringTable.fc()) + LocalizationHelper.Translate(job.Error()) + Environment.NewLine + job.SourcePath(), LazyStringTable.GetString134(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             else
             {
-                tempFolder = job.B();
+                tempFolder = job.OutputPath();
                 Logger.LogInfo(LazyStringTable.fD());
-                notify(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.fd(), LazyStringTable.fE()) + job.B(), ToolTipIcon.Info);
+                notify(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.fd(), LazyStringTable.fE()) + job.OutputPath(), ToolTipIcon.Info);
             }
             StateChanged?.Invoke(this, EventArgs.Empty);
         }

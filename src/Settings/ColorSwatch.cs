@@ -48,13 +48,7 @@ internal sealed class ColorSwatch : Control
 	}
 
 	// The names the forms use: a custom swatch draws the gradient.
-	public Color A() => SwatchColor();
-
 	public Color GetColor() => SwatchColor();
-
-	public void A(bool value) => SetSelected(value);
-
-	public void a(bool value) => SetUseGradient(value);
 
 	public void SetCustom(bool value) => SetUseGradient(value);
 

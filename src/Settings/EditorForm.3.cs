@@ -446,7 +446,7 @@ internal sealed partial class EditorForm : Form
             deleteButton.BackColor = Color.Transparent;
             deleteButton.AccessibleName = LocalizationHelper.SelectByDirection(LazyStringTable.GetString1831(), LazyStringTable.GetString1832());
             tooltip.SetToolTip(deleteButton, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1833(), LazyStringTable.GetString1834()));
-            deleteButton.Click += layout.ResetPalette;
+            deleteButton.Click += layout.DeleteSelectedShape;
 
             contentPanel2.Controls.Add(nextButton);
             contentPanel2.Controls.Add(previousButton);
@@ -468,7 +468,7 @@ internal sealed partial class EditorForm : Form
             clearButton.SetHoverColor(ThemeManager.DangerLightColor);
             clearButton.BackColor = Color.Transparent;
             clearButton.SetContentColor(ThemeManager.Blend(color, ThemeManager.TextColor, 0.03f));
-            clearButton.Click += layout.RefreshPalette;
+            clearButton.Click += layout.ClearShapes;
             contentPanel2.Controls.Add(clearButton);
             layout.CursorY += clearButton.Height + LogicalToDeviceUnits(4);
         }

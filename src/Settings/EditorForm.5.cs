@@ -380,7 +380,7 @@ namespace App.Settings
 
         private void PaintResults(object sender, PaintEventArgs e)
         {
-            var primary = cardsByKey.Values.FirstOrDefault(button => button.b() && button.Visible);
+            var primary = cardsByKey.Values.FirstOrDefault(button => button.Mutable() && button.Visible);
             // The sidebar cache key follows the same rule as the header key: theme, direction, row
             // offset, per-group counts and the primary card's position and icon.
             var cacheKey = new StringBuilder(128).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.BorderColor.ToArgb()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.CustomTheme()?.Key)
@@ -606,8 +606,8 @@ namespace App.Settings
             internal int GetRight(Control control) => control.Right;
             internal int GetBottom(Control control) => control.Bottom;
 
-            internal bool IsVisibleResult(RoundedButton button) => button.b() && button.Visible;
-            internal bool IsSelectableResult(RoundedButton button) => button.b() && button.Visible;
+            internal bool IsVisibleResult(RoundedButton button) => button.Mutable() && button.Visible;
+            internal bool IsSelectableResult(RoundedButton button) => button.Mutable() && button.Visible;
 
             internal string[] GetSectionKeys((string, string, string[]) section) => section.Item3.Where(IsPending).ToArray();
             internal bool IsPending(string key) => EditorForm.GetPendingLanguages().Contains(key);

@@ -228,15 +228,15 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ResetPalette(object sender, EventArgs e)
+		internal void DeleteSelectedShape(object sender, EventArgs e)
 		{
 			this.Owner.editor.DeleteSelected();
 		}
 
 		
-		internal void RefreshPalette(object sender, EventArgs e)
+		internal void ClearShapes(object sender, EventArgs e)
 		{
-			this.Owner.editor.m();
+			this.Owner.editor.ClearShapes();
 			this.Owner.statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.xi(), LazyStringTable.xJ());
 		}
 	}
@@ -257,10 +257,10 @@ internal sealed partial class EditorForm : Form
 			EditorForm.SwatchClickHandler handler = new EditorForm.SwatchClickHandler();
 			handler.SwatchOwner = this;
 			ColorSwatch swatch = new ColorSwatch(color);
-			swatch.a(isCustom);
+			swatch.SetUseGradient(isCustom);
 			swatch.Size = new Size(this.SwatchSize, this.SwatchSize);
 			// A custom swatch is never shown as selected, even when its colour matches.
-			swatch.A(!isCustom && color.ToArgb() == this.SelectedColor.ToArgb());
+			swatch.SetSelected(!isCustom && color.ToArgb() == this.SelectedColor.ToArgb());
 			handler.Swatch = swatch;
 			int column = position % this.Columns;
 			int row = position / this.Columns;
@@ -298,7 +298,7 @@ internal sealed partial class EditorForm : Form
 		public EditorForm.CustomSwatchFactory SwatchOwner;
 		internal void OnSwatchClick(object sender, EventArgs e)
 		{
-			Color color = this.Swatch.A();
+			Color color = this.Swatch.SwatchColor();
 			if (this.Swatch.UseGradient())
 			{
 				using (ColorDialog colorDialog = new ColorDialog
@@ -476,7 +476,7 @@ internal sealed partial class EditorForm : Form
 				};
 				// The stroke colour is compared with alpha forced to 255, so a translucent stroke
 				// still marks its opaque swatch as selected.
-				swatch.A(handler.Color.ToArgb() == Color.FromArgb(255, this.SelectedItem.StrokeColor).ToArgb());
+				swatch.SetSelected(handler.Color.ToArgb() == Color.FromArgb(255, this.SelectedItem.StrokeColor).ToArgb());
 				// In right-to-left layouts columns are mirrored, so column 0 sits at the right
 				// edge of the grid.
 				swatch.Location = new Point(LocalizationHelper.IsRightToLeft() ? (this.OriginX + (this.Columns - 1 - column) * this.CellSize) : (this.OriginX + column * this.CellSize), this.OriginY + row * this.CellSize);

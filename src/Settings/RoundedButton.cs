@@ -249,8 +249,6 @@ internal sealed class RoundedButton : Control
 	}
 
 	// The names the forms use for the properties above.
-	public void A(string value) => SetGlyph(value);
-
 	public void SetFillColor(Color value) => SetNormalBackColor(value);
 
 	public void SetBaseColor(Color value) => SetNormalBackColor(value);
@@ -259,26 +257,14 @@ internal sealed class RoundedButton : Control
 
 	public void SetContentColor(Color value) => SetNormalBackColor(value);
 
-	public void A(Color value) => SetNormalBackColor(value);
-
-	public void C(Color value) => SetNormalBackColor(value);
-
-	public Color C() => NormalBackColor();
-
 	public void SetHoverColor(Color value) => SetHoverBackColor(value);
 
-	public void a(Color value) => SetHoverBackColor(value);
-
 	public void SetCheckedColor(Color value) => SetSelectedBackColor(value);
-
-	public void b(Color value) => SetTextColor(value);
 
 	// The glyph is drawn in the text colour.
 	public void SetGlyphColor(Color value) => SetTextColor(value);
 
 	public Color GlyphColor() => TextColor();
-
-	public void c(Color value) => SetBorderColor(value);
 
 	public void SetAccentColor(Color value) => SetIconColor(value);
 
@@ -296,7 +282,7 @@ internal sealed class RoundedButton : Control
 	public void SetHintText(string value) => AccessibleDescription = value;
 
 	// Whether the user may pick this button's tool; only those count as results.
-	public bool b() => mutable;
+	public bool Mutable() => mutable;
 
 	public void SetMutable(bool value)
 	{

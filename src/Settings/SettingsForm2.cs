@@ -185,7 +185,7 @@ namespace App.Settings {
             handler.Preview = new RoundedButton { RightToLeft = this.RightToLeft };
             handler.Padding = LogicalToDeviceUnits(14);
             if (handler.StretchToWidth) {
-                handler.Preview.A(LazyStringTable.jo());
+                handler.Preview.SetGlyph(LazyStringTable.jo());
                 handler.Preview.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString143(), LazyStringTable.GetString144());
                 // Width is 260 logical units minus padding on both sides. At 96 DPI that is 260 -
                 // 2 * 14 = 232.
@@ -193,7 +193,7 @@ namespace App.Settings {
                 handler.Preview.Click += handler.OpenColorPicker;
                 this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.Qi(), LazyStringTable.QJ()));
             } else {
-                handler.Preview.A(LazyStringTable.Qj());
+                handler.Preview.SetGlyph(LazyStringTable.Qj());
                 handler.Preview.Font = FontScaling.CreateTrackedFont(9.5f * ThemeManager.SoftScale(), FontStyle.Bold);
                 handler.Preview.Height = LogicalToDeviceUnits(42);
                 handler.Preview.Click += handler.RefreshLayout;
@@ -205,7 +205,7 @@ namespace App.Settings {
             // The strip is exactly one button high plus padding above and below.
             this.bottomPanel.Height = handler.Preview.Height + 2 * handler.Padding;
             this.bottomPanel.Controls.Add(handler.Preview);
-            handler.Tint = handler.Preview.C();
+            handler.Tint = handler.Preview.NormalBackColor();
             handler.LastWidth = -1;
             this.bottomPanel.Resize += handler.ResizeOnEvent;
             // Kept so ApplyDpiChange can rerun this button's layout after a DPI change.
@@ -228,11 +228,11 @@ namespace App.Settings {
             Color color = (ThemeManager.IsDarkMode() ? Color.FromArgb(45, 212, 191) : Color.FromArgb(13, 148, 136));
             this.secondaryAction.Text = (flag ? LocalizationHelper.SelectByDirection(LazyStringTable.QM(), LazyStringTable.Qm()) : LocalizationHelper.SelectByDirection(LazyStringTable.QL(), LazyStringTable.Ql()));
             this.secondaryAction.AccessibleName = this.secondaryAction.Text;
-            this.secondaryAction.A(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.22f : 0.1f));
-            this.secondaryAction.a(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.3f : 0.18f));
-            this.secondaryAction.c(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, 0.6f));
-            this.secondaryAction.b(color);
-            this.secondaryAction.C(color);
+            this.secondaryAction.SetNormalBackColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.22f : 0.1f));
+            this.secondaryAction.SetHoverBackColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.3f : 0.18f));
+            this.secondaryAction.SetBorderColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, 0.6f));
+            this.secondaryAction.SetTextColor(color);
+            this.secondaryAction.SetNormalBackColor(color);
             this.secondaryAction.Enabled = this.document != null;
             this.secondaryAction.Invalidate();
         }
