@@ -1,535 +1,582 @@
-using App.Flyout;
-using App.Access;
-using Shapes;
-using Resources;
-using System.Windows.Forms;
-using System.Runtime.InteropServices;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using App.Flyout;
+using Resources;
 
-using System.Drawing.Drawing2D;
-#nullable disable
-
-namespace App.Settings;
-
-internal sealed partial class EditorForm : Form
-{
-    private void BuildLayout2()
-    {
-        BuildContext context = new BuildContext();
-        context.Owner = this;
-        // The row never wraps or scrolls, so when the window narrows ArrangeRow has to hide
-        // buttons to make them fit.
-        context.SwatchPanel = MakeDoubleBuffered(new FlowLayoutPanel
-        {
-            Dock = DockStyle.Fill,
-            WrapContents = false,
-            BackColor = ThemeManager.SurfaceColor,
-            AutoScroll = false,
-            FlowDirection = FlowDirection.LeftToRight,
-            Padding = new Padding(this.LogicalToDeviceUnits(10), 0, this.LogicalToDeviceUnits(10), 0)
-        });
-        this.contentPanel.Controls.Add(context.SwatchPanel);
-        context.SwatchPanel.Paint += context.PaintSwatches;
-        // The panel's Paint handler keeps using the context, so its renderer is released only when
-        // the form itself is disposed.
-        this.Disposed += context.DisposeRenderer;
-
-        context.Settings = new LogoButton
-        {
-            Size = this.LogicalToDeviceUnits(new Size(46, 46)),
-            Margin = new Padding(0)
-        };
-        context.Settings.Click += context.SaveSettings;
-        tooltip.SetToolTip(context.Settings, LazyStringTable.GetString134());
-        context.SwatchPanel.Controls.Add(context.Settings);
-        context.SwatchPanel.Controls.Add(CreateSpacer());
-
-        // Clearing the lists first means building again does not add duplicate groups or hide
-        // entries.
-        controlGroups.Clear();
-        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.SelectPresetOne, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
-        RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.SelectPresetTwo, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
-        RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.SelectPresetThree, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
-        RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.SelectPresetFour, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
-        this.leftPage = this.CreateMenuItem(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.ApplyDefaultPreset, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
-        leftPage.SetHoverColor(ThemeManager.HoverColor);
-
-        // FlowLayoutPanel places controls in the order they are added. A group caption frames the
-        // combined bounds of its members, so the members of one group should be added next to each
-        // other.
-        foreach (var button in new[] { blueButton, amberButton, violetButton, tealButton, leftPage })
-            context.SwatchPanel.Controls.Add(button);
-
-        // ColorForGroup finds a group's colour by comparing this exact localized title, so a
-        // change here must also be made there.
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350()), [blueButton, amberButton, violetButton, tealButton, leftPage]));
-
-        RoundedButton redButton = this.CreateMenuItem(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.SelectPresetFive, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
-        redButton.SetBaseColor(ThemeManager.DangerSubtleColor);
-        redButton.SetIconTint(ThemeManager.DangerDarkColor);
-        redButton.SetEmphasis(true);
-        context.PreviewPanel = this.CreateMenuItem(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
-        context.PreviewPanel.Click += context.ShowPreview;
-        context.SwatchPanel.Controls.Add(redButton);
-        context.SwatchPanel.Controls.Add(context.PreviewPanel);
-        context.SwatchPanel.Controls.Add(CreateSpacer());
-
-        this.historyButton = this.CreateMenuItem(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
-        historyButton.SetHoverColor(ThemeManager.HoverColor);
-        RoundedButton extraButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ApplyAutoLayout, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
-        RoundedButton toolButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.ApplyNoLayout, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
-        this.exportButton = this.CreateMenuItem(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.ApplyPresetSeven, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
-        exportButton.SetHoverColor(ThemeManager.HoverColor);
-        this.settingsButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.ApplyPresetEight, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
-        settingsButton.SetHoverColor(ThemeManager.HoverColor);
-
-        foreach (var button in new[] { historyButton, extraButton, toolButton, exportButton, settingsButton })
-            context.SwatchPanel.Controls.Add(button);
-
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, extraButton, toolButton, exportButton, settingsButton]));
-
-        this.expandButton = this.CreateMenuItem(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
-        expandButton.Click += context.RefreshAll;
-        context.SwatchPanel.Controls.Add(expandButton);
-
-        // flowOrder is the order in which buttons are hidden when space runs out, so the first
-        // entry goes first. lastButton is set before the list is filled.
-        flowOrder.Clear();
-        lastButton = context.PreviewPanel;
-        flowOrder.AddRange([toolButton, extraButton, historyButton, context.PreviewPanel, amberButton, violetButton, tealButton]);
-
-        context.ExtraPanel = new Panel
-        {
-            Width = LogicalToDeviceUnits(24),
-            Height = 1,
-            Margin = Padding.Empty,
-            BackColor = Color.Transparent
-        };
-        context.SwatchPanel.Controls.Add(context.ExtraPanel);
-
-        this.cancelAction = this.CreateMenuItem(LazyStringTable.GetString1736(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1737(), LazyStringTable.GetString1738()), context.CommitAndClose, false, null, true, false, null, LazyStringTable.GetString1739());
-        this.moveUpButton = this.CreateMenuItem(LazyStringTable.GetString1740(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString438(), LazyStringTable.GetString439()), context.RevertAndClose, false, null, true, false, null, LazyStringTable.GetString437());
-        RoundedButton skyButton = this.CreateMenuItem(LazyStringTable.GetString1741(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), this.CommitEdits, false, null, true, false, ColorPalette.Sky, LazyStringTable.GetString1644());
-        RoundedButton primaryButton = this.CreateMenuItem(LazyStringTable.GetString1742(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString201(), LazyStringTable.GetString202()), this.SaveNow, false, null, true, false, null, LazyStringTable.GetString253());
-        primaryButton.SetBaseColor(ThemeManager.InfoColor);
-        primaryButton.SetTextColor(ThemeManager.OnPrimaryColor);
-        primaryButton.SetIconTint(ThemeManager.OnSurfaceColor);
-        primaryButton.SetBorderColor(ThemeManager.OnSurfaceColor);
-        RoundedButton resetButton = this.CreateMenuItem(LazyStringTable.GetString1743(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1744(), LazyStringTable.GetString1745()), context.ResetLayout, false, null, true, false, null, null);
-        this.ApplyScaledStyle(resetButton, Color.FromArgb(13, 148, 136), 0);
-
-        foreach (var button in new[] { cancelAction, moveUpButton, skyButton, primaryButton, resetButton })
-            context.SwatchPanel.Controls.Add(button);
-
-        RoundedButton indigoButton = this.CreateMenuItem(LazyStringTable.GetString1279(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), null, false, null, true, false, null, null);
-        indigoButton.Click += context.ClearSelection;
-        this.ApplyScaledStyle(indigoButton, Color.FromArgb(99, 102, 241), 0);
-        context.SwatchPanel.Controls.Add(indigoButton);
-
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1746(), LazyStringTable.GetString202()), [cancelAction, moveUpButton, skyButton, primaryButton, resetButton, indigoButton]));
-
-        flowOrder.AddRange([skyButton, cancelAction, moveUpButton, resetButton]);
-        flowOrder.AddRange([settingsButton, exportButton, redButton, leftPage]);
-        // Buttons that the context excludes are never hidden or re-sized by ArrangeRow.
-        flowOrder.RemoveAll(context.IsNotInSwatchPanel);
-
-        // Only a custom theme without compact or icons-only mode gives every primary button with
-        // text the same width.
-        if (ThemeManager.CustomTheme() != null && !ThemeManager.CustomTheme().CompactMode && !ThemeManager.CustomTheme().IconsOnly)
-        {
-            // DefaultIfEmpty keeps Max from throwing when no primary text button exists. The width
-            // then becomes 0, but the loop below changes nothing.
-            int widest = context.SwatchPanel.Controls
-                .OfType<RoundedButton>()
-                .Where(button => button.Variant() == AccessLevel.Primary && !string.IsNullOrEmpty(button.Text))
-                .Select(button => button.Width)
-                .DefaultIfEmpty(0)
-                .Max();
-            foreach (var button in context.SwatchPanel.Controls.OfType<RoundedButton>())
-            {
-                if (button.Variant() == AccessLevel.Primary && !string.IsNullOrEmpty(button.Text))
-                    button.Width = widest;
+namespace App.Settings {
+    internal sealed partial class EditorForm : Form {
+        private readonly TrayApplicationContext host;
+        private readonly CanvasControl editor = new CanvasControl { Dock = DockStyle.Fill };
+        private readonly Panel contentPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Top, BackColor = ThemeManager.SurfaceColor });
+        private readonly Panel bodyPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceColor });
+        private readonly Panel contentPanel2 = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, AutoScroll = true });
+        private readonly Panel rightPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor });
+        private readonly Panel bottomPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, Dock = DockStyle.Bottom });
+        private readonly Panel footerPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Bottom, BackColor = ThemeManager.SurfaceColor });
+        private readonly Dictionary<string, RoundedButton> cardsByKey = new Dictionary<string, RoundedButton>();
+        private RoundedButton primaryAction;
+        private RoundedButton secondaryAction;
+        private RoundedButton tertiaryAction;
+        private RoundedButton moveUpButton;
+        private RoundedButton cancelAction;
+        private Label hintLabel;
+        private Label descriptionLabel;
+        private Label statusLabel;
+        private PageCache document;
+        private bool forceVisible;
+        private bool hasSaveError;
+        private string lastPath;
+        private bool isLocked;
+        private readonly ToolTip tooltip = new ToolTip { InitialDelay = 300 };
+        private readonly List<(RoundedButton, string, string, int, bool)> pageEntries = [];
+        private RoundedButton leftPage;
+        private RoundedButton historyButton;
+        private RoundedButton exportButton;
+        private RoundedButton settingsButton;
+        private int lastDpi;
+        private bool isQuickCapture;
+        private const int DarkModeAttribute = 13;
+        private volatile bool isAttributeApplied;
+        private IntPtr windowHandle;
+        private System.Threading.Timer darkModeTimer;
+        private System.Action layoutAction;
+        private bool isVisibleCoreSet;
+        private bool hasLoggedWarning;
+        private System.Diagnostics.Stopwatch loadStopwatch;
+        private System.Action deferredAction;
+        private bool isRepainted;
+        private int headerHeight;
+        private readonly List<(string Title, Control[] Items)> controlGroups = [];
+        private RoundedButton expandButton;
+        private RoundedButton lastButton;
+        private int panelHeight;
+        private bool isBusy;
+        private bool isScanning;
+        private readonly BackdropCache thumbnailCache = new();
+        private readonly BackdropCache renderCache = new();
+        private readonly BackdropCache headerRenderer = new();
+        private int scrollOffset;
+        private RoundedButton extraButton;
+        private RoundedButton footerCard;
+        private bool isOpen;
+        private readonly List<RoundedButton> flowOrder = [];
+        private readonly Dictionary<RoundedButton, System.Action> actionsByCard = [];
+        private HashSet<Control> hiddenControls = [];
+        private readonly Dictionary<Control, (int, Padding)> originalSizes = [];
+        private float dpiScale = 1f;
+        private readonly List<Font> fontCache = [];
+        private string cachedLayout;
+        private bool isBackgroundReady;
+        private (string, Color, string, string, string, Rectangle, Rectangle, Rectangle)? cachedSnapshot;
+        private int scrollOffset2;
+        private readonly List<(Rectangle, string, string)> cardItems = [];
+        private readonly List<(string, int)> groupCounts = [];
+        private int rowOffset = -1;
+        private const TextFormatFlags LabelFlags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter;
+        private PageCache cachedDocument;
+        private int cachedIconSize;
+        private readonly ItemState dragState = new();
+        private LinkLabel helpLink;
+        private TagBar documentPreview;
+        private readonly Dictionary<Shape, System.Drawing.Bitmap> bitmapCache = [];
+        private int cachedRevision = -1;
+        private PageCache lastFailedDocument;
+        private System.Threading.Tasks.Task pendingSave = System.Threading.Tasks.Task.CompletedTask;
+        private const string InstallArabicOcrCommand = "Add-WindowsCapability -Online -Name \"Language.OCR~~~ar-SA~0.0.1.0\"";
+        private bool isResizing;
+        private PageCache previousDocument;
+        private System.Drawing.Rectangle selectionBounds;
+        private System.Drawing.Bitmap clipboardImage;
+        /// <summary>
+        /// Static field initializers, including the double-buffered panels, have already run before
+        /// this body.
+        /// </summary>
+        public EditorForm(TrayApplicationContext owner) {
+            this.host = owner;
+            this.lastDpi = this.DeviceDpi;
+            this.Text = LazyStringTable.GetString134();
+            this.Icon = owner.GetAppIcon();
+            this.BackColor = ThemeManager.ControlBackground;
+            this.ForeColor = ThemeManager.TextColor;
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.Font = FontScaling.CreateTrackedFont(10f, FontStyle.Regular);
+            this.KeyPreview = true;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            // Limits are taken from the monitor under the cursor. MinimumSize is 720x480 logical,
+            // capped to that working area.
+            var workingArea = Screen.FromPoint(Cursor.Position).WorkingArea;
+            this.MinimumSize = new Size(Math.Min(this.LogicalToDeviceUnits(720), workingArea.Width), Math.Min(this.LogicalToDeviceUnits(480), workingArea.Height));
+            ThemeManager.HookForm(this);
+            this.Size = LogicalToDeviceUnits(new Size(1360, 860));
+            // The restore size is capped at 90% of the working area. For example, at 150% scaling
+            // 1360x860 becomes 2040x1290, and on a 1920x1040 working area it is cut to 1728x936.
+            this.Size = new Size(Math.Min(this.Width, workingArea.Width * 9 / 10), Math.Min(this.Height, workingArea.Height * 9 / 10));
+            this.RightToLeft = LocalizationHelper.IsRightToLeft() ? RightToLeft.Yes : RightToLeft.No;
+            this.WindowState = FormWindowState.Maximized;
+            // Under right-to-left the left and right side panels swap edges.
+            this.bodyPanel.Dock = LocalizationHelper.IsRightToLeft() ? DockStyle.Right : DockStyle.Left;
+            this.rightPanel.Dock = LocalizationHelper.IsRightToLeft() ? DockStyle.Left : DockStyle.Right;
+            this.contentPanel2.Dock = DockStyle.Fill;
+            // contentPanel2 (Fill) is added before bottomPanel (Bottom), so the bottom strip docks
+            // first and the scrolling list takes the rest.
+            this.rightPanel.Controls.Add(this.contentPanel2);
+            this.rightPanel.Controls.Add(this.bottomPanel);
+            this.bodyPanel.Width = GetSidebarWidth();
+            this.rightPanel.Width = this.LogicalToDeviceUnits(280);
+            this.contentPanel.Height = this.LogicalToDeviceUnits(64);
+            this.footerPanel.Height = this.LogicalToDeviceUnits(34);
+            // Docking runs from the last added control to the first. The top bar and footer span
+            // the full width, then the side panels, and the editor fills what remains.
+            this.Controls.Add(this.editor);
+            this.Controls.Add(this.bodyPanel);
+            this.Controls.Add(this.rightPanel);
+            this.Controls.Add(this.footerPanel);
+            this.Controls.Add(this.contentPanel);
+            Program.bar?.Invoke(LazyStringTable.QN());
+            this.BuildLayout2();
+            Program.bar?.Invoke(LazyStringTable.Qn());
+            this.PopulateOptions();
+            Program.bar?.Invoke(LazyStringTable.QO());
+            this.BuildLayout();
+            this.BuildActionButton();
+            Program.bar?.Invoke(LazyStringTable.Qo());
+            this.editor.codeLookup = owner.GetSettings().GetToolSizes();
+            this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
+            this.rightPanel.BackColor = this.bottomPanel.BackColor = this.contentPanel2.BackColor = GetHighlightTint();
+            this.contentPanel2.Paint += this.PaintHeader;
+            this.Disposed += this.DisposeHeaderRenderer;
+            this.contentPanel2.HandleCreated += this.ApplyHeaderTheme;
+            this.contentPanel2.Scroll += this.OnResultsScrolled;
+            this.contentPanel2.MouseWheel += this.OnResultsMouse;
+            this.editor.AddShapeActionRequested(this.OpenItem);
+            this.editor.AddActionRequested(this.OnDeactivateHide);
+            this.editor.AddShapeActionRequested(this.OnSearchTextChanged);
+            this.editor.AddCleared(this.OnCopyPathClicked);
+            this.editor.AddActionRequested(this.ScrollToRow);
+            this.editor.AddActionRequested(this.HandleCommand);
+            this.editor.AddShapeDeleted(this.OnResetClicked);
+            this.ApplySelection(LazyStringTable.ek());
+            Program.bar?.Invoke(LazyStringTable.QP());
+            this.RefreshView();
+            FontScaling.ApplyScaling(this);
+            // Read again after ApplyScaling, so OnHandleCreated compares against the DPI at the
+            // end of construction.
+            this.lastDpi = this.DeviceDpi;
+            Program.bar?.Invoke(LazyStringTable.Qp());
+        }
+        /// <summary>
+        /// Except works as a set difference, so duplicate keys collapse. The one appended key is
+        /// added even if it was removed just before.
+        /// </summary>
+        private static string[] GetPendingLanguages() {
+            return CommandKeys.Except(AppDefaults.PrimaryKeys).Except(new[] { LazyStringTable.GetString1643() }).Concat(new[] { LazyStringTable.GetString1652() }).ToArray();
+        }
+        private void BuildActionButton() {
+            ResizeHandler handler = new ResizeHandler();
+            handler.Owner = this;
+            handler.StretchToWidth = true;
+            handler.Preview = new RoundedButton { RightToLeft = this.RightToLeft };
+            handler.Padding = LogicalToDeviceUnits(14);
+            if (handler.StretchToWidth) {
+                handler.Preview.SetGlyph(LazyStringTable.jo());
+                handler.Preview.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString143(), LazyStringTable.GetString144());
+                // Width is 260 logical units minus padding on both sides. At 96 DPI that is 260 -
+                // 2 * 14 = 232.
+                this.ApplyScaledStyle(handler.Preview, Color.FromArgb(217, 119, 6), LogicalToDeviceUnits(260) - 2 * handler.Padding);
+                handler.Preview.Click += handler.OpenColorPicker;
+                this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.Qi(), LazyStringTable.QJ()));
+            } else {
+                handler.Preview.SetGlyph(LazyStringTable.Qj());
+                handler.Preview.Font = FontScaling.CreateTrackedFont(9.5f * ThemeManager.SoftScale(), FontStyle.Bold);
+                handler.Preview.Height = LogicalToDeviceUnits(42);
+                handler.Preview.Click += handler.RefreshLayout;
+                this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.QK(), LazyStringTable.Qk()));
+                this.secondaryAction = handler.Preview;
+                this.RefreshActionButton();
+            }
+            handler.Preview.AccessibleName = handler.Preview.Text;
+            // The strip is exactly one button high plus padding above and below.
+            this.bottomPanel.Height = handler.Preview.Height + 2 * handler.Padding;
+            this.bottomPanel.Controls.Add(handler.Preview);
+            handler.Tint = handler.Preview.NormalBackColor();
+            handler.LastWidth = -1;
+            this.bottomPanel.Resize += handler.ResizeOnEvent;
+            // Kept so ApplyDpiChange can rerun this button's layout after a DPI change.
+            this.layoutAction = handler.ResetWidth;
+            handler.ApplyResize();
+            this.bottomPanel.Paint += handler.DrawBorder;
+            if (handler.StretchToWidth) {
+                this.primaryAction = handler.Preview;
+            }
+        }
+        /// <summary>
+        /// No-op until the secondary button exists. Fill and hover tints are stronger when the page
+        /// has annotations, and the button stays disabled while no page is loaded.
+        /// </summary>
+        private void RefreshActionButton() {
+            if (this.secondaryAction == null) {
+                return;
+            }
+            bool flag = this.HasAnnotations();
+            Color color = (ThemeManager.IsDarkMode() ? Color.FromArgb(45, 212, 191) : Color.FromArgb(13, 148, 136));
+            this.secondaryAction.Text = (flag ? LocalizationHelper.SelectByDirection(LazyStringTable.QM(), LazyStringTable.Qm()) : LocalizationHelper.SelectByDirection(LazyStringTable.QL(), LazyStringTable.Ql()));
+            this.secondaryAction.AccessibleName = this.secondaryAction.Text;
+            this.secondaryAction.SetNormalBackColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.22f : 0.1f));
+            this.secondaryAction.SetHoverBackColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, flag ? 0.3f : 0.18f));
+            this.secondaryAction.SetBorderColor(ThemeManager.Blend(ThemeManager.SurfaceAltColor, color, 0.6f));
+            this.secondaryAction.SetTextColor(color);
+            this.secondaryAction.SetNormalBackColor(color);
+            this.secondaryAction.Enabled = this.document != null;
+            this.secondaryAction.Invalidate();
+        }
+        /// <summary>
+        /// Order matters. Pending edits are saved and committed into the old page first. The old
+        /// page is disposed only after the editor holds the new one, so it never points at a
+        /// disposed page.
+        /// </summary>
+        public void LoadCapture(System.Drawing.Bitmap bitmap, string name, string tool = "Freehand", bool showNotice = false) {
+            RefreshIfCurrentHandler handler = new RefreshIfCurrentHandler();
+            handler.Owner = this;
+            this.SaveIfNeeded();
+            this.editor.CommitTextEdit();
+            PageCache previous = this.document;
+            this.SetDocument(new PageCache(bitmap, name), false);
+            // A new image has no save path or save error from the previous one.
+            this.lastPath = null;
+            this.hasSaveError = false;
+            if (previous != null) {
+                previous.Dispose();
+            }
+            this.ApplySelection(tool);
+            this.isQuickCapture = showNotice && this.host.Capture.IsCopyToClipboardEnabled();
+            if (this.isQuickCapture) {
+                this.statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.QQ(), LazyStringTable.Qq());
+            }
+            if (this.host.GetSettings().GetAutoRedact()) {
+                // Records the page loaded now for the idle callback.
+                handler.Scheme = this.document;
+                this.autoRedactPending = true;
+                UiThreadWatchdog.RunWhenIdle(handler.RefreshIfCurrent);
             }
         }
 
-        // The panel always holds at least the logo button and a spacer at this point, so Max has
-        // input.
-        int rowHeight = context.SwatchPanel.Controls.Cast<Control>().Max(control => control.Height);
-
-        if (context.Settings != null)
-        {
-            // The logo size is the scaled button size plus 8 units, and never taller than the row.
-            // For example, with no custom theme, 96 DPI and both scale factors at 1, the size is
-            // 44 + 8 = 52. With a custom theme and ButtonSize 26, the base is Max(40, 36) = 40.
-            int logoSize = Math.Min(rowHeight, (int)(LogicalToDeviceUnits(ThemeManager.CustomTheme() == null ? 44 : Math.Max(40, ThemeManager.CustomTheme().ButtonSize + 10)) * ThemeManager.ScaleFactor() * dpiScale) + LogicalToDeviceUnits(8));
-            // The width is at least the height and grows to the body panel width minus the right
-            // padding.
-            context.Settings.Size = new Size(Math.Max(logoSize, bodyPanel.Width - context.SwatchPanel.Padding.Right), logoSize);
+        /// <summary>
+        /// Hands the page to the caller: the form drops its reference and detaches handlers, so it
+        /// no longer reacts to that page. Pass the tuple back to ImportState to take it back.
+        /// </summary>
+        public (PageCache?, bool, string?) ExportState() {
+            this.editor.CommitTextEdit();
+            PageCache current = this.document;
+            this.document = null;
+            current?.ClearHandlers();
+            return (current, this.forceVisible, this.editor.Tool());
         }
 
-        headerHeight = MeasureHeaderHeight();
-        // The panel height is the row, plus the caption strip, plus 24 units (22 with a custom
-        // theme).
-        contentPanel.Height = rowHeight + headerHeight + LogicalToDeviceUnits(ThemeManager.CustomTheme() == null ? 24 : 22);
-        panelHeight = contentPanel.Height;
-
-        foreach (Control control in context.SwatchPanel.Controls)
-        {
-            // This centres each control vertically in the space below the caption strip. For
-            // example, with height 100, header 18 and control 46, top = 18 + (100 - 18 - 46) / 2 =
-            // 36. Controls taller than the space sit directly under the header.
-            int top = headerHeight + Math.Max(0, (contentPanel.Height - headerHeight - control.Height) / 2);
-            control.Margin = new Padding(control.Margin.Left, top, control.Margin.Right, 0);
+        /// <summary>
+        /// A tuple without a page is ignored. A missing tool falls back to a default.
+        /// </summary>
+        public void ImportState((PageCache?, bool, string?) state) {
+            if (state.Item1 == null) {
+                return;
+            }
+            this.SetDocument(state.Item1, state.Item2);
+            this.hasSaveError = state.Item1.GetIsRefreshing();
+            this.ApplySelection(state.Item3 ?? LazyStringTable.GetString13());
         }
 
-        if (ThemeManager.CustomTheme() != null)
-        {
-            // In compact or icons-only mode, the reset and indigo buttons and the logo are centred
-            // on the primary button's text line instead of the row centre. Math.Max keeps their
-            // top margins from going negative.
-            if (ThemeManager.CustomTheme().CompactMode || ThemeManager.CustomTheme().IconsOnly)
-            {
-                if (primaryButton.Variant() == AccessLevel.Primary)
-                {
-                    using Graphics graphics = CreateScreenGraphics();
-                    float center = primaryButton.Margin.Top + ButtonPainter.GetVerticalTextOffset(primaryButton, graphics);
-                    foreach (var button in new[] { resetButton, indigoButton })
-                    {
-                        if (button != null)
-                            button.Margin = new Padding(button.Margin.Left, Math.Max(0, (int)Math.Round((double)(center - button.Height / 2f))), button.Margin.Right, 0);
-                    }
+        /// <summary>
+        /// Selection and cached layout belong to the previous page and are reset here.
+        /// </summary>
+        private void SetDocument(PageCache page, bool visible) {
+            this.document = page;
+            this.selectionBounds = Rectangle.Empty;
+            this.document.AddChanged(this.OnShown2);
+            this.editor.Document(this.document);
+            this.forceVisible = visible;
+            this.statusLabel.Text = visible ? LazyStringTable.GetString0() : LocalizationHelper.SelectByDirection(LazyStringTable.GetString211(), LazyStringTable.GetString212());
+            this.cachedLayout = null;
+            this.RefreshPreview();
+            this.RefreshView();
+        }
 
-                    if (context.Settings != null)
-                        context.Settings.Margin = new Padding(context.Settings.Margin.Left, Math.Max(0, (int)Math.Round((double)(center - context.Settings.Height / 2f))), context.Settings.Margin.Right, 0);
+        public bool HasDocument() => this.document != null;
+
+        /// <summary>
+        /// If the handle already exists, the attribute is set before Show. Otherwise
+        /// OnHandleCreated sets it. A minimized window is brought back maximized.
+        /// </summary>
+        public void ShowAndActivate() {
+            if (!base.Visible) {
+                this.WindowState = FormWindowState.Maximized;
+                if (base.IsHandleCreated) {
+                    this.ApplyDarkTitleBar(true);
+                }
+                this.Show();
+            }
+            if (this.WindowState == FormWindowState.Minimized) {
+                this.WindowState = FormWindowState.Maximized;
+            }
+            this.Activate();
+            this.BringToFront();
+            this.editor.Focus();
+        }
+
+        /// <summary>
+        /// Only updates isAttributeApplied when DwmSetWindowAttribute returns 0, so the flag always
+        /// matches what the window really has. Turning the attribute off also drops the pending
+        /// timer. Native failures are swallowed.
+        /// </summary>
+        private void ApplyDarkTitleBar(bool enabled) {
+            if (this.windowHandle == IntPtr.Zero || !this.TopLevel) {
+                return;
+            }
+            try {
+                int num = (enabled ? 1 : 0);
+                if (DwmSetWindowAttribute(this.windowHandle, 13, ref num, 4) != 0) {
+                    return;
+                }
+                this.isAttributeApplied = enabled;
+                if (!enabled) {
+                    this.darkModeTimer?.Dispose();
+                    this.darkModeTimer = null;
+                }
+            } catch {
+            }
+        }
+
+        /// <summary>
+        /// Single-shot: due after 2000 ms, and a period of -1 means it never repeats. The old timer
+        /// is disposed first, so at most one is pending.
+        /// </summary>
+        private void RestartTimer() {
+            this.darkModeTimer?.Dispose();
+            this.darkModeTimer = new System.Threading.Timer(this.OnRefreshTick, null, 2000, -1);
+        }
+
+        [DllImport("dwmapi.dll")]
+        private static extern int DwmSetWindowAttribute(IntPtr hwnd, int dwAttribute, ref int pvAttribute, int cbAttribute);
+
+        [DllImport("user32.dll")]
+        private static extern bool RedrawWindow(IntPtr hwnd, IntPtr updateRect, IntPtr updateRegion, uint flags);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("uxtheme.dll", CharSet = CharSet.Unicode)]
+        private static extern int SetWindowTheme(IntPtr hwnd, string subAppName, string subIdList);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetFocus();
+
+        /// <summary>
+        /// The DPI can differ from the one read in the constructor when the handle is created on
+        /// another monitor. The rescale is posted so it runs after handle creation finishes.
+        /// BeginInvoke failures are ignored.
+        /// </summary>
+        protected override void OnHandleCreated(System.EventArgs e) {
+            base.OnHandleCreated(e);
+            this.windowHandle = base.Handle;
+            Program.bar?.Invoke(LazyStringTable.QR() + (Program.bar == null ? LazyStringTable.GetString0() : LazyStringTable.Qr() + string.Join(LazyStringTable.QS(), new System.Diagnostics.StackTrace(1, false).GetFrames().Select((StackFrame frame) => frame.GetMethod()).Where((MethodBase method) => method?.DeclaringType != null).Take(12)
+                .Select((MethodBase method) => method.DeclaringType.Name + LazyStringTable.aiP() + method.Name))));
+            if (this.TopLevel) {
+                this.ApplyDarkTitleBar(true);
+            }
+            FontScaling.ApplyScaling(this);
+            if (this.DeviceDpi != this.lastDpi) {
+                Logger.LogInfo(LazyStringTable.Qs() + this.DeviceDpi.ToString() + LazyStringTable.jE() + this.lastDpi.ToString() + LazyStringTable.QT());
+                try {
+                    base.BeginInvoke(new System.Action(this.ApplyDpiChange));
+                } catch {
                 }
             }
         }
 
-        foreach (Control control in context.SwatchPanel.Controls)
-        {
-            if (control is RoundedButton button && !string.IsNullOrEmpty(button.Text))
-            {
-                // This records each button's text, badge and full width. The last field is true
-                // for the primary, reset and indigo buttons and for any button that has a badge.
-                pageEntries.Add((button, button.Text, button.BadgeText(), button.Width, button == primaryButton || button == resetButton || button == indigoButton || button.BadgeText() != null));
-                tooltip.SetToolTip(button, button.Text);
+        /// <summary>
+        /// Deferred like in OnHandleCreated, and only once a handle exists, because BeginInvoke
+        /// needs one.
+        /// </summary>
+#if !MONO
+        protected override void OnDpiChanged(System.Windows.Forms.DpiChangedEventArgs e) {
+            base.OnDpiChanged(e);
+            Logger.LogInfo(LazyStringTable.Qt() + e.DeviceDpiOld.ToString() + LazyStringTable.QU() + e.DeviceDpiNew.ToString() + LazyStringTable.Qu());
+            try {
+                if (base.IsHandleCreated) {
+                    base.BeginInvoke(new System.Action(this.ApplyDpiChange));
+                }
+            } catch {
+            }
+        }
+#endif
+
+        /// <summary>
+        /// lastDpi is stored before any work, so it is recorded even if rescaling throws. Order:
+        /// fonts, sidebar width, stored bottom-panel layout, then controls. Errors are logged, not
+        /// thrown.
+        /// </summary>
+        private void ApplyDpiChange() {
+            if (this.IsDisposed) {
+                return;
+            }
+            Program.bar?.Invoke(LazyStringTable.QV());
+            this.lastDpi = this.DeviceDpi;
+            try {
+                FontScaling.ApplyScaling(this);
+                this.bodyPanel.Width = this.GetSidebarWidth();
+                this.ResizeSidebar();
+                this.layoutAction?.Invoke();
+                this.RebuildControls();
+                this.cachedLayout = null;
+                this.RefreshPreview();
+                this.Invalidate(invalidateChildren: true);
+            } catch (System.Exception ex) {
+                Logger.LogError(LazyStringTable.Qv() + ex.Message);
             }
         }
 
-        context.SwatchPanel.Resize += context.ToggleExtraPanel;
-
-        // deferredAction runs after every layout pass and once more when the form is first shown.
-        deferredAction = context.HideExtraPanel;
-
-        UpdateToolTip(blueButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString294()));
-        UpdateToolTip(this.leftPage, LazyStringTable.GetString1747());
-        UpdateToolTip(tealButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString319()));
-        UpdateToolTip(violetButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString296()));
-        UpdateToolTip(amberButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString320()));
-        UpdateToolTip(redButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString290()));
-        UpdateToolTip(context.PreviewPanel, this.host.GetHotkeyDisplay(LazyStringTable.GetString289()));
-        UpdateToolTip(this.exportButton, LazyStringTable.GetString1748());
-        UpdateToolTip(this.cancelAction, LazyStringTable.GetString1749());
-        UpdateToolTip(this.moveUpButton, LazyStringTable.GetString474());
-        UpdateToolTip(skyButton, LazyStringTable.GetString1750());
-        UpdateToolTip(primaryButton, LazyStringTable.GetString1751());
-        UpdateToolTip(resetButton, LazyStringTable.GetString1752());
-    }
-
-    public static void WarmUp()
-    {
-        using Bitmap image = new(220, 90);
-        // One test button is drawn for each variant. The None variant gets no badge.
-        foreach ((AccessLevel buttonMode, string activeLabelText) in new[]
-        {
-                    (AccessLevel.Primary, LazyStringTable.GetString405()),
-                    (AccessLevel.Secondary, LazyStringTable.GetString425()),
-                    (AccessLevel.None, null)
-                })
-        {
-            using RoundedButton testButton = new()
-            {
-                Text = LazyStringTable.GetString1753(),
-            };
-            testButton.SetBadgeText(activeLabelText);
-            testButton.SetVariant(buttonMode);
-            testButton.SetIconKey(LazyStringTable.GetString351());
-            testButton.SetAccentColor(ColorPalette.DefaultBlue);
-            testButton.Size = new Size(110, 80);
-            testButton.DrawToBitmap(image, new Rectangle(0, 0, 110, 80));
+        protected override void SetVisibleCore(bool value) {
+            this.isVisibleCoreSet = value;
+            base.SetVisibleCore(value);
         }
 
-        using var g = Graphics.FromImage(image);
-        new BadgeShape { Number = 1, Center = new PointF(150f, 45f), Color = Color.Red }.Draw(g, null);
-    }
-
-    protected override void OnShown(EventArgs e)
-    {
-        base.OnShown(e);
-        Program.DebugLog?.Invoke(LazyStringTable.GetString1754());
-        // The deferred action runs again here because the final client size is known only once the
-        // form is shown.
-        deferredAction?.Invoke();
-        QueueRefresh();
-        Program.DebugLog?.Invoke(LazyStringTable.GetString1755());
-    }
-
-    /// <summary>
-    /// Posts a frame redraw so that it runs after the current message has been handled.
-    /// </summary>
-    private void QueueRefresh()
-    {
-        // BeginInvoke needs a window handle. Before one exists, nothing is queued.
-        if (!IsHandleCreated)
-        {
-            return;
-        }
-
-        // Any failure to post, such as the handle being destroyed after the check above, is
-        // ignored.
-        try
-        {
-            BeginInvoke(new Action(RedrawFrame));
-        }
-        catch
-        {
-        }
-    }
-
-    protected override void OnLayout(LayoutEventArgs e)
-    {
-        Program.DebugLog?.Invoke(LazyStringTable.GetString1756() + e.AffectedControl?.Name + LazyStringTable.GetString1757() + e.AffectedProperty);
-        base.OnLayout(e);
-        // This runs after the base layout, so it sees the sizes from the current pass.
-        deferredAction?.Invoke();
-    }
-
-    private Control CreateSpacer()
-    {
-        return new Panel
-        {
-            Width = LogicalToDeviceUnits(16),
-            Height = 1,
-            BackColor = Color.Transparent,
-            Margin = Padding.Empty
-        };
-    }
-    /// <summary>
-    /// The caption strip is one line of 8.25 pt text scaled by SoftScale, plus 4 units. The group
-    /// frames, dots and labels are placed using this height.
-    /// </summary>
-    private int MeasureHeaderHeight()
-    {
-        using var g = CreateScreenGraphics();
-        using var f = FontScaling.CreateFontForControl(this, 8.25f * ThemeManager.SoftScale(), FontStyle.Regular);
-        Size size = TextRenderer.MeasureText(g, LazyStringTable.GetString1758(), f, Size.Empty, TextFormatFlags.NoPadding);
-        return size.Height + LogicalToDeviceUnits(4);
-    }
-
-    internal static Color BackgroundColor()
-    {
-        if (!ThemeManager.IsDarkMode())
-        {
-            // Light mode uses a strong blend weight of 0.72 with white. Dark mode uses only 0.045,
-            // so dark surfaces stay dark.
-            return ThemeManager.Blend(ThemeManager.SurfaceColor, Color.White, 0.72f);
-        }
-        return ThemeManager.Blend(ThemeManager.SurfaceColor, Color.White, 0.045f);
-    }
-
-    internal static Color BorderColor()
-    {
-        // The border is the background blended toward the text colour, so it follows the theme.
-        return ThemeManager.Blend(BackgroundColor(), ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.1f : 0.12f);
-    }
-
-    private void PaintGroups(Control panel, Graphics graphics)
-    {
-        GroupPaintContext context = new GroupPaintContext();
-        context.Parent = panel;
-        graphics.SmoothingMode = SmoothingMode.AntiAlias;
-        Rectangle bounds = context.Parent.ClientRectangle;
-
-        // A zero-height rectangle makes the LinearGradientBrush constructor throw, so very short
-        // panels get no background.
-        if (bounds.Height > 2)
-        {
-            using var lb = new LinearGradientBrush(bounds, ThemeManager.Blend(ThemeManager.SurfaceColor, ThemeManager.PrimaryColor, ThemeManager.IsDarkMode() ? 0.07f : 0.05f), ThemeManager.SurfaceColor, 90f);
-            graphics.FillRectangle(lb, bounds);
-        }
-
-        if (controlGroups.Count == 0) return;
-
-        int horizontalPadding = LogicalToDeviceUnits(5);
-        int verticalPadding = LogicalToDeviceUnits(4);
-
-        using var f = FontScaling.CreateFontForControl(this, 8.25f * ThemeManager.SoftScale(), FontStyle.Bold);
-
-        bool rightToLeft = LocalizationHelper.IsRightToLeft();
-        // The pen is 1.5 logical units wide, and never thinner than 1.2 px. For example, at 200%
-        // scaling 30 / 10 gives 3 px.
-        float penWidth = Math.Max(1.2f, LogicalToDeviceUnits(15) / 10f);
-
-        foreach (var group in controlGroups)
-        {
-            var title = group.Title;
-            var visibleItems = group.Items.Where(context.IsVisibleChild).ToArray();
-            // A group whose members are all hidden gets no frame and no caption.
-            if (visibleItems.Length == 0) continue;
-
-            // The top is clamped to headerHeight so the caption strip above the frame never starts
-            // above the panel. The bottom stays 2 px inside the panel so the border is not
-            // clipped.
-            var groupBounds = Rectangle.FromLTRB(
-                visibleItems.Min(control => control.Left) - horizontalPadding,
-                Math.Max(headerHeight, visibleItems.Min(control => control.Top) - verticalPadding),
-                visibleItems.Max(control => control.Right) + horizontalPadding,
-                Math.Min(bounds.Height - 2, visibleItems.Max(control => control.Bottom) + verticalPadding));
-
-            Color groupColor = ColorForGroup(title!);
-
-            using var path = GraphicsHelpers.CreateRoundedRectPath(groupBounds, LogicalToDeviceUnits(12));
-            // The shadow is the same shape moved down by 2 units. It is filled first so that the
-            // frame covers everything except its lower edge.
-            using (var shadow = GraphicsHelpers.CreateRoundedRectPath(new RectangleF(groupBounds.X, groupBounds.Y + LogicalToDeviceUnits(2), groupBounds.Width, groupBounds.Height), LogicalToDeviceUnits(12)))
-            using (var shadowBrush = new SolidBrush(Color.FromArgb(ThemeManager.IsDarkMode() ? 70 : 28, 0, 0, 0)))
-                graphics.FillPath(shadowBrush, shadow);
-
-            using (var gradient = new LinearGradientBrush(groupBounds, ThemeManager.Blend(BackgroundColor(), groupColor, ThemeManager.IsDarkMode() ? 0.13f : 0.09f), ThemeManager.Blend(BackgroundColor(), groupColor, ThemeManager.IsDarkMode() ? 0.04f : 0.03f), 90f))
-                graphics.FillPath(gradient, path);
-
-            using (var pen = new Pen(ThemeManager.Blend(BorderColor(), groupColor, ThemeManager.IsDarkMode() ? 0.55f : 0.45f), penWidth))
-                graphics.DrawPath(pen, path);
-
-            int dotSize = LogicalToDeviceUnits(7);
-            int dotSpacing = LogicalToDeviceUnits(5);
-            // The label width is whichever is larger: the space left inside the frame after the
-            // dot, or the measured title plus 2. A long title can therefore extend past the frame,
-            // and EndEllipsis only applies within that width.
-            int labelWidth = Math.Max(groupBounds.Width - LogicalToDeviceUnits(12) - dotSize - dotSpacing, TextRenderer.MeasureText(graphics, title ?? string.Empty, f, Size.Empty, TextFormatFlags.NoPadding).Width + 2);
-            // In right-to-left layout, the dot and label are mirrored to start from the right edge
-            // of the frame.
-            int dotX = rightToLeft ? groupBounds.Right - LogicalToDeviceUnits(8) - dotSize : groupBounds.X + LogicalToDeviceUnits(8);
-
-            using (var dot = new SolidBrush(groupColor))
-                graphics.FillEllipse(dot, dotX, groupBounds.Y - headerHeight + ((headerHeight - dotSize) / 2f), dotSize, dotSize);
-
-            Rectangle dotLabelBounds = new(rightToLeft ? dotX - dotSpacing - labelWidth : dotX + dotSize + dotSpacing, groupBounds.Y - headerHeight, labelWidth, headerHeight);
-            TextRenderer.DrawText(graphics, title ?? string.Empty, f, dotLabelBounds, ThemeManager.Blend(groupColor, ThemeManager.TextColor, ThemeManager.IsDarkMode() ? 0.25f : 0.35f), TextFormatFlags.NoPadding | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | (rightToLeft ? TextFormatFlags.Right | TextFormatFlags.RightToLeft : TextFormatFlags.Left));
-        }
-    }
-
-    private string BuildStateKey(Control parent)
-    {
-        System.Text.StringBuilder builder = new(256);
-        // The key records the header height, text direction, dark mode and the primary and surface
-        // colours. After that come each group's title and each live item's bounds, visibility, and
-        // whether it sits inside the given parent.
-        builder.Append(headerHeight).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.SurfaceColor.ToArgb());
-
-        foreach (var group in controlGroups)
-        {
-            var title = group.Title;
-            var items = group.Items;
-            builder.Append('|').Append(title);
-
-            foreach (var item in items)
-            {
-                // Null or disposed items are left out, so a control being disposed changes the
-                // key.
-                if (item != null && !item.IsDisposed)
-                    builder.Append(';').Append(item.Left).Append(',').Append(item.Top).Append(',').Append(item.Width).Append(',').Append(item.Height).Append(item.Visible ? 'v' : 'h').Append(item.Parent == parent ? 'p' : 'x');
+        /// <summary>
+        /// Until SetVisibleCore(true) has run, this strips SWP_SHOWWINDOW (0x40) from
+        /// WM_WINDOWPOSCHANGING (70), so Windows cannot show the top-level window before it is laid
+        /// out. WM_SHOWWINDOW (24) with a non-zero wParam is only logged.
+        /// </summary>
+        protected override void WndProc(ref Message m) {
+            if (!this.isVisibleCoreSet && this.TopLevel) {
+                if (m.Msg == 70 && m.LParam != IntPtr.Zero) {
+                    NativeWindowInfo info = Marshal.PtrToStructure<NativeWindowInfo>(m.LParam);
+                    if ((info.Flags & 64u) != 0u) {
+                        info.Flags &= ~64u;
+                        Marshal.StructureToPtr(info, m.LParam, false);
+                        this.LogMessageOnce(LazyStringTable.QW());
+                    }
+                } else if (m.Msg == 24 && m.WParam != IntPtr.Zero) {
+                    this.LogMessageOnce(LazyStringTable.Qw() + m.LParam.ToString());
+                }
             }
+            base.WndProc(ref m);
         }
 
-        return builder.ToString();
-    }
-
-    /// <summary>
-    /// Groups are matched by their localized title text. Any title that does not match, including
-    /// null, gets the purple fallback colour.
-    /// </summary>
-    private static Color ColorForGroup(string title)
-    {
-        if (title == LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350())) return Color.FromArgb(59, 130, 246);
-        if (title == LocalizationHelper.SelectByDirection(LazyStringTable.GetString1759(), LazyStringTable.GetString1760())) return Color.FromArgb(239, 68, 68);
-        if (title == LocalizationHelper.SelectByDirection(LazyStringTable.GetString1746(), LazyStringTable.GetString202())) return Color.FromArgb(20, 184, 166);
-        return Color.FromArgb(168, 85, 247);
-    }
-
-    private void ArrangeRow(FlowLayoutPanel panel, Control filler)
-    {
-        LayoutMetrics metrics = new LayoutMetrics();
-        metrics.Owner = this;
-        metrics.Root = filler;
-        Size clientSize = panel.ClientSize;
-        // Nothing happens before the panel has a width, while isBusy is set, or before the expand
-        // button exists.
-        if (clientSize.Width <= 0 || isBusy || expandButton == null)
-        {
-            return;
-        }
-
-        Program.DebugLog?.Invoke(LazyStringTable.GetString1761() + panel.ClientSize.Width);
-        // The usable width is the client width minus padding and a 12-unit reserve.
-        int available = panel.ClientSize.Width - panel.Padding.Horizontal - LogicalToDeviceUnits(12);
-
-        foreach (Control control in panel.Controls)
-        {
-            // A control's width and margin are recorded once, the first time it has a non-zero
-            // width. Hidden controls are set to width 0, so they are never recorded in their
-            // hidden state, and showing them again restores the recorded values.
-            if (control != metrics.Root && !originalSizes.ContainsKey(control) && control.Width > 0)
-            {
-                originalSizes[control] = (control.Width, control.Margin);
+        /// <summary>
+        /// Logs only the first message for this form instance, so repeated show attempts while
+        /// hidden do not flood the log.
+        /// </summary>
+        private void LogMessageOnce(string message) {
+            if (this.hasLoggedWarning) {
+                return;
             }
+            this.hasLoggedWarning = true;
+            Logger.LogError(LazyStringTable.QX() + message + LazyStringTable.GetString105());
         }
 
-        int required = panel.Controls
-            .Cast<Control>()
-            .Where(metrics.IsNotRootOrOwner)
-            .Sum(control => metrics.GetOuterWidth(control)) + LogicalToDeviceUnits(8);
-
-        metrics.Exclusions = new HashSet<Control>();
-        if (required > available)
-        {
-            // The count starts with the expand button included, because it appears as soon as any
-            // button is hidden.
-            int remaining = required + metrics.GetOuterWidth(expandButton);
-            // Buttons are hidden in flowOrder order until the row fits. If the whole list is
-            // hidden and the row is still too wide, it stays that way.
-            foreach (RoundedButton button in flowOrder)
-            {
-                if (remaining <= available)
-                    break;
-
-                metrics.Exclusions.Add(button);
-                remaining -= metrics.GetOuterWidth(button);
+        /// <summary>
+        /// Does nothing unless the attribute is still on. The timer is armed before the posted
+        /// repaint, as a second path if that repaint does not happen.
+        /// </summary>
+        private void ScheduleRepaint() {
+            if (!this.isAttributeApplied || this.IsDisposed || !this.IsHandleCreated) {
+                return;
             }
+            this.RestartTimer();
+            base.BeginInvoke(new System.Action(this.RepaintLayout));
         }
 
-        panel.SuspendLayout();
-        foreach (Control control in panel.Controls)
-        {
-            if (control != metrics.Root && originalSizes.TryGetValue(control, out (int Width, Padding Margin) size))
-            {
-                // The expand button is visible only when at least one button is hidden.
-                bool visible = control == expandButton ? metrics.Exclusions.Count > 0 : !metrics.Exclusions.Contains(control);
-                control.Width = visible ? size.Width : 0;
-                // A hidden control keeps its top margin but loses its side margins, so it takes up
-                // no width. TabStop is turned off so keyboard focus skips it.
-                control.Margin = visible ? size.Margin : new Padding(0, size.Margin.Top, 0, 0);
-                control.TabStop = visible;
+        /// <summary>
+        /// ApplyDarkTitleBar(false) sits outside the try, so the attribute is cleared even when
+        /// scaling, layout or redraw throws.
+        /// </summary>
+        private void RepaintLayout() {
+            if (this.IsDisposed || !this.isAttributeApplied || !this.Visible) {
+                return;
             }
+            System.Diagnostics.Stopwatch stopwatch = System.Diagnostics.Stopwatch.StartNew();
+            Program.bar?.Invoke(LazyStringTable.Qx());
+            try {
+                FontScaling.ApplyScaling(this);
+                Program.bar?.Invoke(LazyStringTable.QY());
+                base.PerformLayout();
+                Program.bar?.Invoke(LazyStringTable.Qy());
+                // 1413 is RDW_INVALIDATE | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW |
+                // RDW_FRAME: repaint the frame and every child now, not on a later WM_PAINT.
+                RedrawWindow(this.Handle, IntPtr.Zero, IntPtr.Zero, 1413u);
+                this.isRepainted = true;
+                Program.bar?.Invoke(LazyStringTable.QZ());
+            } catch {
+            }
+            this.ApplyDarkTitleBar(false);
+            Logger.LogInfo(LazyStringTable.Qz() + stopwatch.ElapsedMilliseconds.ToString() + LazyStringTable.qA());
         }
 
-        hiddenControls = metrics.Exclusions;
-        int usedWidth = panel.Controls.Cast<Control>().Where(metrics.IsCountedChild).Sum(control => metrics.GetOuterWidth(control));
-        int totalWidth = usedWidth + panel.Padding.Horizontal;
-        int freeWidth = panel.ClientSize.Width - totalWidth - LogicalToDeviceUnits(4);
-        // The filler takes the width that is left, but never less than 8 units. For example, with
-        // a client width of 900, used width 760 and padding 20, it gets 900 - 780 - 4 = 116.
-        metrics.Root.Width = Math.Max(freeWidth, LogicalToDeviceUnits(8));
-        panel.ResumeLayout();
+        /// <summary>
+        /// The stopwatch started here is read and cleared by the next OnPaint, so only the first
+        /// paint after each show is timed.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e) {
+            base.OnVisibleChanged(e);
+            if (this.Visible && this.TopLevel) {
+                this.ScheduleRepaint();
+            }
+            if (!this.Visible || !this.TopLevel) {
+                return;
+            }
+            this.loadStopwatch = System.Diagnostics.Stopwatch.StartNew();
+            string text = LazyStringTable.GetString0();
+            try {
+                text = string.Join(LazyStringTable.QS(), new System.Diagnostics.StackTrace(1, false).GetFrames().Select((System.Diagnostics.StackFrame frame) => frame.GetMethod()).Where((System.Reflection.MethodBase method) => method?.DeclaringType != null).Take(6)
+                    .Select((System.Reflection.MethodBase method) => method.DeclaringType.Name + LazyStringTable.aiP() + method.Name));
+            } catch {
+            }
+            Logger.LogInfo(LazyStringTable.qa() + this.WindowState.ToString() + LazyStringTable.GetString117() + base.Bounds.Width.ToString() + LazyStringTable.GetString113() + base.Bounds.Height.ToString() + LazyStringTable.GetString117() + this.DeviceDpi.ToString() + LazyStringTable.qB() + text);
+        }
+
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
+            base.OnPaint(e);
+            if (this.loadStopwatch == null) {
+                return;
+            }
+            Logger.LogInfo(LazyStringTable.qb() + this.loadStopwatch.ElapsedMilliseconds.ToString() + LazyStringTable.qC());
+            this.loadStopwatch = null;
+        }
+
+        /// <summary>
+        /// The Graphics is for the whole screen. The caller must dispose it.
+        /// </summary>
+        private static Graphics CreateScreenGraphics() {
+            return Graphics.FromHwnd(IntPtr.Zero);
+        }
+
+        /// <summary>
+        /// The handle is zeroed so ApplyDarkTitleBar turns into a no-op. The timer is disposed so
+        /// it cannot fire against a destroyed window.
+        /// </summary>
+        protected override void OnHandleDestroyed(System.EventArgs e) {
+            this.darkModeTimer?.Dispose();
+            this.darkModeTimer = null;
+            this.windowHandle = IntPtr.Zero;
+            base.OnHandleDestroyed(e);
+        }
+
+        /// <summary>
+        /// Sets a non-public Control property by reflection. Any failure is swallowed and the
+        /// control is returned unchanged.
+        /// </summary>
+        internal static T MakeDoubleBuffered<T>(T control) where T : Control {
+            try {
+                typeof(Control)
+                    .GetProperty(LazyStringTable.QI(), BindingFlags.Instance | BindingFlags.NonPublic)
+                    ?.SetValue(control, true);
+            } catch {
+            }
+            return control;
+        }
     }
 }
