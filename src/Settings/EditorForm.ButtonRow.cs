@@ -19,7 +19,7 @@ internal sealed partial class EditorForm : Form
         context.Owner = this;
         // The row never wraps or scrolls, so when the window narrows ArrangeRow has to hide
         // buttons to make them fit.
-        context.SwatchPanel = MakeDoubleBuffered(new FlowLayoutPanel
+        context.Row = MakeDoubleBuffered(new FlowLayoutPanel
         {
             Dock = DockStyle.Fill,
             WrapContents = false,
@@ -28,29 +28,29 @@ internal sealed partial class EditorForm : Form
             FlowDirection = FlowDirection.LeftToRight,
             Padding = new Padding(this.LogicalToDeviceUnits(10), 0, this.LogicalToDeviceUnits(10), 0)
         });
-        this.contentPanel.Controls.Add(context.SwatchPanel);
-        context.SwatchPanel.Paint += context.PaintSwatches;
+        this.contentPanel.Controls.Add(context.Row);
+        context.Row.Paint += context.PaintRow;
         // The panel's Paint handler keeps using the context, so its renderer is released only when
         // the form itself is disposed.
         this.Disposed += context.DisposeRenderer;
 
-        context.Settings = new LogoButton
+        context.Logo = new LogoButton
         {
             Size = this.LogicalToDeviceUnits(new Size(46, 46)),
             Margin = new Padding(0)
         };
-        context.Settings.Click += context.SaveSettings;
-        tooltip.SetToolTip(context.Settings, LazyStringTable.GetString134());
-        context.SwatchPanel.Controls.Add(context.Settings);
-        context.SwatchPanel.Controls.Add(CreateSpacer());
+        context.Logo.Click += context.ToggleLogoMenu;
+        tooltip.SetToolTip(context.Logo, LazyStringTable.GetString134());
+        context.Row.Controls.Add(context.Logo);
+        context.Row.Controls.Add(CreateSpacer());
 
         // Clearing the lists first means building again does not add duplicate groups or hide
         // entries.
         controlGroups.Clear();
-        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.SelectPresetOne, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
-        RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.SelectPresetTwo, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
-        RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.SelectPresetThree, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
-        RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.SelectPresetFour, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
+        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.CaptureFullScreen, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
+        RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.CaptureArea, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
+        RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.CaptureScrolling, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
+        RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.CaptureWindow, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
         this.leftPage = this.CreateMenuItem(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.ApplyDefaultPreset, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
         leftPage.SetHoverColor(ThemeManager.HoverColor);
 
@@ -58,80 +58,80 @@ internal sealed partial class EditorForm : Form
         // combined bounds of its members, so the members of one group should be added next to each
         // other.
         foreach (var button in new[] { blueButton, amberButton, violetButton, tealButton, leftPage })
-            context.SwatchPanel.Controls.Add(button);
+            context.Row.Controls.Add(button);
 
         // ColorForGroup finds a group's colour by comparing this exact localized title, so a
         // change here must also be made there.
         controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350()), [blueButton, amberButton, violetButton, tealButton, leftPage]));
 
-        RoundedButton redButton = this.CreateMenuItem(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.SelectPresetFive, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
+        RoundedButton redButton = this.CreateMenuItem(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.StartRecording, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
         redButton.SetBaseColor(ThemeManager.DangerSubtleColor);
         redButton.SetIconTint(ThemeManager.DangerDarkColor);
         redButton.SetEmphasis(true);
-        context.PreviewPanel = this.CreateMenuItem(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
-        context.PreviewPanel.Click += context.ShowPreview;
-        context.SwatchPanel.Controls.Add(redButton);
-        context.SwatchPanel.Controls.Add(context.PreviewPanel);
-        context.SwatchPanel.Controls.Add(CreateSpacer());
+        context.MenuButton = this.CreateMenuItem(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
+        context.MenuButton.Click += context.ShowMenu;
+        context.Row.Controls.Add(redButton);
+        context.Row.Controls.Add(context.MenuButton);
+        context.Row.Controls.Add(CreateSpacer());
 
         this.historyButton = this.CreateMenuItem(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
         historyButton.SetHoverColor(ThemeManager.HoverColor);
-        RoundedButton extraButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ApplyAutoLayout, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
-        RoundedButton toolButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.ApplyNoLayout, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
+        RoundedButton extraButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ShowOcrLanguageHelper, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
+        RoundedButton toolButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.OpenImage, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
         this.exportButton = this.CreateMenuItem(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.ApplyPresetSeven, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
         exportButton.SetHoverColor(ThemeManager.HoverColor);
         this.settingsButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.ApplyPresetEight, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
         settingsButton.SetHoverColor(ThemeManager.HoverColor);
 
         foreach (var button in new[] { historyButton, extraButton, toolButton, exportButton, settingsButton })
-            context.SwatchPanel.Controls.Add(button);
+            context.Row.Controls.Add(button);
 
         controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, extraButton, toolButton, exportButton, settingsButton]));
 
         this.expandButton = this.CreateMenuItem(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
-        expandButton.Click += context.RefreshAll;
-        context.SwatchPanel.Controls.Add(expandButton);
+        expandButton.Click += context.ShowOverflowMenu;
+        context.Row.Controls.Add(expandButton);
 
         // flowOrder is the order in which buttons are hidden when space runs out, so the first
         // entry goes first. lastButton is set before the list is filled.
         flowOrder.Clear();
-        lastButton = context.PreviewPanel;
-        flowOrder.AddRange([toolButton, extraButton, historyButton, context.PreviewPanel, amberButton, violetButton, tealButton]);
+        lastButton = context.MenuButton;
+        flowOrder.AddRange([toolButton, extraButton, historyButton, context.MenuButton, amberButton, violetButton, tealButton]);
 
-        context.ExtraPanel = new Panel
+        context.Filler = new Panel
         {
             Width = LogicalToDeviceUnits(24),
             Height = 1,
             Margin = Padding.Empty,
             BackColor = Color.Transparent
         };
-        context.SwatchPanel.Controls.Add(context.ExtraPanel);
+        context.Row.Controls.Add(context.Filler);
 
-        this.cancelAction = this.CreateMenuItem(LazyStringTable.GetString1736(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1737(), LazyStringTable.GetString1738()), context.CommitAndClose, false, null, true, false, null, LazyStringTable.GetString1739());
-        this.moveUpButton = this.CreateMenuItem(LazyStringTable.GetString1740(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString438(), LazyStringTable.GetString439()), context.RevertAndClose, false, null, true, false, null, LazyStringTable.GetString437());
+        this.redoButton = this.CreateMenuItem(LazyStringTable.GetString1736(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1737(), LazyStringTable.GetString1738()), context.Redo, false, null, true, false, null, LazyStringTable.GetString1739());
+        this.undoButton = this.CreateMenuItem(LazyStringTable.GetString1740(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString438(), LazyStringTable.GetString439()), context.Undo, false, null, true, false, null, LazyStringTable.GetString437());
         RoundedButton skyButton = this.CreateMenuItem(LazyStringTable.GetString1741(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), this.CommitEdits, false, null, true, false, ColorPalette.Sky, LazyStringTable.GetString1644());
         RoundedButton primaryButton = this.CreateMenuItem(LazyStringTable.GetString1742(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString201(), LazyStringTable.GetString202()), this.SaveNow, false, null, true, false, null, LazyStringTable.GetString253());
         primaryButton.SetBaseColor(ThemeManager.InfoColor);
         primaryButton.SetTextColor(ThemeManager.OnPrimaryColor);
         primaryButton.SetIconTint(ThemeManager.OnSurfaceColor);
         primaryButton.SetBorderColor(ThemeManager.OnSurfaceColor);
-        RoundedButton resetButton = this.CreateMenuItem(LazyStringTable.GetString1743(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1744(), LazyStringTable.GetString1745()), context.ResetLayout, false, null, true, false, null, null);
+        RoundedButton resetButton = this.CreateMenuItem(LazyStringTable.GetString1743(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1744(), LazyStringTable.GetString1745()), context.SaveAs, false, null, true, false, null, null);
         this.ApplyScaledStyle(resetButton, Color.FromArgb(13, 148, 136), 0);
 
-        foreach (var button in new[] { cancelAction, moveUpButton, skyButton, primaryButton, resetButton })
-            context.SwatchPanel.Controls.Add(button);
+        foreach (var button in new[] { redoButton, undoButton, skyButton, primaryButton, resetButton })
+            context.Row.Controls.Add(button);
 
         RoundedButton indigoButton = this.CreateMenuItem(LazyStringTable.GetString1279(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), null, false, null, true, false, null, null);
-        indigoButton.Click += context.ClearSelection;
+        indigoButton.Click += context.ShowSettings;
         this.ApplyScaledStyle(indigoButton, Color.FromArgb(99, 102, 241), 0);
-        context.SwatchPanel.Controls.Add(indigoButton);
+        context.Row.Controls.Add(indigoButton);
 
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1746(), LazyStringTable.GetString202()), [cancelAction, moveUpButton, skyButton, primaryButton, resetButton, indigoButton]));
+        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1746(), LazyStringTable.GetString202()), [redoButton, undoButton, skyButton, primaryButton, resetButton, indigoButton]));
 
-        flowOrder.AddRange([skyButton, cancelAction, moveUpButton, resetButton]);
+        flowOrder.AddRange([skyButton, redoButton, undoButton, resetButton]);
         flowOrder.AddRange([settingsButton, exportButton, redButton, leftPage]);
         // Buttons that the context excludes are never hidden or re-sized by ArrangeRow.
-        flowOrder.RemoveAll(context.IsNotInSwatchPanel);
+        flowOrder.RemoveAll(context.IsNotInRow);
 
         // Only a custom theme without compact or icons-only mode gives every primary button with
         // text the same width.
@@ -139,13 +139,13 @@ internal sealed partial class EditorForm : Form
         {
             // DefaultIfEmpty keeps Max from throwing when no primary text button exists. The width
             // then becomes 0, but the loop below changes nothing.
-            int widest = context.SwatchPanel.Controls
+            int widest = context.Row.Controls
                 .OfType<RoundedButton>()
                 .Where(button => button.Variant() == AccessLevel.Primary && !string.IsNullOrEmpty(button.Text))
                 .Select(button => button.Width)
                 .DefaultIfEmpty(0)
                 .Max();
-            foreach (var button in context.SwatchPanel.Controls.OfType<RoundedButton>())
+            foreach (var button in context.Row.Controls.OfType<RoundedButton>())
             {
                 if (button.Variant() == AccessLevel.Primary && !string.IsNullOrEmpty(button.Text))
                     button.Width = widest;
@@ -154,9 +154,9 @@ internal sealed partial class EditorForm : Form
 
         // The panel always holds at least the logo button and a spacer at this point, so Max has
         // input.
-        int rowHeight = context.SwatchPanel.Controls.Cast<Control>().Max(control => control.Height);
+        int rowHeight = context.Row.Controls.Cast<Control>().Max(control => control.Height);
 
-        if (context.Settings != null)
+        if (context.Logo != null)
         {
             // The logo size is the scaled button size plus 8 units, and never taller than the row.
             // For example, with no custom theme, 96 DPI and both scale factors at 1, the size is
@@ -164,7 +164,7 @@ internal sealed partial class EditorForm : Form
             int logoSize = Math.Min(rowHeight, (int)(LogicalToDeviceUnits(ThemeManager.CustomTheme() == null ? 44 : Math.Max(40, ThemeManager.CustomTheme().ButtonSize + 10)) * ThemeManager.ScaleFactor() * dpiScale) + LogicalToDeviceUnits(8));
             // The width is at least the height and grows to the body panel width minus the right
             // padding.
-            context.Settings.Size = new Size(Math.Max(logoSize, bodyPanel.Width - context.SwatchPanel.Padding.Right), logoSize);
+            context.Logo.Size = new Size(Math.Max(logoSize, bodyPanel.Width - context.Row.Padding.Right), logoSize);
         }
 
         headerHeight = MeasureHeaderHeight();
@@ -173,7 +173,7 @@ internal sealed partial class EditorForm : Form
         contentPanel.Height = rowHeight + headerHeight + LogicalToDeviceUnits(ThemeManager.CustomTheme() == null ? 24 : 22);
         panelHeight = contentPanel.Height;
 
-        foreach (Control control in context.SwatchPanel.Controls)
+        foreach (Control control in context.Row.Controls)
         {
             // This centres each control vertically in the space below the caption strip. For
             // example, with height 100, header 18 and control 46, top = 18 + (100 - 18 - 46) / 2 =
@@ -199,13 +199,13 @@ internal sealed partial class EditorForm : Form
                             button.Margin = new Padding(button.Margin.Left, Math.Max(0, (int)Math.Round((double)(center - button.Height / 2f))), button.Margin.Right, 0);
                     }
 
-                    if (context.Settings != null)
-                        context.Settings.Margin = new Padding(context.Settings.Margin.Left, Math.Max(0, (int)Math.Round((double)(center - context.Settings.Height / 2f))), context.Settings.Margin.Right, 0);
+                    if (context.Logo != null)
+                        context.Logo.Margin = new Padding(context.Logo.Margin.Left, Math.Max(0, (int)Math.Round((double)(center - context.Logo.Height / 2f))), context.Logo.Margin.Right, 0);
                 }
             }
         }
 
-        foreach (Control control in context.SwatchPanel.Controls)
+        foreach (Control control in context.Row.Controls)
         {
             if (control is RoundedButton button && !string.IsNullOrEmpty(button.Text))
             {
@@ -216,10 +216,10 @@ internal sealed partial class EditorForm : Form
             }
         }
 
-        context.SwatchPanel.Resize += context.ToggleExtraPanel;
+        context.Row.Resize += context.ArrangeRowOnResize;
 
         // deferredAction runs after every layout pass and once more when the form is first shown.
-        deferredAction = context.HideExtraPanel;
+        deferredAction = context.ArrangeRow;
 
         UpdateToolTip(blueButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString294()));
         UpdateToolTip(this.leftPage, LazyStringTable.GetString1747());
@@ -227,10 +227,10 @@ internal sealed partial class EditorForm : Form
         UpdateToolTip(violetButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString296()));
         UpdateToolTip(amberButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString320()));
         UpdateToolTip(redButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString290()));
-        UpdateToolTip(context.PreviewPanel, this.host.GetHotkeyDisplay(LazyStringTable.GetString289()));
+        UpdateToolTip(context.MenuButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString289()));
         UpdateToolTip(this.exportButton, LazyStringTable.GetString1748());
-        UpdateToolTip(this.cancelAction, LazyStringTable.GetString1749());
-        UpdateToolTip(this.moveUpButton, LazyStringTable.GetString474());
+        UpdateToolTip(this.redoButton, LazyStringTable.GetString1749());
+        UpdateToolTip(this.undoButton, LazyStringTable.GetString474());
         UpdateToolTip(skyButton, LazyStringTable.GetString1750());
         UpdateToolTip(primaryButton, LazyStringTable.GetString1751());
         UpdateToolTip(resetButton, LazyStringTable.GetString1752());

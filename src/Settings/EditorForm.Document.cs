@@ -259,7 +259,7 @@ internal sealed partial class EditorForm : Form
     {
         if (string.IsNullOrEmpty(text))
         {
-            InitializeHelpers();
+            ShowOcrLanguageHelper();
             return;
         }
         TextCopyDialogHandler handler = new TextCopyDialogHandler();
@@ -292,7 +292,7 @@ internal sealed partial class EditorForm : Form
     /// The OCR language helper: copies the install command, or runs it and reports whether
     /// the preferred language is now available.
     /// </summary>
-    private void InitializeHelpers()
+    private void ShowOcrLanguageHelper()
     {
         HelperState state = new HelperState();
         state.Window = new PreviewForm

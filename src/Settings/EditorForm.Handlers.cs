@@ -887,25 +887,25 @@ internal sealed partial class EditorForm : Form
 	{
 		public EditorForm Owner;
 
-		public FlowLayoutPanel SwatchPanel;
+		public FlowLayoutPanel Row;
 
-		public LogoButton Settings;
+		public LogoButton Logo;
 
-		public RoundedButton PreviewPanel;
+		public RoundedButton MenuButton;
 
-		public Panel ExtraPanel;
+		public Panel Filler;
 
 		public Action<Graphics> PaintAction;
-		internal void PaintSwatches(object sender, PaintEventArgs e)
+		internal void PaintRow(object sender, PaintEventArgs e)
 		{
 			// The draw delegate is created once and reused on each paint.
-			this.Owner.thumbnailCache.Draw(this.SwatchPanel, e.Graphics, this.Owner.BuildStateKey(this.SwatchPanel), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawSwatches)));
+			this.Owner.thumbnailCache.Draw(this.Row, e.Graphics, this.Owner.BuildStateKey(this.Row), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawGroups)));
 		}
 
 		
-		internal void DrawSwatches(Graphics graphics)
+		internal void DrawGroups(Graphics graphics)
 		{
-			this.Owner.PaintGroups(this.SwatchPanel, graphics);
+			this.Owner.PaintGroups(this.Row, graphics);
 		}
 
 		
@@ -915,11 +915,11 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void SaveSettings(object sender, EventArgs e)
+		internal void ToggleLogoMenu(object sender, EventArgs e)
 		{
 			try
 			{
-				MenuFactory.ToggleMenu(this.Owner.host, this.Settings);
+				MenuFactory.ToggleMenu(this.Owner.host, this.Logo);
 			}
 			catch (Exception ex)
 			{
@@ -928,25 +928,25 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void SelectPresetOne()
+		internal void CaptureFullScreen()
 		{
 			this.Owner.host.CaptureDelayed(Level.None);
 		}
 
 		
-		internal void SelectPresetTwo()
+		internal void CaptureArea()
 		{
 			this.Owner.host.CaptureDelayed(Level.First);
 		}
 
 		
-		internal void SelectPresetThree()
+		internal void CaptureScrolling()
 		{
 			this.Owner.host.CaptureDelayed(Level.Second);
 		}
 
 		
-		internal void SelectPresetFour()
+		internal void CaptureWindow()
 		{
 			this.Owner.host.CaptureDelayed(Level.Third);
 		}
@@ -961,15 +961,15 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void SelectPresetFive()
+		internal void StartRecording()
 		{
 			this.Owner.host.CaptureDelayed(Level.Fourth);
 		}
 
 		
-		internal void ShowPreview(object sender, EventArgs e)
+		internal void ShowMenu(object sender, EventArgs e)
 		{
-			this.Owner.host.ShowMenuAt(this.PreviewPanel);
+			this.Owner.host.ShowMenuAt(this.MenuButton);
 		}
 
 		
@@ -982,16 +982,16 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ApplyAutoLayout()
+		internal void ShowOcrLanguageHelper()
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.InitializeHelpers();
+				this.Owner.ShowOcrLanguageHelper();
 			}
 		}
 
 		
-		internal void ApplyNoLayout()
+		internal void OpenImage()
 		{
 			if (this.Owner.document != null)
 			{
@@ -1018,13 +1018,13 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void RefreshAll(object sender, EventArgs e)
+		internal void ShowOverflowMenu(object sender, EventArgs e)
 		{
-			this.Owner.ShowLanguageMenu();
+			this.Owner.ShowOverflowMenu();
 		}
 
 		
-		internal void CommitAndClose()
+		internal void Redo()
 		{
 			PageCache document = this.Owner.document;
 			if (document != null)
@@ -1035,7 +1035,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void RevertAndClose()
+		internal void Undo()
 		{
 			PageCache document = this.Owner.document;
 			if (document != null)
@@ -1046,7 +1046,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ResetLayout()
+		internal void SaveAs()
 		{
 			if (this.Owner.document != null)
 			{
@@ -1055,27 +1055,27 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ClearSelection(object sender, EventArgs e)
+		internal void ShowSettings(object sender, EventArgs e)
 		{
 			this.Owner.host.ShowSettings(null, null);
 		}
 
 		
-		internal bool IsNotInSwatchPanel(RoundedButton button)
+		internal bool IsNotInRow(RoundedButton button)
 		{
-			return button == null || !this.SwatchPanel.Controls.Contains(button);
+			return button == null || !this.Row.Controls.Contains(button);
 		}
 
 		
-		internal void ToggleExtraPanel(object sender, EventArgs e)
+		internal void ArrangeRowOnResize(object sender, EventArgs e)
 		{
-			this.Owner.ArrangeRow(this.SwatchPanel, this.ExtraPanel);
+			this.Owner.ArrangeRow(this.Row, this.Filler);
 		}
 
 		
-		internal void HideExtraPanel()
+		internal void ArrangeRow()
 		{
-			this.Owner.ArrangeRow(this.SwatchPanel, this.ExtraPanel);
+			this.Owner.ArrangeRow(this.Row, this.Filler);
 		}
 	}
 

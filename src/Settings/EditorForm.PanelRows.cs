@@ -473,12 +473,12 @@ internal sealed partial class EditorForm : Form
 
         list.EndUpdate();
         isLocked = false;
-        if (moveUpButton != null)
+        if (undoButton != null)
         {
-            moveUpButton.Enabled = document?.CanUndo() ?? false;
-            cancelAction.Enabled = document?.CanRedo() ?? false;
-            moveUpButton.Invalidate();
-            cancelAction.Invalidate();
+            undoButton.Enabled = document?.CanUndo() ?? false;
+            redoButton.Enabled = document?.CanRedo() ?? false;
+            undoButton.Invalidate();
+            redoButton.Invalidate();
         }
     }
 

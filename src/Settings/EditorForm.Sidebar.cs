@@ -14,7 +14,7 @@ namespace App.Settings
 {
     internal sealed partial class EditorForm : Form
     {
-        private void ShowLanguageMenu()
+        private void ShowOverflowMenu()
         {
             ContextMenuStrip ctx = new ContextMenuStrip
             {
@@ -107,8 +107,8 @@ namespace App.Settings
                     actionsByCard.Clear();
                     originalSizes.Clear();
                     BuildLayout2();
-                    moveUpButton.Enabled = document?.CanUndo() ?? false;
-                    cancelAction.Enabled = document?.CanRedo() ?? false;
+                    undoButton.Enabled = document?.CanUndo() ?? false;
+                    redoButton.Enabled = document?.CanRedo() ?? false;
                     string tool = editor.Tool();
                     leftPage?.SetSelected(tool == LazyStringTable.GetString1());
                     historyButton?.SetSelected(tool == LazyStringTable.GetString1660());

@@ -24,8 +24,8 @@ namespace App.Settings {
         private RoundedButton primaryAction;
         private RoundedButton secondaryAction;
         private RoundedButton tertiaryAction;
-        private RoundedButton moveUpButton;
-        private RoundedButton cancelAction;
+        private RoundedButton undoButton;
+        private RoundedButton redoButton;
         private Label hintLabel;
         private Label descriptionLabel;
         private Label statusLabel;
