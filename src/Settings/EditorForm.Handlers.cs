@@ -1154,21 +1154,13 @@ internal sealed partial class EditorForm : Form
 		
 		internal void NotifyLayoutChanged()
 		{
-			Action<string> action = Program.bar;
-			if (action != null)
-			{
-				action(LazyStringTable.xQ());
-			}
+			Program.EditorTrace?.Invoke(LazyStringTable.xQ());
 			Control parent = this.Owner.bottomPanel.Parent;
 			if (parent != null)
 			{
 				parent.PerformLayout();
 			}
-			Action<string> action2 = Program.bar;
-			if (action2 != null)
-			{
-				action2(LazyStringTable.xq());
-			}
+			Program.EditorTrace?.Invoke(LazyStringTable.xq());
 		}
 
 		

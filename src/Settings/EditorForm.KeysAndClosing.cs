@@ -339,13 +339,13 @@ namespace App.Settings
                 // isRepainted makes this a no-op once set, as does a disposed form or one without
                 // a handle.
                 if (this.IsDisposed || !this.IsHandleCreated || isRepainted) return;
-                Program.bar?.Invoke(LazyStringTable.sM());
+                Program.EditorTrace?.Invoke(LazyStringTable.sM());
                 // The flags are the Win32 RDW_INVALIDATE, RDW_ERASE, RDW_ALLCHILDREN,
                 // RDW_UPDATENOW and RDW_FRAME values. Together they repaint the whole window, its
                 // non-client frame and all child windows synchronously.
                 RedrawWindow(this.Handle, IntPtr.Zero, IntPtr.Zero, 0x1 | 0x4 | 0x80 | 0x100 | 0x400);
                 editor?.Invalidate(invalidateChildren: true);
-                Program.bar?.Invoke(LazyStringTable.sm());
+                Program.EditorTrace?.Invoke(LazyStringTable.sm());
             }
             catch { }
         }
@@ -398,9 +398,9 @@ namespace App.Settings
         {
             if (!base.IsDisposed)
             {
-                Program.bar?.Invoke(LazyStringTable.sN());
+                Program.EditorTrace?.Invoke(LazyStringTable.sN());
                 bodyPanel.Parent?.PerformLayout();
-                Program.bar?.Invoke(LazyStringTable.sn());
+                Program.EditorTrace?.Invoke(LazyStringTable.sn());
             }
         }
 

@@ -139,14 +139,14 @@ namespace App.Settings {
             this.Controls.Add(this.rightPanel);
             this.Controls.Add(this.footerPanel);
             this.Controls.Add(this.contentPanel);
-            Program.bar?.Invoke(LazyStringTable.QN());
+            Program.EditorTrace?.Invoke(LazyStringTable.QN());
             this.BuildLayout2();
-            Program.bar?.Invoke(LazyStringTable.Qn());
+            Program.EditorTrace?.Invoke(LazyStringTable.Qn());
             this.PopulateOptions();
-            Program.bar?.Invoke(LazyStringTable.QO());
+            Program.EditorTrace?.Invoke(LazyStringTable.QO());
             this.BuildLayout();
             this.BuildActionButton();
-            Program.bar?.Invoke(LazyStringTable.Qo());
+            Program.EditorTrace?.Invoke(LazyStringTable.Qo());
             this.editor.codeLookup = owner.GetSettings().GetToolSizes();
             this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
             this.rightPanel.BackColor = this.bottomPanel.BackColor = this.contentPanel2.BackColor = GetHighlightTint();
@@ -163,13 +163,13 @@ namespace App.Settings {
             this.editor.AddActionRequested(this.HandleCommand);
             this.editor.AddShapeDeleted(this.OnResetClicked);
             this.ApplySelection(LazyStringTable.ek());
-            Program.bar?.Invoke(LazyStringTable.QP());
+            Program.EditorTrace?.Invoke(LazyStringTable.QP());
             this.RefreshView();
             FontScaling.ApplyScaling(this);
             // Read again after ApplyScaling, so OnHandleCreated compares against the DPI at the
             // end of construction.
             this.lastDpi = this.DeviceDpi;
-            Program.bar?.Invoke(LazyStringTable.Qp());
+            Program.EditorTrace?.Invoke(LazyStringTable.Qp());
         }
         /// <summary>
         /// Except works as a set difference, so duplicate keys collapse. The one appended key is
@@ -383,7 +383,7 @@ namespace App.Settings {
         protected override void OnHandleCreated(System.EventArgs e) {
             base.OnHandleCreated(e);
             this.windowHandle = base.Handle;
-            Program.bar?.Invoke(LazyStringTable.QR() + (Program.bar == null ? LazyStringTable.GetString0() : LazyStringTable.Qr() + string.Join(LazyStringTable.QS(), new System.Diagnostics.StackTrace(1, false).GetFrames().Select((StackFrame frame) => frame.GetMethod()).Where((MethodBase method) => method?.DeclaringType != null).Take(12)
+            Program.EditorTrace?.Invoke(LazyStringTable.QR() + (Program.EditorTrace == null ? LazyStringTable.GetString0() : LazyStringTable.Qr() + string.Join(LazyStringTable.QS(), new System.Diagnostics.StackTrace(1, false).GetFrames().Select((StackFrame frame) => frame.GetMethod()).Where((MethodBase method) => method?.DeclaringType != null).Take(12)
                 .Select((MethodBase method) => method.DeclaringType.Name + LazyStringTable.aiP() + method.Name))));
             if (this.TopLevel) {
                 this.ApplyDarkTitleBar(true);
@@ -424,7 +424,7 @@ namespace App.Settings {
             if (this.IsDisposed) {
                 return;
             }
-            Program.bar?.Invoke(LazyStringTable.QV());
+            Program.EditorTrace?.Invoke(LazyStringTable.QV());
             this.lastDpi = this.DeviceDpi;
             try {
                 FontScaling.ApplyScaling(this);
@@ -499,17 +499,17 @@ namespace App.Settings {
                 return;
             }
             System.Diagnostics.Stopwatch stopwatch = System.Diagnostics.Stopwatch.StartNew();
-            Program.bar?.Invoke(LazyStringTable.Qx());
+            Program.EditorTrace?.Invoke(LazyStringTable.Qx());
             try {
                 FontScaling.ApplyScaling(this);
-                Program.bar?.Invoke(LazyStringTable.QY());
+                Program.EditorTrace?.Invoke(LazyStringTable.QY());
                 base.PerformLayout();
-                Program.bar?.Invoke(LazyStringTable.Qy());
+                Program.EditorTrace?.Invoke(LazyStringTable.Qy());
                 // 1413 is RDW_INVALIDATE | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW |
                 // RDW_FRAME: repaint the frame and every child now, not on a later WM_PAINT.
                 RedrawWindow(this.Handle, IntPtr.Zero, IntPtr.Zero, 1413u);
                 this.isRepainted = true;
-                Program.bar?.Invoke(LazyStringTable.QZ());
+                Program.EditorTrace?.Invoke(LazyStringTable.QZ());
             } catch {
             }
             this.ApplyDarkTitleBar(false);

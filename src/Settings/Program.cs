@@ -11,7 +11,7 @@ internal static class Program
 
     public static Action<string> DebugLog;
 
-    public static Action<string> bar;
+    public static Action<string> EditorTrace;
 
     [STAThread]
     private static void Main(string[] args)
