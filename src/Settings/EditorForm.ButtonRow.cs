@@ -13,7 +13,7 @@ namespace App.Settings;
 
 internal sealed partial class EditorForm : Form
 {
-    private void BuildLayout2()
+    private void BuildButtonRow()
     {
         BuildContext context = new BuildContext();
         context.Owner = this;
@@ -51,18 +51,18 @@ internal sealed partial class EditorForm : Form
         RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.CaptureArea, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
         RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.CaptureScrolling, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
         RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.CaptureWindow, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
-        this.leftPage = this.CreateMenuItem(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.ApplyDefaultPreset, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
-        leftPage.SetHoverColor(ThemeManager.HoverColor);
+        this.cropButton = this.CreateMenuItem(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.SelectCropTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
+        cropButton.SetHoverColor(ThemeManager.HoverColor);
 
         // FlowLayoutPanel places controls in the order they are added. A group caption frames the
         // combined bounds of its members, so the members of one group should be added next to each
         // other.
-        foreach (var button in new[] { blueButton, amberButton, violetButton, tealButton, leftPage })
+        foreach (var button in new[] { blueButton, amberButton, violetButton, tealButton, cropButton })
             context.Row.Controls.Add(button);
 
         // ColorForGroup finds a group's colour by comparing this exact localized title, so a
         // change here must also be made there.
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350()), [blueButton, amberButton, violetButton, tealButton, leftPage]));
+        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350()), [blueButton, amberButton, violetButton, tealButton, cropButton]));
 
         RoundedButton redButton = this.CreateMenuItem(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.StartRecording, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
         redButton.SetBaseColor(ThemeManager.DangerSubtleColor);
@@ -76,17 +76,17 @@ internal sealed partial class EditorForm : Form
 
         this.historyButton = this.CreateMenuItem(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
         historyButton.SetHoverColor(ThemeManager.HoverColor);
-        RoundedButton extraButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ShowOcrLanguageHelper, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
-        RoundedButton toolButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.OpenImage, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
-        this.exportButton = this.CreateMenuItem(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.ApplyPresetSeven, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
-        exportButton.SetHoverColor(ThemeManager.HoverColor);
-        this.settingsButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.ApplyPresetEight, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
-        settingsButton.SetHoverColor(ThemeManager.HoverColor);
+        RoundedButton languageHelperButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ShowOcrLanguageHelper, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
+        RoundedButton openButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.OpenImage, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
+        this.pointerButton = this.CreateMenuItem(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.SelectPointerTool, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
+        pointerButton.SetHoverColor(ThemeManager.HoverColor);
+        this.markButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.SelectMarkTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
+        markButton.SetHoverColor(ThemeManager.HoverColor);
 
-        foreach (var button in new[] { historyButton, extraButton, toolButton, exportButton, settingsButton })
+        foreach (var button in new[] { historyButton, languageHelperButton, openButton, pointerButton, markButton })
             context.Row.Controls.Add(button);
 
-        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, extraButton, toolButton, exportButton, settingsButton]));
+        controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, languageHelperButton, openButton, pointerButton, markButton]));
 
         this.expandButton = this.CreateMenuItem(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
         expandButton.Click += context.ShowOverflowMenu;
@@ -96,7 +96,7 @@ internal sealed partial class EditorForm : Form
         // entry goes first. lastButton is set before the list is filled.
         flowOrder.Clear();
         lastButton = context.MenuButton;
-        flowOrder.AddRange([toolButton, extraButton, historyButton, context.MenuButton, amberButton, violetButton, tealButton]);
+        flowOrder.AddRange([openButton, languageHelperButton, historyButton, context.MenuButton, amberButton, violetButton, tealButton]);
 
         context.Filler = new Panel
         {
@@ -129,7 +129,7 @@ internal sealed partial class EditorForm : Form
         controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1746(), LazyStringTable.GetString202()), [redoButton, undoButton, skyButton, primaryButton, resetButton, indigoButton]));
 
         flowOrder.AddRange([skyButton, redoButton, undoButton, resetButton]);
-        flowOrder.AddRange([settingsButton, exportButton, redButton, leftPage]);
+        flowOrder.AddRange([markButton, pointerButton, redButton, cropButton]);
         // Buttons that the context excludes are never hidden or re-sized by ArrangeRow.
         flowOrder.RemoveAll(context.IsNotInRow);
 
@@ -222,13 +222,13 @@ internal sealed partial class EditorForm : Form
         deferredAction = context.ArrangeRow;
 
         UpdateToolTip(blueButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString294()));
-        UpdateToolTip(this.leftPage, LazyStringTable.GetString1747());
+        UpdateToolTip(this.cropButton, LazyStringTable.GetString1747());
         UpdateToolTip(tealButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString319()));
         UpdateToolTip(violetButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString296()));
         UpdateToolTip(amberButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString320()));
         UpdateToolTip(redButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString290()));
         UpdateToolTip(context.MenuButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString289()));
-        UpdateToolTip(this.exportButton, LazyStringTable.GetString1748());
+        UpdateToolTip(this.pointerButton, LazyStringTable.GetString1748());
         UpdateToolTip(this.redoButton, LazyStringTable.GetString1749());
         UpdateToolTip(this.undoButton, LazyStringTable.GetString474());
         UpdateToolTip(skyButton, LazyStringTable.GetString1750());

@@ -27,7 +27,7 @@ namespace App.Settings {
             // Card bounds are kept in content coordinates. AutoScrollPosition.Y is zero or
             // negative, so adding scrollY moves the cards up by the scrolled amount plus
             // scrollOffset2.
-            var scrollY = contentPanel2.AutoScrollPosition.Y - scrollOffset2;
+            var scrollY = propertyPanel.AutoScrollPosition.Y - scrollOffset2;
             var rightToLeft = LocalizationHelper.IsRightToLeft();
             var textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | (rightToLeft ? TextFormatFlags.RightToLeft | TextFormatFlags.Right : 0);
             //           Card title font
@@ -53,7 +53,7 @@ namespace App.Settings {
                         continue;
                     }
                     var cardTop = cardBounds.Top;
-                    var panelSize = contentPanel2.ClientSize;
+                    var panelSize = propertyPanel.ClientSize;
                     if (cardTop > panelSize.Height) {
                         continue;
                     }

@@ -72,7 +72,7 @@ internal sealed partial class EditorForm : Form
 				RightToLeft = this.Owner.RightToLeft,
 				TextAlign = (this.RightAligned ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft)
 			};
-			this.Owner.contentPanel2.Controls.Add(label);
+			this.Owner.propertyPanel.Controls.Add(label);
 			this.CursorY += this.Owner.LogicalToDeviceUnits(height);
 			return label;
 		}
@@ -269,7 +269,7 @@ internal sealed partial class EditorForm : Form
 			// ContentLeft 0, width 200, size 20 and spacing 4, column 1 lands at x = 156.
 			handler.Swatch.Location = new Point((this.Context.RightAligned ? (this.Context.ContentLeft + this.Context.ContentWidth - this.SwatchSize - column * step) : (this.Context.ContentLeft + column * step)), this.Context.CursorY + row * this.SwatchSize);
 			handler.Swatch.Click += handler.OnSwatchClick;
-			this.Context.Owner.contentPanel2.Controls.Add(handler.Swatch);
+			this.Context.Owner.propertyPanel.Controls.Add(handler.Swatch);
 			return handler.Swatch;
 		}
 
@@ -561,7 +561,7 @@ internal sealed partial class EditorForm : Form
 				this.Owner.statusLabel.Text = (hide ? LocalizationHelper.SelectByDirection(LazyStringTable.xm(), LazyStringTable.xN()) : LocalizationHelper.SelectByDirection(LazyStringTable.xl(), LazyStringTable.xM()));
 			}
 			this.Owner.editor.RequestRedraw();
-			foreach (ListBox listBox in this.Owner.contentPanel2.Controls.OfType<ListBox>())
+			foreach (ListBox listBox in this.Owner.propertyPanel.Controls.OfType<ListBox>())
 			{
 				listBox.Invalidate();
 			}
@@ -952,7 +952,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ApplyDefaultPreset()
+		internal void SelectCropTool()
 		{
 			if (this.Owner.document != null)
 			{
@@ -1000,7 +1000,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ApplyPresetSeven()
+		internal void SelectPointerTool()
 		{
 			if (this.Owner.document != null)
 			{
@@ -1009,7 +1009,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ApplyPresetEight()
+		internal void SelectMarkTool()
 		{
 			if (this.Owner.document != null)
 			{

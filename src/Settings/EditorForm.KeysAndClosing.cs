@@ -248,13 +248,13 @@ namespace App.Settings
             // apart, so values 1 and 23 do not collide with 12 and 3.
             var cacheKey = new StringBuilder(512)
                 .Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.SoftScale()).Append('|')
-                .Append(contentPanel2.AutoScrollPosition.Y - scrollOffset2).Append('|')
+                .Append(propertyPanel.AutoScrollPosition.Y - scrollOffset2).Append('|')
                 .Append(cachedSnapshot?.ToString());
 
             foreach (var item in cardItems)
                 cacheKey.Append('|').Append(item.ToString());
 
-            headerRenderer.Draw(contentPanel2, e.Graphics, cacheKey.ToString(), PaintCards);
+            headerRenderer.Draw(propertyPanel, e.Graphics, cacheKey.ToString(), PaintCards);
         }
 
         private void DisposeHeaderRenderer(object sender, EventArgs e) => headerRenderer.Dispose();
@@ -262,7 +262,7 @@ namespace App.Settings
         {
             if (ThemeManager.IsDarkMode())
             {
-                try { SetWindowTheme(contentPanel2.Handle, LazyStringTable.sJ(), null); } catch { }
+                try { SetWindowTheme(propertyPanel.Handle, LazyStringTable.sJ(), null); } catch { }
             }
         }
 
@@ -270,8 +270,8 @@ namespace App.Settings
         /// Scrolling invalidates the panel because the header key depends on AutoScrollPosition,
         /// which forces a new key and a fresh draw.
         /// </summary>
-        private void OnResultsScrolled(object sender, ScrollEventArgs e) => contentPanel2.Invalidate();
-        private void OnResultsMouse(object sender, MouseEventArgs e) => contentPanel2.Invalidate();
+        private void OnResultsScrolled(object sender, ScrollEventArgs e) => propertyPanel.Invalidate();
+        private void OnResultsMouse(object sender, MouseEventArgs e) => propertyPanel.Invalidate();
 
         private void OpenItem(object sender, string key)
         {

@@ -63,7 +63,7 @@ internal sealed partial class EditorForm : Form
             TextAlign = rtl ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft,
             AutoEllipsis = true
         };
-        contentPanel2.Controls.Add(label2);
+        propertyPanel.Controls.Add(label2);
 
         if (stacked)
         {
@@ -86,7 +86,7 @@ internal sealed partial class EditorForm : Form
         tooltip.SetToolTip(spinner.ValueBox(), LocalizationHelper.SelectByDirection(
             LazyStringTable.GetString502() + range + LazyStringTable.GetString1839(),
             LazyStringTable.GetString503() + range + LazyStringTable.GetString1840()));
-        contentPanel2.Controls.Add(spinner);
+        propertyPanel.Controls.Add(spinner);
 
         // Rows always advance by height + 6. The slider adds its height + 10; without a slider an
         // extra 6 keeps rows apart.
@@ -111,7 +111,7 @@ internal sealed partial class EditorForm : Form
             slider.AddReleased(spinner.FinishChange);
             spinner.AddValueChanged(forwarder.ScrollTo);
             tooltip.SetToolTip(slider, label + LazyStringTable.GetString1842() + range);
-            contentPanel2.Controls.Add(slider);
+            propertyPanel.Controls.Add(slider);
             curY += slider.Height + LogicalToDeviceUnits(10);
         }
         else
@@ -178,7 +178,7 @@ internal sealed partial class EditorForm : Form
             button.SetCheckedColor(ThemeManager.Blend(GetCardFill(), ThemeManager.TextColor, 0.1f));
             button.Font = FontScaling.CreateTrackedFont(9f * ThemeManager.SoftScale(), handler.Item.Item2 ? FontStyle.Bold : FontStyle.Regular);
             button.Click += handler.RunItemAction;
-            contentPanel2.Controls.Add(button);
+            propertyPanel.Controls.Add(button);
         }
         curY += height + LogicalToDeviceUnits(10);
     }
@@ -447,7 +447,7 @@ internal sealed partial class EditorForm : Form
 
     private void RefreshList()
     {
-        var list = contentPanel2.Controls.OfType<ListBox>().FirstOrDefault(ColorCache.Instance.IsTaggedList);
+        var list = propertyPanel.Controls.OfType<ListBox>().FirstOrDefault(ColorCache.Instance.IsTaggedList);
         if (list is null)
         {
             return;
@@ -765,7 +765,7 @@ internal sealed partial class EditorForm : Form
         }
     }
 
-    private void BuildLayout()
+    private void BuildStatusBar()
     {
         var rtl = LocalizationHelper.IsRightToLeft();
         var flowLayoutPanel = new FlowLayoutPanel

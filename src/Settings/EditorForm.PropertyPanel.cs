@@ -19,15 +19,15 @@ internal sealed partial class EditorForm : Form
         layout.Owner = this;
         // Paired with ResumeLayout at the end, so the panel lays out once after every control has
         // been rebuilt rather than after each Add.
-        contentPanel2.SuspendLayout();
+        propertyPanel.SuspendLayout();
 
         // Copies the controls to an array first, because removing them one by one from the live
         // collection while looping over it would skip entries.
-        var array = contentPanel2.Controls.Cast<Control>().ToArray();
+        var array = propertyPanel.Controls.Cast<Control>().ToArray();
         for (int i = 0; i < array.Length; i++)
         {
             var control = array[i];
-            contentPanel2.Controls.Remove(control);
+            propertyPanel.Controls.Remove(control);
             // Removing a control from the panel does not dispose it, so each one is disposed here
             // to release its handle and any font it holds.
             control.Dispose();
@@ -37,10 +37,10 @@ internal sealed partial class EditorForm : Form
         cachedSnapshot = null;
         // AutoScrollPosition reports the offset as zero or negative, so scrolling down gives a
         // value below zero.
-        scrollOffset2 = contentPanel2.AutoScrollPosition.Y;
-        if (contentPanel2.BackColor != GetHighlightTint())
+        scrollOffset2 = propertyPanel.AutoScrollPosition.Y;
+        if (propertyPanel.BackColor != GetHighlightTint())
         {
-            contentPanel2.BackColor = GetHighlightTint();
+            propertyPanel.BackColor = GetHighlightTint();
         }
 
         var shape = editor.SelectedShape;
@@ -54,7 +54,7 @@ internal sealed partial class EditorForm : Form
         // Leaves room for a vertical scroll bar even when none is shown. For example, a 300 px
         // panel at 96 DPI with a 17 px bar and a 10 px margin gives 300 - 17 - 20 = 263.
         // ContentWidth is then 263 - 24 = 239 and ContentLeft is 22.
-        layout.ColumnWidth = contentPanel2.Width - SystemInformation.GetVerticalScrollBarWidthForDpi(DeviceDpi) - 2 * num;
+        layout.ColumnWidth = propertyPanel.Width - SystemInformation.GetVerticalScrollBarWidthForDpi(DeviceDpi) - 2 * num;
         layout.ContentLeft = layout.ColumnLeft + layout.ItemSpacing;
         layout.ContentWidth = layout.ColumnWidth - 2 * layout.ItemSpacing;
         layout.CursorY = LogicalToDeviceUnits(14);
@@ -140,7 +140,7 @@ internal sealed partial class EditorForm : Form
                 swatches.Context.CursorY += swatches.SwatchSize + LogicalToDeviceUnits(8);
                 // A 1 px divider sits 4 units above the cursor, in the middle of the 8-unit gap
                 // after the recent row.
-                contentPanel2.Controls.Add(new Panel
+                propertyPanel.Controls.Add(new Panel
                 {
                     Bounds = new Rectangle(swatches.Context.ContentLeft, swatches.Context.CursorY - LogicalToDeviceUnits(4), swatches.Context.ContentWidth, 1),
                     BackColor = GetCardStroke()
@@ -171,7 +171,7 @@ internal sealed partial class EditorForm : Form
             indicator.Location = new Point(indicatorX, swatches.Context.CursorY);
             tooltip.SetToolTip(indicator, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1112(), LazyStringTable.GetString1113()));
             indicator.Click += swatches.Context.ApplyAccentColor;
-            contentPanel2.Controls.Add(indicator);
+            propertyPanel.Controls.Add(indicator);
 
             var custom = new ColorSwatch(swatches.SelectedColor);
             custom.SetCustom(true);
@@ -182,7 +182,7 @@ internal sealed partial class EditorForm : Form
             custom.Location = new Point(customX, swatches.Context.CursorY);
             custom.Click += swatches.PickCustomColor;
             tooltip.SetToolTip(custom, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1776(), LazyStringTable.GetString1777()));
-            contentPanel2.Controls.Add(custom);
+            propertyPanel.Controls.Add(custom);
 
             // Leaves room for two square buttons, the 4-unit gap between them and an 8-unit gap
             // before the text box. For example, 239 - 2 * 34 - 12 = 159 at 96 DPI.
@@ -198,7 +198,7 @@ internal sealed partial class EditorForm : Form
             hexBox.Location = new Point(hexX, swatches.Context.CursorY + (size - hexBox.Height) / 2);
             tooltip.SetToolTip(hexBox, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1114(), LazyStringTable.GetString1115()));
             hexBox.AddColorChanged(new Action<Color>(swatches.Context.ApplyColor));
-            contentPanel2.Controls.Add(hexBox);
+            propertyPanel.Controls.Add(hexBox);
             swatches.Context.CursorY += size;
 
             var header = LocalizationHelper.SelectByDirection(LazyStringTable.GetString1658(), LazyStringTable.GetString488());
@@ -383,7 +383,7 @@ internal sealed partial class EditorForm : Form
         layout.ListControl.rowAtPoint = new Func<Point, int>(layout.HitTestItem);
         layout.ListControl.SelectedIndexChanged += layout.HandleListSelection;
         HookListEvents(layout.ListControl);
-        contentPanel2.Controls.Add(layout.ListControl);
+        propertyPanel.Controls.Add(layout.ListControl);
         layout.CursorY += layout.ListControl.Height + LogicalToDeviceUnits(8);
         // An empty list shrinks to one row. The cursor is moved back by the old height and forward
         // by the new one, so the 8-unit gap below the list is kept.
@@ -448,9 +448,9 @@ internal sealed partial class EditorForm : Form
             tooltip.SetToolTip(deleteButton, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1833(), LazyStringTable.GetString1834()));
             deleteButton.Click += layout.DeleteSelectedShape;
 
-            contentPanel2.Controls.Add(nextButton);
-            contentPanel2.Controls.Add(previousButton);
-            contentPanel2.Controls.Add(deleteButton);
+            propertyPanel.Controls.Add(nextButton);
+            propertyPanel.Controls.Add(previousButton);
+            propertyPanel.Controls.Add(deleteButton);
             layout.CursorY += buttonHeight + LogicalToDeviceUnits(8);
         }
 
@@ -469,7 +469,7 @@ internal sealed partial class EditorForm : Form
             clearButton.BackColor = Color.Transparent;
             clearButton.SetContentColor(ThemeManager.Blend(color, ThemeManager.TextColor, 0.03f));
             clearButton.Click += layout.ClearShapes;
-            contentPanel2.Controls.Add(clearButton);
+            propertyPanel.Controls.Add(clearButton);
             layout.CursorY += clearButton.Height + LogicalToDeviceUnits(4);
         }
 
@@ -477,7 +477,7 @@ internal sealed partial class EditorForm : Form
         layout.AddLink(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1837(), LazyStringTable.GetString1838()), NumberFormatting.ToLocalizedDigits(count));
         // Runs after the list control has been added to the panel and before layout resumes.
         RefreshList();
-        contentPanel2.ResumeLayout();
-        contentPanel2.Invalidate();
+        propertyPanel.ResumeLayout();
+        propertyPanel.Invalidate();
     }
 }

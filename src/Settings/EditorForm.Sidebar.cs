@@ -100,19 +100,19 @@ namespace App.Settings
                     }
 
                     // Fonts are disposed only after the controls using them are gone. The maps are
-                    // cleared before BuildLayout2 fills them again.
+                    // cleared before BuildButtonRow fills them again.
                     foreach (Font font in fontCache) { font.Dispose(); }
                     fontCache.Clear();
                     pageEntries.Clear();
                     actionsByCard.Clear();
                     originalSizes.Clear();
-                    BuildLayout2();
+                    BuildButtonRow();
                     undoButton.Enabled = document?.CanUndo() ?? false;
                     redoButton.Enabled = document?.CanRedo() ?? false;
                     string tool = editor.Tool();
-                    leftPage?.SetSelected(tool == LazyStringTable.GetString1());
+                    cropButton?.SetSelected(tool == LazyStringTable.GetString1());
                     historyButton?.SetSelected(tool == LazyStringTable.GetString1660());
-                    exportButton?.SetSelected(tool == LazyStringTable.GetString1652());
+                    pointerButton?.SetSelected(tool == LazyStringTable.GetString1652());
                     contentPanel.ResumeLayout(true);
                     FontScaling.ApplyScaling(contentPanel);
                     RefreshView();
@@ -197,7 +197,7 @@ namespace App.Settings
 
         private bool ResizeSidebar()
         {
-            if (contentPanel2 == null || WindowState == FormWindowState.Minimized)
+            if (propertyPanel == null || WindowState == FormWindowState.Minimized)
             {
                 return false;
             }
@@ -732,14 +732,14 @@ namespace App.Settings
             }
             ScrollToItem(key);
             bodyPanel.Invalidate();
-            leftPage?.SetSelected(key == LazyStringTable.GetString1());
-            leftPage?.Invalidate();
+            cropButton?.SetSelected(key == LazyStringTable.GetString1());
+            cropButton?.Invalidate();
             historyButton?.SetSelected(key == LazyStringTable.GetString1660());
             historyButton?.Invalidate();
-            exportButton?.SetSelected(key == LazyStringTable.GetString1652());
-            exportButton?.Invalidate();
-            settingsButton?.SetSelected(key == LazyStringTable.GetString1643());
-            settingsButton?.Invalidate();
+            pointerButton?.SetSelected(key == LazyStringTable.GetString1652());
+            pointerButton?.Invalidate();
+            markButton?.SetSelected(key == LazyStringTable.GetString1643());
+            markButton?.Invalidate();
             // A selected shape of another kind is deselected. Otherwise the options panel is
             // refreshed directly.
             if (key != LazyStringTable.GetString1652() && editor.SelectedShape != null && editor.SelectedShape.Kind != key)
@@ -766,7 +766,7 @@ namespace App.Settings
                 (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.IsClosed,
                 (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.SnapEnabled, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.DrawBorder,
                 (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetCode(LazyStringTable.GetString896()),
-                contentPanel2.Width, document?.GetItems().Count > 1);
+                propertyPanel.Width, document?.GetItems().Count > 1);
         }
 
         private void RefreshPreview()
@@ -775,48 +775,48 @@ namespace App.Settings
             string stateKey = BuildStateKey();
             // The options panel is rebuilt only when its state key changes. The control count
             // check forces the first build even if the key happens to match.
-            if (stateKey == cachedLayout && contentPanel2.Controls.Count > 0)
+            if (stateKey == cachedLayout && propertyPanel.Controls.Count > 0)
             {
                 RefreshList();
                 return;
             }
             cachedLayout = stateKey;
-            bool isHandleCreated = contentPanel2.IsHandleCreated;
+            bool isHandleCreated = propertyPanel.IsHandleCreated;
             if (isHandleCreated)
             {
                 // The same message is sent with 0 before the rebuild and with 1 after it. The
                 // finally makes sure the second send happens even if rendering throws.
-                SendMessage(contentPanel2.Handle, 11, IntPtr.Zero, IntPtr.Zero);
+                SendMessage(propertyPanel.Handle, 11, IntPtr.Zero, IntPtr.Zero);
             }
             try
             {
-                RenderPreview2();
+                RebuildPropertyPanel();
             }
             finally
             {
                 if (isHandleCreated)
                 {
-                    SendMessage(contentPanel2.Handle, 11, new IntPtr(1), IntPtr.Zero);
+                    SendMessage(propertyPanel.Handle, 11, new IntPtr(1), IntPtr.Zero);
                 }
-                contentPanel2.Invalidate(true);
+                propertyPanel.Invalidate(true);
             }
         }
 
-        private void RenderPreview2()
+        private void RebuildPropertyPanel()
         {
             // Focus moves to the editor first, because the controls that hold it are about to be
             // rebuilt.
-            if (contentPanel2.ContainsFocus)
+            if (propertyPanel.ContainsFocus)
             {
                 editor.Focus();
             }
             isBackgroundReady = true;
             try
             {
-                using (RedrawHelper.SuspendDrawing(contentPanel2))
+                using (RedrawHelper.SuspendDrawing(propertyPanel))
                 {
                     RebuildContent();
-                    FontScaling.ApplyScaling(contentPanel2);
+                    FontScaling.ApplyScaling(propertyPanel);
                 }
             }
             finally

@@ -16,7 +16,7 @@ namespace App.Settings {
         private readonly CanvasControl editor = new CanvasControl { Dock = DockStyle.Fill };
         private readonly Panel contentPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Top, BackColor = ThemeManager.SurfaceColor });
         private readonly Panel bodyPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceColor });
-        private readonly Panel contentPanel2 = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, AutoScroll = true });
+        private readonly Panel propertyPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, AutoScroll = true });
         private readonly Panel rightPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor });
         private readonly Panel bottomPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, Dock = DockStyle.Bottom });
         private readonly Panel footerPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Bottom, BackColor = ThemeManager.SurfaceColor });
@@ -36,10 +36,10 @@ namespace App.Settings {
         private bool isLocked;
         private readonly ToolTip tooltip = new ToolTip { InitialDelay = 300 };
         private readonly List<(RoundedButton, string, string, int, bool)> pageEntries = [];
-        private RoundedButton leftPage;
+        private RoundedButton cropButton;
         private RoundedButton historyButton;
-        private RoundedButton exportButton;
-        private RoundedButton settingsButton;
+        private RoundedButton pointerButton;
+        private RoundedButton markButton;
         private int lastDpi;
         private bool isQuickCapture;
         private const int DarkModeAttribute = 13;
@@ -123,10 +123,10 @@ namespace App.Settings {
             // Under right-to-left the left and right side panels swap edges.
             this.bodyPanel.Dock = LocalizationHelper.IsRightToLeft() ? DockStyle.Right : DockStyle.Left;
             this.rightPanel.Dock = LocalizationHelper.IsRightToLeft() ? DockStyle.Left : DockStyle.Right;
-            this.contentPanel2.Dock = DockStyle.Fill;
-            // contentPanel2 (Fill) is added before bottomPanel (Bottom), so the bottom strip docks
+            this.propertyPanel.Dock = DockStyle.Fill;
+            // propertyPanel (Fill) is added before bottomPanel (Bottom), so the bottom strip docks
             // first and the scrolling list takes the rest.
-            this.rightPanel.Controls.Add(this.contentPanel2);
+            this.rightPanel.Controls.Add(this.propertyPanel);
             this.rightPanel.Controls.Add(this.bottomPanel);
             this.bodyPanel.Width = GetSidebarWidth();
             this.rightPanel.Width = this.LogicalToDeviceUnits(280);
@@ -140,21 +140,21 @@ namespace App.Settings {
             this.Controls.Add(this.footerPanel);
             this.Controls.Add(this.contentPanel);
             Program.EditorTrace?.Invoke(LazyStringTable.QN());
-            this.BuildLayout2();
+            this.BuildButtonRow();
             Program.EditorTrace?.Invoke(LazyStringTable.Qn());
             this.PopulateOptions();
             Program.EditorTrace?.Invoke(LazyStringTable.QO());
-            this.BuildLayout();
+            this.BuildStatusBar();
             this.BuildActionButton();
             Program.EditorTrace?.Invoke(LazyStringTable.Qo());
             this.editor.codeLookup = owner.GetSettings().GetToolSizes();
             this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
-            this.rightPanel.BackColor = this.bottomPanel.BackColor = this.contentPanel2.BackColor = GetHighlightTint();
-            this.contentPanel2.Paint += this.PaintHeader;
+            this.rightPanel.BackColor = this.bottomPanel.BackColor = this.propertyPanel.BackColor = GetHighlightTint();
+            this.propertyPanel.Paint += this.PaintHeader;
             this.Disposed += this.DisposeHeaderRenderer;
-            this.contentPanel2.HandleCreated += this.ApplyHeaderTheme;
-            this.contentPanel2.Scroll += this.OnResultsScrolled;
-            this.contentPanel2.MouseWheel += this.OnResultsMouse;
+            this.propertyPanel.HandleCreated += this.ApplyHeaderTheme;
+            this.propertyPanel.Scroll += this.OnResultsScrolled;
+            this.propertyPanel.MouseWheel += this.OnResultsMouse;
             this.editor.AddShapeActionRequested(this.OpenItem);
             this.editor.AddActionRequested(this.OnDeactivateHide);
             this.editor.AddShapeActionRequested(this.OnSearchTextChanged);

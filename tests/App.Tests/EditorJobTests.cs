@@ -78,7 +78,7 @@ public class EditorJobTests
 		// The button row holds the tool, export and preview buttons, which ArrangeRow shows or
 		// moves to the expand button's menu.
 		Control row = ((Control)typeof(EditorForm).GetField("expandButton", Private).GetValue(opened.Editor)).Parent;
-		Assert.All(["historyButton", "exportButton", "lastButton"], name => Assert.Same(row, ((Control)typeof(EditorForm).GetField(name, Private).GetValue(opened.Editor)).Parent));
+		Assert.All(["historyButton", "pointerButton", "lastButton"], name => Assert.Same(row, ((Control)typeof(EditorForm).GetField(name, Private).GetValue(opened.Editor)).Parent));
 	}
 
 	[Fact]
