@@ -41,19 +41,19 @@ namespace Shadows {
         public override void Draw(Graphics g, PageCache ctx) {
             using (Pen pen = new Pen(StrokeColor, StrokeWidth)) {
                 pen.LineJoin = LineJoin.Round;
-                RectangleF aa = Bounds;
-                g.DrawRectangle(pen, aa.X, aa.Y, aa.Width, aa.Height);
+                RectangleF bounds = Bounds;
+                g.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width, bounds.Height);
             }
         }
-        public override bool HitTest(PointF aa, float ab) {
-            RectangleF ac = Bounds;
-            float ad = ab + StrokeWidth / 2f;
-            RectangleF ae = RectangleF.Inflate(ac, ad, ad);
-            RectangleF af = RectangleF.Inflate(ac, -ad, -ad);
+        public override bool HitTest(PointF point, float tolerance) {
+            RectangleF bounds = Bounds;
+            float band = tolerance + StrokeWidth / 2f;
+            RectangleF outer = RectangleF.Inflate(bounds, band, band);
+            RectangleF inner = RectangleF.Inflate(bounds, -band, -band);
             // Only a band around the outline hits, not the interior. For 100x50 with band 7, the
             // point must be inside 114x64 but outside 86x36. When the inner rectangle collapses,
             // the whole box counts.
-            return ae.Contains(aa) && (!(af.Width > 0f) || !(af.Height > 0f) || !af.Contains(aa));
+            return outer.Contains(point) && (!(inner.Width > 0f) || !(inner.Height > 0f) || !inner.Contains(point));
         }
         protected override Shape Clone() => CopyTo(new RectangleShape());
     }
@@ -61,27 +61,27 @@ namespace Shadows {
         public override string Kind => LazyStringTable.GetString493();
         public override void Draw(Graphics g, PageCache ctx) {
             using (Pen pen = new Pen(StrokeColor, StrokeWidth)) {
-                RectangleF aa = Bounds;
-                g.DrawEllipse(pen, aa.X, aa.Y, aa.Width, aa.Height);
+                RectangleF bounds = Bounds;
+                g.DrawEllipse(pen, bounds.X, bounds.Y, bounds.Width, bounds.Height);
             }
         }
-        public override bool HitTest(PointF aa, float ab) {
-            RectangleF ac = Bounds;
-            float ad = ac.Width / 2f;
-            float ae = ac.Height / 2f;
+        public override bool HitTest(PointF point, float tolerance) {
+            RectangleF bounds = Bounds;
+            float rx = bounds.Width / 2f;
+            float ry = bounds.Height / 2f;
             // Radii under 1 would make the normalised distance explode, so the box test is used
             // instead.
-            if (ad < 1f || ae < 1f) {
-                return base.HitTest(aa, ab);
+            if (rx < 1f || ry < 1f) {
+                return base.HitTest(point, tolerance);
             }
-            float af = ac.X + ad;
-            float ag = ac.Y + ae;
-            double ai = Math.Sqrt(Math.Pow((aa.X - af) / ad, 2) + Math.Pow((aa.Y - ag) / ae, 2));
+            float cx = bounds.X + rx;
+            float cy = bounds.Y + ry;
+            double distance = Math.Sqrt(Math.Pow((point.X - cx) / rx, 2) + Math.Pow((point.Y - cy) / ry, 2));
             // A point exactly on the outline gives 1, and the allowed deviation scales by the
             // smaller radius. With radii 50 and 25, tolerance 4 and stroke 6, hits fall between
             // 0.72 and 1.28.
-            double ah = (ab + StrokeWidth / 2f) / Math.Min(ad, ae);
-            return Math.Abs(ai - 1) <= ah;
+            double maxDeviation = (tolerance + StrokeWidth / 2f) / Math.Min(rx, ry);
+            return Math.Abs(distance - 1) <= maxDeviation;
         }
         protected override Shape Clone() => CopyTo(new EllipseShape());
     }
@@ -90,30 +90,30 @@ namespace Shadows {
         public bool IsCurved = false;
         public override string Kind => LazyStringTable.GetString13();
         GraphicsPath BuildPath() {
-            GraphicsPath aa = new GraphicsPath();
+            GraphicsPath path = new GraphicsPath();
             if (!IsCurved) {
-                aa.AddLine(Start, End);
-                return aa;
+                path.AddLine(Start, End);
+                return path;
             }
-            float ab = (Start.X + End.X) / 2f;
-            float ac = (Start.Y + End.Y) / 2f;
-            float ad = End.X - Start.X;
-            float ae = End.Y - Start.Y;
+            float midX = (Start.X + End.X) / 2f;
+            float midY = (Start.Y + End.Y) / 2f;
+            float dx = End.X - Start.X;
+            float dy = End.Y - Start.Y;
             // The control point sits 0.18 times the chord length off the midpoint, perpendicular
             // to the chord. For (0,0) to (100,0) it is (50,18), and both Bezier controls use it.
-            PointF af = new PointF(ab - ae * 0.18f, ac + ad * 0.18f);
-            aa.AddBezier(Start, af, af, End);
-            return aa;
+            PointF control = new PointF(midX - dy * 0.18f, midY + dx * 0.18f);
+            path.AddBezier(Start, control, control, End);
+            return path;
         }
         public override void Draw(Graphics g, PageCache ctx) {
-            using (GraphicsPath vaa = BuildPath()) {
+            using (GraphicsPath arrowPath = BuildPath()) {
                 // The arrowhead factor shrinks for thick pens but never goes below 3.5. Stroke 6
                 // gives 4.2, and stroke 20 or more gives 3.5.
                 float num = Math.Max(3.5f, 4.5f - StrokeWidth / 20f);
                 // The shadow is drawn first, so the arrow covers it. It is offset by half the
                 // stroke plus 2 px.
                 if (ShowShadow) {
-                    using (GraphicsPath path = (GraphicsPath)vaa.Clone()) {
+                    using (GraphicsPath path = (GraphicsPath)arrowPath.Clone()) {
                         using (Matrix matrix = new Matrix()) {
                             matrix.Translate(StrokeWidth * 0.5f + 2f, StrokeWidth * 0.5f + 2f);
                             path.Transform(matrix);
@@ -132,14 +132,14 @@ namespace Shadows {
                 };
                 using AdjustableArrowCap adjustableArrowCap2 = new AdjustableArrowCap(num, num, isFilled: true);
                 pen2.CustomEndCap = adjustableArrowCap2;
-                g.DrawPath(pen2, vaa);
+                g.DrawPath(pen2, arrowPath);
             }
         }
         /// <summary>
         /// A curved arrow is still tested against its straight chord. Extra slack of 10% of the
         /// width plus 10% of the height makes up the difference.
         /// </summary>
-        public override bool HitTest(PointF aa, float ab) => Shape.DistanceToSegment(aa, Start, End) <= ab + StrokeWidth / 2f + (IsCurved ? Bounds.Width * 0.1f + Bounds.Height * 0.1f : 0f);
+        public override bool HitTest(PointF point, float tolerance) => Shape.DistanceToSegment(point, Start, End) <= tolerance + StrokeWidth / 2f + (IsCurved ? Bounds.Width * 0.1f + Bounds.Height * 0.1f : 0f);
         protected override Shape Clone() {
             ArrowShape r = CopyTo(new ArrowShape());
             r.ShowShadow = ShowShadow;
@@ -164,10 +164,10 @@ namespace Shadows {
         public bool IsLocked = false;
         public override string Kind => LazyStringTable.GetString5();
         public override void Draw(Graphics g, PageCache ctx) {
-            Rectangle aa = Rectangle.Round(Bounds);
+            Rectangle region = Rectangle.Round(Bounds);
             // Regions of 1 px or less after rounding are skipped.
-            if (aa.Width > 1 && aa.Height > 1) {
-                BitmapPixelator.DrawPixelated(g, ctx.GetSource(), aa, FontSize);
+            if (region.Width > 1 && region.Height > 1) {
+                BitmapPixelator.DrawPixelated(g, ctx.GetSource(), region, FontSize);
             }
         }
         protected override Shape Clone() {
