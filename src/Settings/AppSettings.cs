@@ -63,7 +63,7 @@ internal sealed partial class AppSettings
     /// <summary>
     /// The settings object as read from or written to disk; unknown keys are kept.
     /// </summary>
-    private JsonObject bns = [];
+    private JsonObject settingsJson = [];
 
     /// <summary>
     /// Interface language code; defaults to the operating system language when supported.
@@ -136,32 +136,32 @@ internal sealed partial class AppSettings
     /// <summary>
     /// Returns the accepted inclusive range of a counter setting.
     /// </summary>
-    public static (int Min, int Max) GetSizeBounds(string ag)
+    public static (int Min, int Max) GetSizeBounds(string key)
     {
         // Each default in DefaultThresholds lies inside its bounds, e.g. 24 in 1..1000 and 0 in
         // 0..2, so fresh and reset settings pass the same check Apply uses. Keys without a branch
         // here get 1..200.
-        if (ag == LazyStringTable.GetString894())
+        if (key == LazyStringTable.GetString894())
         {
             return (1, 1000);
         }
-        if (ag == LazyStringTable.GetString8())
+        if (key == LazyStringTable.GetString8())
         {
             return (8, 400);
         }
-        if (ag == LazyStringTable.GetString895())
+        if (key == LazyStringTable.GetString895())
         {
             return (18, 400);
         }
-        if (ag == LazyStringTable.GetString5())
+        if (key == LazyStringTable.GetString5())
         {
             return (2, 80);
         }
-        if (ag == LazyStringTable.GetString896())
+        if (key == LazyStringTable.GetString896())
         {
             return (10, 100);
         }
-        if (ag == LazyStringTable.GetString897())
+        if (key == LazyStringTable.GetString897())
         {
             return (0, 2);
         }
@@ -258,13 +258,13 @@ internal sealed partial class AppSettings
     {
         try
         {
-            string ag = Path.Combine(StoragePaths.BaseDirectory, LazyStringTable.GetString898());
+            string path = Path.Combine(StoragePaths.BaseDirectory, LazyStringTable.GetString898());
             // The file must hold a single decimal integer after trimming. Color.FromArgb reads
             // alpha from the top byte, so a value written by ToArgb round-trips, e.g. -65536 is
             // 0xFFFF0000, opaque red.
-            if (File.Exists(ag) && int.TryParse(File.ReadAllText(ag).Trim(), out int ah))
+            if (File.Exists(path) && int.TryParse(File.ReadAllText(path).Trim(), out int argb))
             {
-                return Color.FromArgb(ah);
+                return Color.FromArgb(argb);
             }
         }
         catch
@@ -277,15 +277,15 @@ internal sealed partial class AppSettings
     /// <summary>
     /// Writes the accent color file.
     /// </summary>
-    public void WriteAccentColor(Color ag)
+    public void WriteAccentColor(Color color)
     {
         try
         {
-            StoragePaths.WriteFileAtomically(Path.Combine(StoragePaths.BaseDirectory, LazyStringTable.GetString898()), ag.ToArgb().ToString(), false);
+            StoragePaths.WriteFileAtomically(Path.Combine(StoragePaths.BaseDirectory, LazyStringTable.GetString898()), color.ToArgb().ToString(), false);
         }
-        catch (Exception ai)
+        catch (Exception ex)
         {
-            Logger.LogError(LazyStringTable.GetString899() + ai.Message);
+            Logger.LogError(LazyStringTable.GetString899() + ex.Message);
         }
     }
 
@@ -300,21 +300,21 @@ internal sealed partial class AppSettings
     /// </summary>
     public static AppSettings Load()
     {
-        AppSettings ag = new();
-        // ai is set only when the file exists but cannot be used. A missing file leaves it false,
+        AppSettings settings = new();
+        // mainDamaged is set only when the file exists but cannot be used. A missing file leaves it false,
         // so a first start goes straight to defaults with LastError null.
-        JsonObject? ah = ReadSettingsFile(StoragePaths.GetFirstFilePath(), out bool ai);
-        if (ai)
+        JsonObject? json = ReadSettingsFile(StoragePaths.GetFirstFilePath(), out bool mainDamaged);
+        if (mainDamaged)
         {
             // The backup path is the settings path with a suffix added.
-            ah = ReadSettingsFile(StoragePaths.GetFirstFilePath() + LazyStringTable.GetString221(), out bool aj);
+            json = ReadSettingsFile(StoragePaths.GetFirstFilePath() + LazyStringTable.GetString221(), out bool backupDamaged);
             // One message when the backup parsed, another when it was missing or damaged. Either
             // way LastError is set whenever the main file was damaged.
-            ag.LastError = ah != null && !aj ? LazyStringTable.GetString901() : LazyStringTable.GetString900();
-            if (aj)
+            settings.LastError = json != null && !backupDamaged ? LazyStringTable.GetString901() : LazyStringTable.GetString900();
+            if (backupDamaged)
             {
                 // A damaged backup must not be applied, so defaults apply instead.
-                ah = null;
+                json = null;
             }
             try
             {
@@ -327,42 +327,42 @@ internal sealed partial class AppSettings
             {
             }
         }
-        if (ah != null)
+        if (json != null)
         {
-            ag.Apply(ah);
+            settings.Apply(json);
         }
         // Runs after Apply on every path, so it sees the loaded values.
-        AppDefaults.ApplyDefaults(ag);
-        return ag;
+        AppDefaults.ApplyDefaults(settings);
+        return settings;
     }
 
     /// <summary>
     /// Reads and parses a settings file. A missing file is not a read error.
     /// </summary>
-    /// <param name="ag">The settings file to read.</param>
-    /// <param name="ah">Set when the file could not be read or did not contain a JSON object.</param>
+    /// <param name="path">The settings file to read.</param>
+    /// <param name="damaged">Set when the file could not be read or did not contain a JSON object.</param>
     /// <returns>The parsed settings object, otherwise <c>null</c>.</returns>
-    private static JsonObject? ReadSettingsFile(string ag, out bool ah)
+    private static JsonObject? ReadSettingsFile(string path, out bool damaged)
     {
-        ah = false;
-        if (!File.Exists(ag))
+        damaged = false;
+        if (!File.Exists(path))
         {
             return null;
         }
         try
         {
-            if (JsonNode.Parse(File.ReadAllText(ag)) is JsonObject ai)
+            if (JsonNode.Parse(File.ReadAllText(path)) is JsonObject root)
             {
-                return ai;
+                return root;
             }
         }
-        catch (Exception am)
+        catch (Exception ex)
         {
-            Logger.LogError(LazyStringTable.GetString903() + ag + LazyStringTable.GetString104() + am.Message + LazyStringTable.GetString105());
+            Logger.LogError(LazyStringTable.GetString903() + path + LazyStringTable.GetString104() + ex.Message + LazyStringTable.GetString105());
         }
         // Reached when parsing threw (empty file, bad JSON, read error) or when the root was not
         // an object, such as an array or a literal null.
-        ah = true;
+        damaged = true;
         return null;
     }
 
@@ -370,16 +370,16 @@ internal sealed partial class AppSettings
     /// Applies a settings JSON object, keeping the defaults for missing or invalid values.
     /// The object is kept so unknown keys survive the next save.
     /// </summary>
-    private void Apply(JsonObject ag)
+    private void Apply(JsonObject json)
     {
-        // Must come first: the Read helpers below all look up bns. Save writes into this same
+        // Must come first: the Read helpers below all look up settingsJson. Save writes into this same
         // object, so keys this class does not know survive.
-        bns = ag;
+        settingsJson = json;
 
-        string? ah = ReadString(LazyStringTable.GetString904());
-        if (ah == LazyStringTable.GetString331() || ah == LazyStringTable.GetString893())
+        string? language = ReadString(LazyStringTable.GetString904());
+        if (language == LazyStringTable.GetString331() || language == LazyStringTable.GetString893())
         {
-            Language = ah;
+            Language = language;
         }
 
         if (!string.IsNullOrWhiteSpace(ReadString(LazyStringTable.GetString905())))
@@ -394,11 +394,11 @@ internal sealed partial class AppSettings
 
         ShowTooltips = ReadBool(LazyStringTable.GetString907()) ?? false;
 
-        int ai = ReadInt(LazyStringTable.GetString908()) ?? 0;
+        int volume = ReadInt(LazyStringTable.GetString908()) ?? 0;
         // Values outside the list, and a missing key, leave Volume at its current value.
-        if (ai is 100 or 125 or 150 or 175 or 200 or 250 or 300 or 400)
+        if (volume is 100 or 125 or 150 or 175 or 200 or 250 or 300 or 400)
         {
-            Volume = ai;
+            Volume = volume;
         }
 
         AutoStart = ReadBool(LazyStringTable.GetString909()) ?? true;
@@ -407,29 +407,29 @@ internal sealed partial class AppSettings
 
         ShowToolbar = ReadBool(LazyStringTable.GetString911()) ?? false;
 
-        string? aj = ReadString(LazyStringTable.GetString912());
-        if (aj == LazyStringTable.GetString913() || aj == LazyStringTable.GetString914())
+        string? theme = ReadString(LazyStringTable.GetString912());
+        if (theme == LazyStringTable.GetString913() || theme == LazyStringTable.GetString914())
         {
-            Theme = aj;
+            Theme = theme;
         }
 
-        string? ak = ReadString(LazyStringTable.GetString915());
-        if (ak == LazyStringTable.GetString460() || ak == LazyStringTable.GetString459())
+        string? layout = ReadString(LazyStringTable.GetString915());
+        if (layout == LazyStringTable.GetString460() || layout == LazyStringTable.GetString459())
         {
-            Layout = ak;
+            Layout = layout;
         }
-        string? al = ReadString(LazyStringTable.GetString916());
+        string? mode = ReadString(LazyStringTable.GetString916());
 
         // Accepted modes are a subset of the DefaultThresholds keys.
-        if (al != null && (al == LazyStringTable.GetString489() || al == LazyStringTable.GetString491() || al == LazyStringTable.GetString493() || al == LazyStringTable.GetString13() || al == LazyStringTable.GetString495() || al == LazyStringTable.GetString5() || al == LazyStringTable.GetString8()))
+        if (mode != null && (mode == LazyStringTable.GetString489() || mode == LazyStringTable.GetString491() || mode == LazyStringTable.GetString493() || mode == LazyStringTable.GetString13() || mode == LazyStringTable.GetString495() || mode == LazyStringTable.GetString5() || mode == LazyStringTable.GetString8()))
         {
-            Mode = al;
+            Mode = mode;
         }
 
-        int am = ReadInt(LazyStringTable.GetString917()) ?? 0;
-        if (am is 0 or 3 or 5 or 10)
+        int fontSize = ReadInt(LazyStringTable.GetString917()) ?? 0;
+        if (fontSize is 0 or 3 or 5 or 10)
         {
-            FontSize = am;
+            FontSize = fontSize;
         }
 
         // Missing or out-of-range values keep the property initializer value, e.g. a Columns value
@@ -440,34 +440,34 @@ internal sealed partial class AppSettings
         MinHeight = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, MinWidth);
 
         // Counters – carry over known keys with values in range only
-        if (bns.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? an) && an is JsonObject ao)
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? countersNode) && countersNode is JsonObject countersObject)
         {
-            foreach (KeyValuePair<string, JsonNode?> ap in ao)
+            foreach (KeyValuePair<string, JsonNode?> entry in countersObject)
             {
                 // Unknown keys are dropped. Unlike ReadInt, a non-integer number such as 6.5 is
                 // skipped, not truncated. Values outside GetSizeBounds keep the default.
-                if (DefaultThresholds.ContainsKey(ap.Key) && ap.Value is JsonValue ar && ar.TryGetValue(out int @as))
+                if (DefaultThresholds.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out int number))
                 {
-                    (int at, int au) = GetSizeBounds(ap.Key);
-                    if (@as >= at && @as <= au)
+                    (int min, int max) = GetSizeBounds(entry.Key);
+                    if (number >= min && number <= max)
                     {
-                        Counters[ap.Key] = @as;
+                        Counters[entry.Key] = number;
                     }
                 }
             }
         }
 
         // Saved custom colors – at most seven, stored as opaque 32-bit ARGB integers
-        if (bns.TryGetPropertyValue(LazyStringTable.GetString923(), out JsonNode? av) && av is JsonArray aw)
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString923(), out JsonNode? colorsNode) && colorsNode is JsonArray colorsArray)
         {
-            foreach (JsonNode? @as in aw)
+            foreach (JsonNode? item in colorsArray)
             {
                 // The alpha byte is forced to 0xFF before the duplicate check, so 0x00FF0000 and
                 // 0xFFFF0000 both become -65536 and count once. Only the first seven distinct
                 // colors in file order are kept, matching the limit in Save.
-                if (@as is JsonValue av2 && av2.TryGetValue(out int aw2) && Colors.Count < 7 && !Colors.Contains(aw2 | unchecked((int)0xFF000000)))
+                if (item is JsonValue itemValue && itemValue.TryGetValue(out int argb) && Colors.Count < 7 && !Colors.Contains(argb | unchecked((int)0xFF000000)))
                 {
-                    Colors.Add(aw2 | unchecked((int)0xFF000000));
+                    Colors.Add(argb | unchecked((int)0xFF000000));
                 }
             }
         }
@@ -487,16 +487,16 @@ internal sealed partial class AppSettings
         // ContainsKey tells an absent key from a blank one: a blank Prefix stays null rather than
         // copying Title. Save always writes both keys, so after one save they no longer follow
         // Title and Caption.
-        Prefix = bns.ContainsKey(LazyStringTable.GetString933()) ? NullIfBlank(ReadString(LazyStringTable.GetString933())) : Title;
-        Suffix = bns.ContainsKey(LazyStringTable.GetString934()) ? NullIfBlank(ReadString(LazyStringTable.GetString934())) : Caption;
+        Prefix = settingsJson.ContainsKey(LazyStringTable.GetString933()) ? NullIfBlank(ReadString(LazyStringTable.GetString933())) : Title;
+        Suffix = settingsJson.ContainsKey(LazyStringTable.GetString934()) ? NullIfBlank(ReadString(LazyStringTable.GetString934())) : Caption;
         // Here an out-of-range value also falls back to the primary value, not to 100.
         Brightness = InRangeOr(ReadInt(LazyStringTable.GetString935()), 0, 200, Zoom);
         Contrast = InRangeOr(ReadInt(LazyStringTable.GetString936()), 0, 200, Scale);
         // Must be one of ZoomLevels. A missing key gives 100, which is in the list.
-        int ar2 = ReadInt(LazyStringTable.GetString937()) ?? 100;
-        if (Array.IndexOf(ZoomLevels, ar2) >= 0)
+        int quality = ReadInt(LazyStringTable.GetString937()) ?? 100;
+        if (Array.IndexOf(ZoomLevels, quality) >= 0)
         {
-            Quality = ar2;
+            Quality = quality;
         }
         Invert = ReadBool(LazyStringTable.GetString938()) ?? false;
         Server = ReadString(LazyStringTable.GetString939()) ?? LazyStringTable.GetString0();
@@ -521,50 +521,50 @@ internal sealed partial class AppSettings
             Region = ReadString(LazyStringTable.GetString949())!;
         }
         Sync = ReadBool(LazyStringTable.GetString950()) ?? false;
-        string? bm = ReadString(LazyStringTable.GetString951());
-        if (bm == LazyStringTable.GetString952() || bm == LazyStringTable.GetString571() || bm == LazyStringTable.GetString572())
+        string? choice = ReadString(LazyStringTable.GetString951());
+        if (choice == LazyStringTable.GetString952() || choice == LazyStringTable.GetString571() || choice == LazyStringTable.GetString572())
         {
-            PrimaryTone = bm;
+            PrimaryTone = choice;
         }
-        bm = ReadString(LazyStringTable.GetString953());
-        if (bm == LazyStringTable.GetString952() || bm == LazyStringTable.GetString571() || bm == LazyStringTable.GetString572())
+        choice = ReadString(LazyStringTable.GetString953());
+        if (choice == LazyStringTable.GetString952() || choice == LazyStringTable.GetString571() || choice == LazyStringTable.GetString572())
         {
-            SecondaryTone = bm;
+            SecondaryTone = choice;
         }
-        bm = ReadString(LazyStringTable.GetString954());
-        if (bm == LazyStringTable.GetString955() || bm == LazyStringTable.GetString510())
+        choice = ReadString(LazyStringTable.GetString954());
+        if (choice == LazyStringTable.GetString955() || choice == LazyStringTable.GetString510())
         {
-            Accent = bm;
+            Accent = choice;
         }
         Repeat = ReadBool(LazyStringTable.GetString956()) ?? false;
         Fallback = ReadString(LazyStringTable.GetString957()) ?? LazyStringTable.GetString0();
         Shuffle = ReadBool(LazyStringTable.GetString958()) ?? true;
 
         // Release notes entries already marked as read
-        if (bns.TryGetPropertyValue(LazyStringTable.GetString959(), out JsonNode? ax) && ax is JsonArray ay)
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString959(), out JsonNode? seenNode) && seenNode is JsonArray seenArray)
         {
-            foreach (JsonNode? az in ay)
+            foreach (JsonNode? item in seenArray)
             {
                 // Non-string entries are skipped. SeenKeys ignores case, so keys differing only in
                 // case collapse to one.
-                if (az is JsonValue ba && ba.TryGetValue(out string? bb))
+                if (item is JsonValue itemValue && itemValue.TryGetValue(out string? key))
                 {
-                    SeenKeys.Add(bb);
+                    SeenKeys.Add(key);
                 }
             }
         }
         // AssumeUniversal reads a value without an offset as UTC, and AdjustToUniversal converts
         // one with an offset, so LastSeen is compared in UTC. A value that does not parse leaves
         // MinValue.
-        if (DateTime.TryParse(ReadString(LazyStringTable.GetString960()), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime ba2))
+        if (DateTime.TryParse(ReadString(LazyStringTable.GetString960()), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out DateTime lastSeen))
         {
-            LastSeen = ba2;
+            LastSeen = lastSeen;
         }
 
-        bm = ReadString(LazyStringTable.GetString961());
-        if (bm == LazyStringTable.GetString286() || bm == LazyStringTable.GetString962())
+        choice = ReadString(LazyStringTable.GetString961());
+        if (choice == LazyStringTable.GetString286() || choice == LazyStringTable.GetString962())
         {
-            BackupName = bm;
+            BackupName = choice;
         }
         if (!string.IsNullOrWhiteSpace(ReadString(LazyStringTable.GetString963())))
         {
@@ -573,14 +573,14 @@ internal sealed partial class AppSettings
         Hotkey = ReadString(LazyStringTable.GetString964()) ?? LazyStringTable.GetString0();
         // Clamped to 0..3. A missing key gives 1.
         Retries = Math.Clamp(ReadInt(LazyStringTable.GetString965()) ?? 1, 0, 3);
-        if (bns.TryGetPropertyValue(LazyStringTable.GetString966(), out JsonNode? bb2) && bb2 is JsonObject bc)
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString966(), out JsonNode? aliasesNode) && aliasesNode is JsonObject aliasesObject)
         {
-            foreach (KeyValuePair<string, JsonNode?> bd in bc)
+            foreach (KeyValuePair<string, JsonNode?> entry in aliasesObject)
             {
                 // Only keys known to DefaultAliases with string values are taken.
-                if (DefaultAliases.ContainsKey(bd.Key) && bd.Value is JsonValue be && be.TryGetValue(out string? bf))
+                if (DefaultAliases.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out string? alias))
                 {
-                    Aliases[bd.Key] = bf;
+                    Aliases[entry.Key] = alias;
                 }
             }
         }
@@ -589,23 +589,23 @@ internal sealed partial class AppSettings
     /// <summary>
     /// Returns whether an entry was uploaded after the last view time and has not been marked as read.
     /// </summary>
-    /// <param name="ag">Release notes entry key.</param>
-    /// <param name="ah">Date and time the entry was uploaded (UTC).</param>
-    public bool IsUnseen(string ag, DateTime ah)
+    /// <param name="key">Release notes entry key.</param>
+    /// <param name="uploaded">Date and time the entry was uploaded (UTC).</param>
+    public bool IsUnseen(string key, DateTime uploaded)
     {
         // The comparison is strict, so an entry uploaded exactly at LastSeen counts as seen.
-        // DateTime comparison ignores Kind, so ah must be UTC like LastSeen. While LastSeen is
+        // DateTime comparison ignores Kind, so uploaded must be UTC like LastSeen. While LastSeen is
         // MinValue, every entry not marked is unseen.
-        return ah > LastSeen && !SeenKeys.Contains(ag);
+        return uploaded > LastSeen && !SeenKeys.Contains(key);
     }
 
     /// <summary>
     /// Marks a release notes entry as read and saves the settings.
     /// </summary>
-    /// <param name="ag">Release notes entry key.</param>
-    public void MarkSeen(string ag)
+    /// <param name="key">Release notes entry key.</param>
+    public void MarkSeen(string key)
     {
-        SeenKeys.Add(ag);
+        SeenKeys.Add(key);
         Save();
     }
 
@@ -622,26 +622,26 @@ internal sealed partial class AppSettings
     }
 
     /// <summary>
-    /// Returns <paramref name="ag"/>, or <c>null</c> when it is empty or whitespace.
+    /// Returns <paramref name="text"/>, or <c>null</c> when it is empty or whitespace.
     /// </summary>
-    private static string? NullIfBlank(string? ag)
+    private static string? NullIfBlank(string? text)
     {
-        return string.IsNullOrWhiteSpace(ag) ? null : ag;
+        return string.IsNullOrWhiteSpace(text) ? null : text;
     }
 
     /// <summary>
     /// Copies the audio and cursor settings to the recorder.
     /// </summary>
-    /// <param name="ag">True to use the alternative set of values.</param>
-    public void ApplyToGlobals(bool ag = false)
+    /// <param name="useAlternative">True to use the alternative set of values.</param>
+    public void ApplyToGlobals(bool useAlternative = false)
     {
-        // ag picks the alternative device names and gains. Volume, boost and cursor are the same
+        // useAlternative picks the alternative device names and gains. Volume, boost and cursor are the same
         // for both sets.
-        Recorder.DefaultRenderDevice = ag ? Prefix : Title;
-        Recorder.DefaultCaptureDevice = ag ? Suffix : Caption;
+        Recorder.DefaultRenderDevice = useAlternative ? Prefix : Title;
+        Recorder.DefaultCaptureDevice = useAlternative ? Suffix : Caption;
         // Percent to factor, e.g. 150 becomes 1.5f.
-        Recorder.SystemAudioGain = (ag ? Brightness : Zoom) / 100f;
-        Recorder.MicGain = (ag ? Contrast : Scale) / 100f;
+        Recorder.SystemAudioGain = (useAlternative ? Brightness : Zoom) / 100f;
+        Recorder.MicGain = (useAlternative ? Contrast : Scale) / 100f;
         Recorder.VolumePercent = Quality;
         // Integer arithmetic: Quality 75 gives 52 and 100 gives 70, while 150 and 200 give 105 and
         // 140, clamped to 100. The lowest accepted Quality, 50, gives 35, so the lower bound 30 is
@@ -659,101 +659,101 @@ internal sealed partial class AppSettings
         // every default or Reset copied them in.
         AppDefaults.ApplyDefaults(this);
         // Writes into the loaded object, so keys this class does not read are saved unchanged.
-        bns[LazyStringTable.GetString904()] = Language;
-        bns[LazyStringTable.GetString905()] = VideoFolder;
-        bns[LazyStringTable.GetString906()] = PictureFolder;
-        bns[LazyStringTable.GetString907()] = ShowTooltips;
-        bns[LazyStringTable.GetString908()] = Volume;
-        bns[LazyStringTable.GetString909()] = AutoStart;
-        bns[LazyStringTable.GetString910()] = MuteOnStart;
-        bns[LazyStringTable.GetString911()] = ShowToolbar;
-        bns[LazyStringTable.GetString912()] = Theme;
-        bns[LazyStringTable.GetString915()] = Layout;
-        bns[LazyStringTable.GetString916()] = Mode;
-        bns[LazyStringTable.GetString917()] = FontSize;
-        bns[LazyStringTable.GetString918()] = Columns;
-        bns[LazyStringTable.GetString919()] = Rows;
-        bns[LazyStringTable.GetString920()] = MinWidth;
-        bns[LazyStringTable.GetString921()] = MinHeight;
+        settingsJson[LazyStringTable.GetString904()] = Language;
+        settingsJson[LazyStringTable.GetString905()] = VideoFolder;
+        settingsJson[LazyStringTable.GetString906()] = PictureFolder;
+        settingsJson[LazyStringTable.GetString907()] = ShowTooltips;
+        settingsJson[LazyStringTable.GetString908()] = Volume;
+        settingsJson[LazyStringTable.GetString909()] = AutoStart;
+        settingsJson[LazyStringTable.GetString910()] = MuteOnStart;
+        settingsJson[LazyStringTable.GetString911()] = ShowToolbar;
+        settingsJson[LazyStringTable.GetString912()] = Theme;
+        settingsJson[LazyStringTable.GetString915()] = Layout;
+        settingsJson[LazyStringTable.GetString916()] = Mode;
+        settingsJson[LazyStringTable.GetString917()] = FontSize;
+        settingsJson[LazyStringTable.GetString918()] = Columns;
+        settingsJson[LazyStringTable.GetString919()] = Rows;
+        settingsJson[LazyStringTable.GetString920()] = MinWidth;
+        settingsJson[LazyStringTable.GetString921()] = MinHeight;
         // Built fresh each time so the file holds exactly the keys in Counters.
-        JsonObject ag = new();
-        foreach (KeyValuePair<string, int> ai in Counters)
+        JsonObject countersJson = new();
+        foreach (KeyValuePair<string, int> counter in Counters)
         {
-            ag[ai.Key] = ai.Value;
+            countersJson[counter.Key] = counter.Value;
         }
-        bns[LazyStringTable.GetString922()] = ag;
-        JsonArray ah = [];
+        settingsJson[LazyStringTable.GetString922()] = countersJson;
+        JsonArray colorsJson = [];
         // Mirrors the limit of seven applied in Apply.
-        foreach (int aj in Colors.Take(7))
+        foreach (int argb in Colors.Take(7))
         {
-            ah.Add(aj);
+            colorsJson.Add(argb);
         }
-        bns[LazyStringTable.GetString923()] = ah;
-        bns[LazyStringTable.GetString924()] = Spacing;
-        bns[LazyStringTable.GetString925()] = Margin;
-        bns[LazyStringTable.GetString926()] = Padding;
-        bns[LazyStringTable.GetString927()] = Title ?? LazyStringTable.GetString0();
-        bns[LazyStringTable.GetString928()] = Caption ?? LazyStringTable.GetString0();
-        bns[LazyStringTable.GetString929()] = Zoom;
-        bns[LazyStringTable.GetString930()] = Scale;
-        bns[LazyStringTable.GetString937()] = Quality;
-        bns[LazyStringTable.GetString931()] = ShowPreview;
-        bns[LazyStringTable.GetString932()] = Compact;
-        bns[LazyStringTable.GetString933()] = Prefix ?? LazyStringTable.GetString0();
-        bns[LazyStringTable.GetString934()] = Suffix ?? LazyStringTable.GetString0();
-        bns[LazyStringTable.GetString935()] = Brightness;
-        bns[LazyStringTable.GetString936()] = Contrast;
-        bns[LazyStringTable.GetString938()] = Invert;
-        bns[LazyStringTable.GetString939()] = Server ?? LazyStringTable.GetString0();
-        bns[LazyStringTable.GetString293()] = Notify;
-        bns[LazyStringTable.GetString940()] = Locked;
+        settingsJson[LazyStringTable.GetString923()] = colorsJson;
+        settingsJson[LazyStringTable.GetString924()] = Spacing;
+        settingsJson[LazyStringTable.GetString925()] = Margin;
+        settingsJson[LazyStringTable.GetString926()] = Padding;
+        settingsJson[LazyStringTable.GetString927()] = Title ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString928()] = Caption ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString929()] = Zoom;
+        settingsJson[LazyStringTable.GetString930()] = Scale;
+        settingsJson[LazyStringTable.GetString937()] = Quality;
+        settingsJson[LazyStringTable.GetString931()] = ShowPreview;
+        settingsJson[LazyStringTable.GetString932()] = Compact;
+        settingsJson[LazyStringTable.GetString933()] = Prefix ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString934()] = Suffix ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString935()] = Brightness;
+        settingsJson[LazyStringTable.GetString936()] = Contrast;
+        settingsJson[LazyStringTable.GetString938()] = Invert;
+        settingsJson[LazyStringTable.GetString939()] = Server ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString293()] = Notify;
+        settingsJson[LazyStringTable.GetString940()] = Locked;
         // Removes the shared flag read in Apply, so the three separate flags below decide from now
         // on.
-        bns.Remove(LazyStringTable.GetString941());
-        bns[LazyStringTable.GetString942()] = Pinned;
-        bns[LazyStringTable.GetString943()] = Visible;
-        bns[LazyStringTable.GetString944()] = Enabled;
-        bns[LazyStringTable.GetString945()] = Hue;
-        bns[LazyStringTable.GetString946()] = Saturation;
-        bns[LazyStringTable.GetString947()] = Lightness;
-        bns[LazyStringTable.GetString948()] = Loop;
-        bns[LazyStringTable.GetString949()] = Region;
-        bns[LazyStringTable.GetString950()] = Sync;
-        bns[LazyStringTable.GetString951()] = PrimaryTone;
-        bns[LazyStringTable.GetString953()] = SecondaryTone;
-        bns[LazyStringTable.GetString954()] = Accent;
-        bns[LazyStringTable.GetString956()] = Repeat;
-        bns[LazyStringTable.GetString957()] = Fallback;
-        bns[LazyStringTable.GetString958()] = Shuffle;
-        JsonArray aj2 = [];
+        settingsJson.Remove(LazyStringTable.GetString941());
+        settingsJson[LazyStringTable.GetString942()] = Pinned;
+        settingsJson[LazyStringTable.GetString943()] = Visible;
+        settingsJson[LazyStringTable.GetString944()] = Enabled;
+        settingsJson[LazyStringTable.GetString945()] = Hue;
+        settingsJson[LazyStringTable.GetString946()] = Saturation;
+        settingsJson[LazyStringTable.GetString947()] = Lightness;
+        settingsJson[LazyStringTable.GetString948()] = Loop;
+        settingsJson[LazyStringTable.GetString949()] = Region;
+        settingsJson[LazyStringTable.GetString950()] = Sync;
+        settingsJson[LazyStringTable.GetString951()] = PrimaryTone;
+        settingsJson[LazyStringTable.GetString953()] = SecondaryTone;
+        settingsJson[LazyStringTable.GetString954()] = Accent;
+        settingsJson[LazyStringTable.GetString956()] = Repeat;
+        settingsJson[LazyStringTable.GetString957()] = Fallback;
+        settingsJson[LazyStringTable.GetString958()] = Shuffle;
+        JsonArray seenJson = [];
         // At most 200 keys are written. Any more are dropped from the file.
-        foreach (string ak in SeenKeys.TakeLast(200))
+        foreach (string key in SeenKeys.TakeLast(200))
         {
-            aj2.Add(ak);
+            seenJson.Add(key);
         }
-        bns[LazyStringTable.GetString959()] = aj2;
+        settingsJson[LazyStringTable.GetString959()] = seenJson;
         // The MinValue sentinel is not formatted as a date.
-        bns[LazyStringTable.GetString960()] = LastSeen == DateTime.MinValue ? LazyStringTable.GetString0() : LastSeen.ToString(LazyStringTable.GetString967());
-        bns[LazyStringTable.GetString961()] = BackupName;
-        bns[LazyStringTable.GetString963()] = ExtraArgs;
-        bns[LazyStringTable.GetString964()] = Hotkey;
-        bns[LazyStringTable.GetString965()] = Retries;
-        bns.Remove(LazyStringTable.GetString968());
-        JsonObject al = [];
-        foreach (KeyValuePair<string, string> am in Aliases)
+        settingsJson[LazyStringTable.GetString960()] = LastSeen == DateTime.MinValue ? LazyStringTable.GetString0() : LastSeen.ToString(LazyStringTable.GetString967());
+        settingsJson[LazyStringTable.GetString961()] = BackupName;
+        settingsJson[LazyStringTable.GetString963()] = ExtraArgs;
+        settingsJson[LazyStringTable.GetString964()] = Hotkey;
+        settingsJson[LazyStringTable.GetString965()] = Retries;
+        settingsJson.Remove(LazyStringTable.GetString968());
+        JsonObject aliasesJson = [];
+        foreach (KeyValuePair<string, string> alias in Aliases)
         {
-            al[am.Key] = am.Value;
+            aliasesJson[alias.Key] = alias.Value;
         }
-        bns[LazyStringTable.GetString966()] = al;
+        settingsJson[LazyStringTable.GetString966()] = aliasesJson;
         try
         {
             // Failures are logged, not thrown. The in-memory values keep the changes, and callers
             // such as MarkSeen carry on.
-            StoragePaths.WriteFileAtomically(StoragePaths.GetFirstFilePath(), bns.ToJsonString(), true);
+            StoragePaths.WriteFileAtomically(StoragePaths.GetFirstFilePath(), settingsJson.ToJsonString(), true);
         }
-        catch (Exception an)
+        catch (Exception ex)
         {
-            Logger.LogException(LazyStringTable.GetString969(), an);
+            Logger.LogException(LazyStringTable.GetString969(), ex);
         }
     }
 
@@ -765,68 +765,68 @@ internal sealed partial class AppSettings
     {
         // A fresh instance supplies the defaults, including the detected language. VideoFolder,
         // PictureFolder, SeenKeys, LastSeen and Locked are not reset.
-        AppSettings ag = new();
-        Language = ag.Language;
-        ShowTooltips = ag.ShowTooltips;
-        Volume = ag.Volume;
-        Region = ag.Region;
-        AutoStart = ag.AutoStart;
-        MuteOnStart = ag.MuteOnStart;
-        ShowToolbar = ag.ShowToolbar;
-        Theme = ag.Theme;
-        Layout = ag.Layout;
-        Mode = ag.Mode;
-        FontSize = ag.FontSize;
-        Columns = ag.Columns;
-        Rows = ag.Rows;
-        Spacing = ag.Spacing;
-        Margin = ag.Margin;
-        Padding = ag.Padding;
-        MinWidth = ag.MinWidth;
-        MinHeight = ag.MinHeight;
+        AppSettings defaults = new();
+        Language = defaults.Language;
+        ShowTooltips = defaults.ShowTooltips;
+        Volume = defaults.Volume;
+        Region = defaults.Region;
+        AutoStart = defaults.AutoStart;
+        MuteOnStart = defaults.MuteOnStart;
+        ShowToolbar = defaults.ShowToolbar;
+        Theme = defaults.Theme;
+        Layout = defaults.Layout;
+        Mode = defaults.Mode;
+        FontSize = defaults.FontSize;
+        Columns = defaults.Columns;
+        Rows = defaults.Rows;
+        Spacing = defaults.Spacing;
+        Margin = defaults.Margin;
+        Padding = defaults.Padding;
+        MinWidth = defaults.MinWidth;
+        MinHeight = defaults.MinHeight;
         // Counters and Aliases are get-only, so they are refilled in place rather than replaced.
         Counters.Clear();
-        foreach (KeyValuePair<string, int> ai in DefaultThresholds)
+        foreach (KeyValuePair<string, int> counter in DefaultThresholds)
         {
-            Counters[ai.Key] = ai.Value;
+            Counters[counter.Key] = counter.Value;
         }
         Colors.Clear();
-        Title = ag.Title;
-        Caption = ag.Caption;
-        Zoom = ag.Zoom;
-        Scale = ag.Scale;
-        Quality = ag.Quality;
-        ShowPreview = ag.ShowPreview;
-        Compact = ag.Compact;
-        Prefix = ag.Prefix;
-        Suffix = ag.Suffix;
-        Brightness = ag.Brightness;
-        Contrast = ag.Contrast;
-        Invert = ag.Invert;
-        Server = ag.Server;
-        Notify = ag.Notify;
-        Sync = ag.Sync;
-        PrimaryTone = ag.PrimaryTone;
-        SecondaryTone = ag.SecondaryTone;
-        Accent = ag.Accent;
-        Repeat = ag.Repeat;
-        Fallback = ag.Fallback;
-        Shuffle = ag.Shuffle;
-        Loop = ag.Loop;
-        Pinned = ag.Pinned;
-        Visible = ag.Visible;
-        Enabled = ag.Enabled;
-        Hue = ag.Hue;
-        Saturation = ag.Saturation;
-        Lightness = ag.Lightness;
-        BackupName = ag.BackupName;
-        ExtraArgs = ag.ExtraArgs;
-        Hotkey = ag.Hotkey;
-        Retries = ag.Retries;
+        Title = defaults.Title;
+        Caption = defaults.Caption;
+        Zoom = defaults.Zoom;
+        Scale = defaults.Scale;
+        Quality = defaults.Quality;
+        ShowPreview = defaults.ShowPreview;
+        Compact = defaults.Compact;
+        Prefix = defaults.Prefix;
+        Suffix = defaults.Suffix;
+        Brightness = defaults.Brightness;
+        Contrast = defaults.Contrast;
+        Invert = defaults.Invert;
+        Server = defaults.Server;
+        Notify = defaults.Notify;
+        Sync = defaults.Sync;
+        PrimaryTone = defaults.PrimaryTone;
+        SecondaryTone = defaults.SecondaryTone;
+        Accent = defaults.Accent;
+        Repeat = defaults.Repeat;
+        Fallback = defaults.Fallback;
+        Shuffle = defaults.Shuffle;
+        Loop = defaults.Loop;
+        Pinned = defaults.Pinned;
+        Visible = defaults.Visible;
+        Enabled = defaults.Enabled;
+        Hue = defaults.Hue;
+        Saturation = defaults.Saturation;
+        Lightness = defaults.Lightness;
+        BackupName = defaults.BackupName;
+        ExtraArgs = defaults.ExtraArgs;
+        Hotkey = defaults.Hotkey;
+        Retries = defaults.Retries;
         Aliases.Clear();
-        foreach (KeyValuePair<string, string> ak in DefaultAliases)
+        foreach (KeyValuePair<string, string> alias in DefaultAliases)
         {
-            Aliases[ak.Key] = ak.Value;
+            Aliases[alias.Key] = alias.Value;
         }
         try
         {
@@ -834,58 +834,58 @@ internal sealed partial class AppSettings
             // ReadAccentColorFile returns red.
             File.Delete(Path.Combine(StoragePaths.BaseDirectory, LazyStringTable.GetString898()));
         }
-        catch (Exception al)
+        catch (Exception ex)
         {
-            Logger.LogError(LazyStringTable.GetString970() + al.Message);
+            Logger.LogError(LazyStringTable.GetString970() + ex.Message);
         }
         Save();
         Logger.LogInfo(LazyStringTable.GetString971());
     }
 
     /// <summary>
-    /// Returns <paramref name="ag"/> when it lies within the inclusive range, otherwise <paramref name="aj"/>.
+    /// Returns <paramref name="value"/> when it lies within the inclusive range, otherwise <paramref name="fallback"/>.
     /// </summary>
-    private static int InRangeOr(int? ag, int ah, int ai, int aj)
+    private static int InRangeOr(int? value, int min, int max, int fallback)
     {
         // Both bounds are inclusive. A null value always yields the fallback.
-        return ag is { } ak && ak >= ah && ak <= ai ? ak : aj;
+        return value is { } number && number >= min && number <= max ? number : fallback;
     }
 
     /// <summary>
     /// Returns a string setting, or <c>null</c> when the value is missing or not a string.
     /// </summary>
-    private string? ReadString(string ag)
+    private string? ReadString(string key)
     {
         // A number or boolean yields null. There is no conversion to text.
-        return bns.TryGetPropertyValue(ag, out JsonNode? ah) && ah is JsonValue ai && ai.TryGetValue(out string? aj) ? aj : null;
+        return settingsJson.TryGetPropertyValue(key, out JsonNode? node) && node is JsonValue jsonValue && jsonValue.TryGetValue(out string? text) ? text : null;
     }
 
     /// <summary>
     /// Returns a boolean setting, or <c>null</c> when the value is missing or not a boolean.
     /// </summary>
-    private bool? ReadBool(string ag)
+    private bool? ReadBool(string key)
     {
-        return bns.TryGetPropertyValue(ag, out JsonNode? ah) && ah is JsonValue ai && ai.TryGetValue(out bool aj) ? aj : null;
+        return settingsJson.TryGetPropertyValue(key, out JsonNode? node) && node is JsonValue jsonValue && jsonValue.TryGetValue(out bool flag) ? flag : null;
     }
 
     /// <summary>
     /// Returns an integer setting, or <c>null</c> when the value is missing or not a number.
     /// </summary>
-    private int? ReadInt(string ag)
+    private int? ReadInt(string key)
     {
-        if (!bns.TryGetPropertyValue(ag, out JsonNode? ah) || ah is not JsonValue ai)
+        if (!settingsJson.TryGetPropertyValue(key, out JsonNode? node) || node is not JsonValue jsonValue)
         {
             return null;
         }
-        if (ai.TryGetValue(out int aj))
+        if (jsonValue.TryGetValue(out int integer))
         {
-            return aj;
+            return integer;
         }
         // Accepts any JSON number: a fraction is truncated toward zero, e.g. 149.9 becomes 149. A
         // numeric string such as "100" still gives null.
-        if (ai.TryGetValue(out double ak))
+        if (jsonValue.TryGetValue(out double number))
         {
-            return (int)ak;
+            return (int)number;
         }
         return null;
     }
