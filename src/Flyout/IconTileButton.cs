@@ -94,54 +94,54 @@ Cursor=Cursors.Hand;
 TabStop=true;
 Font=FontScaling.CreateTrackedFont(9f,FontStyle.Bold);
 }
-protected override void OnMouseEnter(global::System.EventArgs aa)
+protected override void OnMouseEnter(global::System.EventArgs e)
 {
 hovered=true;
 Invalidate();
-base.OnMouseEnter(aa);
+base.OnMouseEnter(e);
 }
-protected override void OnMouseLeave(global::System.EventArgs aa)
+protected override void OnMouseLeave(global::System.EventArgs e)
 {
 hovered=false;
 // Leaving clears the pressed state, so the tile does not stay dark when the button is released
 // outside.
 pressed=false;
 Invalidate();
-base.OnMouseLeave(aa);
+base.OnMouseLeave(e);
 }
-protected override void OnMouseDown(MouseEventArgs aa)
+protected override void OnMouseDown(MouseEventArgs e)
 {
 pressed=true;
 // Taking focus on press lets the thicker focus border show.
 Focus();
 Invalidate();
-base.OnMouseDown(aa);
+base.OnMouseDown(e);
 }
-protected override void OnMouseUp(MouseEventArgs aa)
+protected override void OnMouseUp(MouseEventArgs e)
 {
 pressed=false;
 Invalidate();
-base.OnMouseUp(aa);
+base.OnMouseUp(e);
 }
-protected override void OnEnabledChanged(global::System.EventArgs aa)
+protected override void OnEnabledChanged(global::System.EventArgs e)
 {
 Cursor=base.Enabled?Cursors.Hand:Cursors.Default;
 Invalidate();
-base.OnEnabledChanged(aa);
+base.OnEnabledChanged(e);
 }
-protected override void OnGotFocus(global::System.EventArgs aa)
+protected override void OnGotFocus(global::System.EventArgs e)
 {
 Invalidate();
-base.OnGotFocus(aa);
+base.OnGotFocus(e);
 }
-protected override void OnLostFocus(global::System.EventArgs aa)
+protected override void OnLostFocus(global::System.EventArgs e)
 {
 Invalidate();
-base.OnLostFocus(aa);
+base.OnLostFocus(e);
 }
-protected override void OnKeyDown(KeyEventArgs aa)
+protected override void OnKeyDown(KeyEventArgs e)
 {
-global::System.Windows.Forms.Keys key=aa.KeyCode;
+global::System.Windows.Forms.Keys key=e.KeyCode;
 bool activate;
 if(key==Keys.Enter||key==Keys.Space)
 {
@@ -154,10 +154,10 @@ activate=false;
 // Enter and Space raise Click, as a mouse click does.
 if(activate)
 {
-aa.Handled=true;
+e.Handled=true;
 OnClick(global::System.EventArgs.Empty);
 }
-base.OnKeyDown(aa);
+base.OnKeyDown(e);
 }
 private static bool IsDark
 {
@@ -190,9 +190,9 @@ return Blend(AccentColor,Color.Black,0.12f);
 return AccentColor;
 }
 }
-protected override void OnPaint(PaintEventArgs aa)
+protected override void OnPaint(PaintEventArgs e)
 {
-Graphics g=aa.Graphics;
+Graphics g=e.Graphics;
 g.SmoothingMode=SmoothingMode.AntiAlias;
 // Clearing to the parent's colour makes the corners outside the rounded body match the
 // surroundings.
@@ -307,14 +307,14 @@ g.DrawLine(underlinePen,badgeRect.Left+Scale(4),badgeRect.Bottom-0.5f,badgeRect.
 }
 TextRenderer.DrawText(g,Caption,captionFont,Rectangle.Round(badgeRect),IsFilled?Color.White:ThemeManager.TextColor,TextFormatFlags.NoPadding|TextFormatFlags.HorizontalCenter|TextFormatFlags.VerticalCenter);
 }
-protected override void Dispose(bool aa)
+protected override void Dispose(bool disposing)
 {
-if(aa)
+if(disposing)
 {
 // Releases the tile's current Font, including the one created in the constructor.
 Font?.Dispose();
 }
-base.Dispose(aa);
+base.Dispose(disposing);
 }
 /// <summary>
 /// Converts logical units to device pixels for the current DPI.

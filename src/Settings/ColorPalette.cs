@@ -19,54 +19,54 @@ namespace App.Settings {
         /// same colour as DefaultBlue. Several entries repeat palette values as literals, so
         /// editing a palette field does not change them.
         /// </summary>
-        public static Color ColorForName(string aa) {
-            if (aa != null) {
-                if (aa == LazyStringTable.GetString1652()) {
+        public static Color ColorForName(string name) {
+            if (name != null) {
+                if (name == LazyStringTable.GetString1652()) {
                     return Color.FromArgb(148, 163, 184);
                 }
-                if (aa == LazyStringTable.GetString1770()) {
+                if (name == LazyStringTable.GetString1770()) {
                     return Color.FromArgb(100, 116, 139);
                 }
-                if (aa == LazyStringTable.GetString1()) {
+                if (name == LazyStringTable.GetString1()) {
                     return Color.FromArgb(249, 115, 22);
                 }
-                if (aa == LazyStringTable.GetString8()) {
+                if (name == LazyStringTable.GetString8()) {
                     return Color.FromArgb(234, 179, 8);
                 }
-                if (aa == LazyStringTable.GetString895()) {
+                if (name == LazyStringTable.GetString895()) {
                     return Color.FromArgb(34, 197, 94);
                 }
-                if (aa == LazyStringTable.GetString5()) {
+                if (name == LazyStringTable.GetString5()) {
                     return Color.FromArgb(100, 116, 139);
                 }
-                if (aa == LazyStringTable.GetString1643()) {
+                if (name == LazyStringTable.GetString1643()) {
                     return Color.FromArgb(99, 102, 241);
                 }
-                if (aa == LazyStringTable.GetString493()) {
+                if (name == LazyStringTable.GetString493()) {
                     return Color.FromArgb(139, 92, 246);
                 }
-                if (aa == LazyStringTable.GetString198()) {
+                if (name == LazyStringTable.GetString198()) {
                     return Color.FromArgb(168, 85, 247);
                 }
-                if (aa == LazyStringTable.GetString489()) {
+                if (name == LazyStringTable.GetString489()) {
                     return Color.FromArgb(236, 72, 153);
                 }
-                if (aa == LazyStringTable.GetString491()) {
+                if (name == LazyStringTable.GetString491()) {
                     return Color.FromArgb(56, 189, 248);
                 }
-                if (aa == LazyStringTable.GetString495()) {
+                if (name == LazyStringTable.GetString495()) {
                     return Color.FromArgb(250, 204, 21);
                 }
-                if (aa == LazyStringTable.GetString13()) {
+                if (name == LazyStringTable.GetString13()) {
                     return Color.FromArgb(239, 68, 68);
                 }
-                if (aa == LazyStringTable.GetString894()) {
+                if (name == LazyStringTable.GetString894()) {
                     return Color.FromArgb(217, 70, 239);
                 }
-                if (aa == LazyStringTable.GetString1730()) {
+                if (name == LazyStringTable.GetString1730()) {
                     return Color.FromArgb(20, 184, 166);
                 }
-                if (aa == LazyStringTable.GetString1660()) {
+                if (name == LazyStringTable.GetString1660()) {
                     return Color.FromArgb(14, 165, 233);
                 }
             }
@@ -88,10 +88,10 @@ namespace App.Settings {
         /// shape, even when Draw throws. Each instance logs only its first draw failure. Restore
         /// failures are swallowed so the finally never throws.
         /// </summary>
-        public void SafeDraw(Graphics aa, PageCache ab) {
-            GraphicsState gstate = aa.Save();
+        public void SafeDraw(Graphics g, PageCache ctx) {
+            GraphicsState gstate = g.Save();
             try {
-                Draw(aa, ab);
+                Draw(g, ctx);
             } catch (Exception ex) {
                 if (!drawErrorLogged) {
                     drawErrorLogged = true;
@@ -99,7 +99,7 @@ namespace App.Settings {
                 }
             } finally {
                 try {
-                    aa.Restore(gstate);
+                    g.Restore(gstate);
                 } catch {
                 }
             }
@@ -123,36 +123,36 @@ namespace App.Settings {
         IDrawable IDrawable.Clone() => Duplicate();
         public virtual string Name => Kind;
         public virtual string Description => NumberFormatting.ResolveLocalizedText(Name) + LazyStringTable.GetString77() + NumberFormatting.ToLocalizedDigits(Ordinal);
-        public virtual bool HitTest(PointF aa, float ab) {
-            RectangleF ac = Bounds;
+        public virtual bool HitTest(PointF point, float tolerance) {
+            RectangleF bounds = Bounds;
             // The stroke is centred on the outline, so half of it lies outside Bounds. With
             // tolerance 4 and stroke 6, the box grows by 7 on each side.
-            ac.Inflate(ab + StrokeWidth / 2, ab + StrokeWidth / 2);
-            return ac.Contains(aa);
+            bounds.Inflate(tolerance + StrokeWidth / 2, tolerance + StrokeWidth / 2);
+            return bounds.Contains(point);
         }
-        protected static PointF MapPoint(PointF aa, RectangleF ab, RectangleF ac) {
+        protected static PointF MapPoint(PointF point, RectangleF from, RectangleF to) {
             // A side narrower than 0.5 in the source keeps scale 1 instead of dividing by nearly
             // zero. The point is then only moved to the target origin. Mapping (50,25) from
             // (0,0,100,50) to (10,10,200,100) gives (110,60).
-            float ad = ab.Width < 0.5f ? 1f : (ac.Width / ab.Width);
-            float ae = ab.Height < 0.5f ? 1f : (ac.Height / ab.Height);
-            return new PointF(ac.X + (aa.X - ab.X) * ad, ac.Y + (aa.Y - ab.Y) * ae);
+            float scaleX = from.Width < 0.5f ? 1f : (to.Width / from.Width);
+            float scaleY = from.Height < 0.5f ? 1f : (to.Height / from.Height);
+            return new PointF(to.X + (point.X - from.X) * scaleX, to.Y + (point.Y - from.Y) * scaleY);
         }
         /// <summary>
         /// Start and end may come in any order, since a drag can go in any direction.
         /// </summary>
-        protected static RectangleF NormalizeRect(PointF aa, PointF ab) => RectangleF.FromLTRB(Math.Min(aa.X, ab.X), Math.Min(aa.Y, ab.Y), Math.Max(aa.X, ab.X), Math.Max(aa.Y, ab.Y));
-        protected static float DistanceToSegment(PointF aa, PointF ab, PointF ac) {
-            float ad = ac.X - ab.X;
-            float ae = ac.Y - ab.Y;
-            float af = ad * ad + ae * ae;
+        protected static RectangleF NormalizeRect(PointF start, PointF end) => RectangleF.FromLTRB(Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Max(start.X, end.X), Math.Max(start.Y, end.Y));
+        protected static float DistanceToSegment(PointF point, PointF start, PointF end) {
+            float dx = end.X - start.X;
+            float dy = end.Y - start.Y;
+            float lengthSquared = dx * dx + dy * dy;
             // The projection is clamped to [0,1], so points beyond an end measure to that
-            // endpoint. Segments with squared length under 0.001 are treated as the point ab. For
+            // endpoint. Segments with squared length under 0.001 are treated as the point start. For
             // (5,5) against (0,0)-(10,0) the distance is 5, and for (15,0) it is also 5.
-            float ag = af < 0.001f ? 0f : Math.Clamp(((aa.X - ab.X) * ad + (aa.Y - ab.Y) * ae) / af, 0f, 1f);
-            float ah = ab.X + ag * ad - aa.X;
-            float ai = ab.Y + ag * ae - aa.Y;
-            return (float)Math.Sqrt(ah * ah + ai * ai);
+            float projection = lengthSquared < 0.001f ? 0f : Math.Clamp(((point.X - start.X) * dx + (point.Y - start.Y) * dy) / lengthSquared, 0f, 1f);
+            float offsetX = start.X + projection * dx - point.X;
+            float offsetY = start.Y + projection * dy - point.Y;
+            return (float)Math.Sqrt(offsetX * offsetX + offsetY * offsetY);
         }
     }
 }
