@@ -4,8 +4,7 @@ namespace App.Settings;
 
 /// <summary>
 /// The names the windows, the tray, the recorder and the sounds read and write the settings by,
-/// each over the property that holds the value (see ApplyToGlobals and ThemeManager.ApplyPalette
-/// for what the generic names hold).
+/// each over the property that holds the value.
 /// </summary>
 internal sealed partial class AppSettings
 {
@@ -34,76 +33,76 @@ internal sealed partial class AppSettings
     // General
     public string GetLanguage() => Language;
     public void SetLanguage(string value) => Language = value;
-    public bool GetLaunchAtStartup() => Shuffle;
-    public void SetLaunchAtStartup(bool value) => Shuffle = value;
-    public bool GetRunAtStartup() => Shuffle;
-    public bool GetWelcomeShown() => Locked;
-    public void SetWelcomeShown(bool value) => Locked = value;
-    public bool GetExcludeFromCapture() => Loop;
-    public void SetExcludeFromCapture(bool value) => Loop = value;
+    public bool GetLaunchAtStartup() => LaunchAtStartup;
+    public void SetLaunchAtStartup(bool value) => LaunchAtStartup = value;
+    public bool GetRunAtStartup() => LaunchAtStartup;
+    public bool GetWelcomeShown() => WelcomeShown;
+    public void SetWelcomeShown(bool value) => WelcomeShown = value;
+    public bool GetExcludeFromCapture() => ExcludeFromCapture;
+    public void SetExcludeFromCapture(bool value) => ExcludeFromCapture = value;
 
     // Appearance: the mode (tile caption), theme, surface, scale and header colour ApplyPalette takes
-    public string GetTileCaption() => BackupName;
-    public void SetTileCaption(string value) => BackupName = value;
-    public string GetThemeName() => ExtraArgs;
-    public void SetThemeName(string value) => ExtraArgs = value;
-    public string GetSurfaceColor() => Hotkey;
-    public void SetSurfaceColor(string value) => Hotkey = value;
-    public int GetThemeMode() => Retries;
-    public void SetThemeMode(int value) => Retries = value;
-    public string GetAccentColor() => Fallback;
-    public void SetAccentColor(string value) => Fallback = value;
+    public string GetTileCaption() => TileCaption;
+    public void SetTileCaption(string value) => TileCaption = value;
+    public string GetThemeName() => ThemeName;
+    public void SetThemeName(string value) => ThemeName = value;
+    public string GetSurfaceColor() => SurfaceColor;
+    public void SetSurfaceColor(string value) => SurfaceColor = value;
+    public int GetThemeMode() => ThemeMode;
+    public void SetThemeMode(int value) => ThemeMode = value;
+    public string GetAccentColor() => AccentColor;
+    public void SetAccentColor(string value) => AccentColor = value;
 
     // Screenshot
     public string GetScreenshotFolder() => PictureFolder;
     public void SetScreenshotFolder(string value) => PictureFolder = value;
-    public bool GetScreenshotToClipboard() => ShowTooltips;
-    public void SetScreenshotToClipboard(bool value) => ShowTooltips = value;
-    public bool GetPrimarySoundEnabled() => Pinned;
-    public void SetPrimarySoundEnabled(bool value) => Pinned = value;
-    public int GetPrimarySoundVolume() => Hue;
-    public void SetPrimarySoundVolume(int value) => Hue = value;
-    public bool GetSecondarySoundEnabled() => Visible;
-    public void SetSecondarySoundEnabled(bool value) => Visible = value;
-    public int GetSecondarySoundVolume() => Saturation;
-    public void SetSecondarySoundVolume(int value) => Saturation = value;
+    public bool GetScreenshotToClipboard() => ScreenshotToClipboard;
+    public void SetScreenshotToClipboard(bool value) => ScreenshotToClipboard = value;
+    public bool GetPrimarySoundEnabled() => PrimarySoundEnabled;
+    public void SetPrimarySoundEnabled(bool value) => PrimarySoundEnabled = value;
+    public int GetPrimarySoundVolume() => PrimarySoundVolume;
+    public void SetPrimarySoundVolume(int value) => PrimarySoundVolume = value;
+    public bool GetSecondarySoundEnabled() => SecondarySoundEnabled;
+    public void SetSecondarySoundEnabled(bool value) => SecondarySoundEnabled = value;
+    public int GetSecondarySoundVolume() => SecondarySoundVolume;
+    public void SetSecondarySoundVolume(int value) => SecondarySoundVolume = value;
 
     // Drawing
-    public string GetDrawingMode() => Layout;
-    public void SetDrawingMode(string value) => Layout = value;
-    public bool GetDrawingTextEnglish() => Repeat;
-    public void SetDrawingTextEnglish(bool value) => Repeat = value;
-    public bool GetLatinDigitsOnly() => Repeat;
-    public bool GetLoopSoundEnabled() => Enabled;
-    public void SetLoopSoundEnabled(bool value) => Enabled = value;
-    public int GetLoopSoundVolume() => Lightness;
-    public void SetLoopSoundVolume(int value) => Lightness = value;
-    public string GetAnnotationTool() => Mode;
-    public void SetAnnotationTool(string value) => Mode = value;
-    public int GetAutoClearSeconds() => FontSize;
+    public string GetDrawingMode() => DrawingMode;
+    public void SetDrawingMode(string value) => DrawingMode = value;
+    public bool GetDrawingTextEnglish() => DrawingTextEnglish;
+    public void SetDrawingTextEnglish(bool value) => DrawingTextEnglish = value;
+    public bool GetLatinDigitsOnly() => DrawingTextEnglish;
+    public bool GetLoopSoundEnabled() => LoopSoundEnabled;
+    public void SetLoopSoundEnabled(bool value) => LoopSoundEnabled = value;
+    public int GetLoopSoundVolume() => LoopSoundVolume;
+    public void SetLoopSoundVolume(int value) => LoopSoundVolume = value;
+    public string GetAnnotationTool() => AnnotationTool;
+    public void SetAnnotationTool(string value) => AnnotationTool = value;
+    public int GetAutoClearSeconds() => AutoClearSeconds;
 
     // Tool sizes in the ranges Apply accepts: widths 1..200, blur 2..18, highlight and the
     // overlay's blur (tool GetString5) 2..80, text 8..400
-    public int GetBrushSize() => Columns;
-    public void SetBrushSize(int value) => Columns = value;
-    public int GetPenWidth() => Columns;
-    public void SetPenWidth(int value) => Columns = value;
-    public int GetLineWidth() => Rows;
-    public void SetLineWidth(int value) => Rows = value;
-    public int GetArrowWidth() => MinWidth;
-    public void SetArrowWidth(int value) => MinWidth = value;
-    public int GetShapeWidth() => MinHeight;
-    public void SetShapeWidth(int value) => MinHeight = value;
-    public int GetRectangleWidth() => MinHeight;
-    public void SetRectangleWidth(int value) => MinHeight = value;
-    public int GetEllipseWidth() => MinHeight;
-    public void SetEllipseWidth(int value) => MinHeight = value;
-    public int GetBlurStrength() => Spacing;
-    public void SetBlurStrength(int value) => Spacing = value;
-    public int GetHighlighterSize() => Margin;
-    public void SetHighlighterSize(int value) => Margin = value;
-    public int GetTextSize() => Padding;
-    public void SetTextSize(int value) => Padding = value;
+    public int GetBrushSize() => PenWidth;
+    public void SetBrushSize(int value) => PenWidth = value;
+    public int GetPenWidth() => PenWidth;
+    public void SetPenWidth(int value) => PenWidth = value;
+    public int GetLineWidth() => LineWidth;
+    public void SetLineWidth(int value) => LineWidth = value;
+    public int GetArrowWidth() => ArrowWidth;
+    public void SetArrowWidth(int value) => ArrowWidth = value;
+    public int GetShapeWidth() => ShapeWidth;
+    public void SetShapeWidth(int value) => ShapeWidth = value;
+    public int GetRectangleWidth() => ShapeWidth;
+    public void SetRectangleWidth(int value) => ShapeWidth = value;
+    public int GetEllipseWidth() => ShapeWidth;
+    public void SetEllipseWidth(int value) => ShapeWidth = value;
+    public int GetBlurStrength() => BlurStrength;
+    public void SetBlurStrength(int value) => BlurStrength = value;
+    public int GetHighlighterSize() => HighlighterSize;
+    public void SetHighlighterSize(int value) => HighlighterSize = value;
+    public int GetTextSize() => TextSize;
+    public void SetTextSize(int value) => TextSize = value;
 
     /// <summary>
     /// No setting holds the arrow head size; this is the size AnnotationOverlay's own example uses.
@@ -113,60 +112,60 @@ internal sealed partial class AppSettings
     // Video (the primary set of ApplyToGlobals)
     public string GetVideoFolder() => VideoFolder;
     public void SetVideoFolder(string value) => VideoFolder = value;
-    public string GetVideoQuality() => PrimaryTone;
-    public void SetVideoQuality(string value) => PrimaryTone = value;
-    public string GetVideoCodec() => Accent;
-    public void SetVideoCodec(string value) => Accent = value;
+    public string GetVideoQuality() => VideoQuality;
+    public void SetVideoQuality(string value) => VideoQuality = value;
+    public string GetVideoCodec() => VideoCodec;
+    public void SetVideoCodec(string value) => VideoCodec = value;
     public int GetVideoFrameRate() => Quality;
     public void SetVideoFrameRate(int value) => Quality = value;
-    public int GetVideoScale() => Volume;
-    public void SetVideoScale(int value) => Volume = value;
-    public bool GetVideoCaptureCursor() => Sync;
-    public void SetVideoCaptureCursor(bool value) => Sync = value;
-    public string GetCursorStyle() => Region;
-    public void SetCursorStyle(string value) => Region = value;
+    public int GetVideoScale() => VideoScale;
+    public void SetVideoScale(int value) => VideoScale = value;
+    public bool GetVideoCaptureCursor() => VideoCaptureCursor;
+    public void SetVideoCaptureCursor(bool value) => VideoCaptureCursor = value;
+    public string GetCursorStyle() => CursorStyle;
+    public void SetCursorStyle(string value) => CursorStyle = value;
     // The Video page's timer option and the tray's fallback mode are one value: the hotkey stored
     // under its key (GetString293) toggles the fallback mode and is labelled like the option.
-    public bool GetVideoShowTimer() => Notify;
-    public void SetVideoShowTimer(bool value) => Notify = value;
-    public bool GetFallbackEnabled() => Notify;
-    public void SetFallbackEnabled(bool value) => Notify = value;
-    public bool GetVideoSystemAudio() => AutoStart;
-    public void SetVideoSystemAudio(bool value) => AutoStart = value;
-    public string GetVideoSpeakerDevice() => Title;
-    public void SetVideoSpeakerDevice(string value) => Title = value;
-    public int GetVideoSpeakerVolume() => Zoom;
-    public void SetVideoSpeakerVolume(int value) => Zoom = value;
-    public bool GetVideoMicAudio() => MuteOnStart;
-    public void SetVideoMicAudio(bool value) => MuteOnStart = value;
-    public string GetVideoMicDevice() => Caption;
-    public void SetVideoMicDevice(string value) => Caption = value;
-    public int GetVideoMicVolume() => Scale;
-    public void SetVideoMicVolume(int value) => Scale = value;
-    public bool GetVideoMixedAudio() => ShowToolbar;
-    public void SetVideoMixedAudio(bool value) => ShowToolbar = value;
-    public bool GetCameraEnabled() => Invert;
-    public void SetCameraEnabled(bool value) => Invert = value;
-    public string GetCameraDevice() => Server;
-    public void SetCameraDevice(string value) => Server = value;
+    public bool GetVideoShowTimer() => FallbackEnabled;
+    public void SetVideoShowTimer(bool value) => FallbackEnabled = value;
+    public bool GetFallbackEnabled() => FallbackEnabled;
+    public void SetFallbackEnabled(bool value) => FallbackEnabled = value;
+    public bool GetVideoSystemAudio() => VideoSystemAudio;
+    public void SetVideoSystemAudio(bool value) => VideoSystemAudio = value;
+    public string GetVideoSpeakerDevice() => VideoSpeakerDevice;
+    public void SetVideoSpeakerDevice(string value) => VideoSpeakerDevice = value;
+    public int GetVideoSpeakerVolume() => VideoSpeakerVolume;
+    public void SetVideoSpeakerVolume(int value) => VideoSpeakerVolume = value;
+    public bool GetVideoMicAudio() => VideoMicAudio;
+    public void SetVideoMicAudio(bool value) => VideoMicAudio = value;
+    public string GetVideoMicDevice() => VideoMicDevice;
+    public void SetVideoMicDevice(string value) => VideoMicDevice = value;
+    public int GetVideoMicVolume() => VideoMicVolume;
+    public void SetVideoMicVolume(int value) => VideoMicVolume = value;
+    public bool GetVideoMixedAudio() => VideoMixedAudio;
+    public void SetVideoMixedAudio(bool value) => VideoMixedAudio = value;
+    public bool GetCameraEnabled() => CameraEnabled;
+    public void SetCameraEnabled(bool value) => CameraEnabled = value;
+    public string GetCameraDevice() => CameraDevice;
+    public void SetCameraDevice(string value) => CameraDevice = value;
 
     // Audio (the alternative set of ApplyToGlobals)
-    public string GetAudioFormat() => Theme;
-    public void SetAudioFormat(string value) => Theme = value;
-    public string GetAudioQuality() => SecondaryTone;
-    public void SetAudioQuality(string value) => SecondaryTone = value;
-    public bool GetAudioSystemAudio() => ShowPreview;
-    public void SetAudioSystemAudio(bool value) => ShowPreview = value;
-    public string GetAudioSpeakerDevice() => Prefix;
-    public void SetAudioSpeakerDevice(string value) => Prefix = value;
-    public int GetAudioSpeakerVolume() => Brightness;
-    public void SetAudioSpeakerVolume(int value) => Brightness = value;
-    public bool GetAudioMicAudio() => Compact;
-    public void SetAudioMicAudio(bool value) => Compact = value;
-    public string GetAudioMicDevice() => Suffix;
-    public void SetAudioMicDevice(string value) => Suffix = value;
-    public int GetAudioMicVolume() => Contrast;
-    public void SetAudioMicVolume(int value) => Contrast = value;
+    public string GetAudioFormat() => AudioFormat;
+    public void SetAudioFormat(string value) => AudioFormat = value;
+    public string GetAudioQuality() => AudioQuality;
+    public void SetAudioQuality(string value) => AudioQuality = value;
+    public bool GetAudioSystemAudio() => AudioSystemAudio;
+    public void SetAudioSystemAudio(bool value) => AudioSystemAudio = value;
+    public string GetAudioSpeakerDevice() => AudioSpeakerDevice;
+    public void SetAudioSpeakerDevice(string value) => AudioSpeakerDevice = value;
+    public int GetAudioSpeakerVolume() => AudioSpeakerVolume;
+    public void SetAudioSpeakerVolume(int value) => AudioSpeakerVolume = value;
+    public bool GetAudioMicAudio() => AudioMicAudio;
+    public void SetAudioMicAudio(bool value) => AudioMicAudio = value;
+    public string GetAudioMicDevice() => AudioMicDevice;
+    public void SetAudioMicDevice(string value) => AudioMicDevice = value;
+    public int GetAudioMicVolume() => AudioMicVolume;
+    public void SetAudioMicVolume(int value) => AudioMicVolume = value;
 
     // ScreenRecorder also reads four recording options that no page offers and no key holds: the
     // 30 fps size estimate, the stop prompt's region mode and the after-save action of foreground

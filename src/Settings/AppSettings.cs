@@ -91,37 +91,37 @@ internal sealed partial class AppSettings
 
     public string PictureFolder { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), LazyStringTable.GetString585());
 
-    public bool ShowTooltips { get; set; }
+    public bool ScreenshotToClipboard { get; set; }
 
-    public int Volume { get; set; }
+    public int VideoScale { get; set; }
 
-    public bool AutoStart { get; set; } = true;
+    public bool VideoSystemAudio { get; set; } = true;
 
-    public bool MuteOnStart { get; set; }
+    public bool VideoMicAudio { get; set; }
 
-    public bool ShowToolbar { get; set; }
+    public bool VideoMixedAudio { get; set; }
 
-    public string Theme { get; set; } = LazyStringTable.GetString913();
+    public string AudioFormat { get; set; } = LazyStringTable.GetString913();
 
-    public string Layout { get; set; } = LazyStringTable.GetString460();
+    public string DrawingMode { get; set; } = LazyStringTable.GetString460();
 
-    public string Mode { get; set; } = LazyStringTable.GetString489();
+    public string AnnotationTool { get; set; } = LazyStringTable.GetString489();
 
-    public int FontSize { get; set; }
+    public int AutoClearSeconds { get; set; }
 
-    public int Columns { get; set; } = 9;
+    public int PenWidth { get; set; } = 9;
 
-    public int Rows { get; set; } = 9;
+    public int LineWidth { get; set; } = 9;
 
-    public int Spacing { get; set; } = 5;
+    public int BlurStrength { get; set; } = 5;
 
-    public int Margin { get; set; } = 10;
+    public int HighlighterSize { get; set; } = 10;
 
-    public int Padding { get; set; } = 24;
+    public int TextSize { get; set; } = 24;
 
-    public int MinWidth { get; set; } = 9;
+    public int ArrowWidth { get; set; } = 9;
 
-    public int MinHeight { get; set; } = 9;
+    public int ShapeWidth { get; set; } = 9;
 
     /// <summary>
     /// Counter values, seeded from <see cref="DefaultThresholds"/>.
@@ -168,65 +168,65 @@ internal sealed partial class AppSettings
         return (1, 200);
     }
 
-    public string? Title { get; set; }
+    public string? VideoSpeakerDevice { get; set; }
 
-    public string? Caption { get; set; }
+    public string? VideoMicDevice { get; set; }
 
-    public int Zoom { get; set; } = 100;
+    public int VideoSpeakerVolume { get; set; } = 100;
 
-    public int Scale { get; set; } = 100;
+    public int VideoMicVolume { get; set; } = 100;
 
     public int Quality { get; set; } = 100;
 
-    public bool ShowPreview { get; set; } = true;
+    public bool AudioSystemAudio { get; set; } = true;
 
-    public bool Compact { get; set; }
+    public bool AudioMicAudio { get; set; }
 
-    public string? Prefix { get; set; }
+    public string? AudioSpeakerDevice { get; set; }
 
-    public string? Suffix { get; set; }
+    public string? AudioMicDevice { get; set; }
 
-    public int Brightness { get; set; } = 100;
+    public int AudioSpeakerVolume { get; set; } = 100;
 
-    public int Contrast { get; set; } = 100;
+    public int AudioMicVolume { get; set; } = 100;
 
-    public bool Invert { get; set; }
+    public bool CameraEnabled { get; set; }
 
-    public string Server { get; set; } = LazyStringTable.GetString0();
+    public string CameraDevice { get; set; } = LazyStringTable.GetString0();
 
-    public bool Notify { get; set; }
+    public bool FallbackEnabled { get; set; }
 
-    public string Region { get; set; } = LazyStringTable.GetString67();
+    public string CursorStyle { get; set; } = LazyStringTable.GetString67();
 
-    public bool Sync { get; set; }
+    public bool VideoCaptureCursor { get; set; }
 
-    public string PrimaryTone { get; set; } = LazyStringTable.GetString952();
+    public string VideoQuality { get; set; } = LazyStringTable.GetString952();
 
-    public string SecondaryTone { get; set; } = LazyStringTable.GetString952();
+    public string AudioQuality { get; set; } = LazyStringTable.GetString952();
 
-    public string Accent { get; set; } = LazyStringTable.GetString955();
+    public string VideoCodec { get; set; } = LazyStringTable.GetString955();
 
-    public bool Repeat { get; set; }
+    public bool DrawingTextEnglish { get; set; }
 
-    public string Fallback { get; set; } = LazyStringTable.GetString0();
+    public string AccentColor { get; set; } = LazyStringTable.GetString0();
 
-    public bool Shuffle { get; set; } = true;
+    public bool LaunchAtStartup { get; set; } = true;
 
-    public bool Loop { get; set; }
+    public bool ExcludeFromCapture { get; set; }
 
-    public bool Pinned { get; set; } = true;
+    public bool PrimarySoundEnabled { get; set; } = true;
 
-    public bool Visible { get; set; } = true;
+    public bool SecondarySoundEnabled { get; set; } = true;
 
-    public bool Enabled { get; set; } = true;
+    public bool LoopSoundEnabled { get; set; } = true;
 
-    public int Hue { get; set; } = 100;
+    public int PrimarySoundVolume { get; set; } = 100;
 
-    public int Saturation { get; set; } = 100;
+    public int SecondarySoundVolume { get; set; } = 100;
 
-    public int Lightness { get; set; } = 100;
+    public int LoopSoundVolume { get; set; } = 100;
 
-    public bool Locked { get; set; }
+    public bool WelcomeShown { get; set; }
 
     /// <summary>
     /// Keys of release notes entries the user already marked as read.
@@ -238,13 +238,13 @@ internal sealed partial class AppSettings
     /// </summary>
     public DateTime LastSeen { get; set; } = DateTime.MinValue;
 
-    public string BackupName { get; set; } = LazyStringTable.GetString286();
+    public string TileCaption { get; set; } = LazyStringTable.GetString286();
 
-    public string ExtraArgs { get; set; } = LazyStringTable.GetString972();
+    public string ThemeName { get; set; } = LazyStringTable.GetString972();
 
-    public string Hotkey { get; set; } = LazyStringTable.GetString0();
+    public string SurfaceColor { get; set; } = LazyStringTable.GetString0();
 
-    public int Retries { get; set; } = 1;
+    public int ThemeMode { get; set; } = 1;
 
     /// <summary>
     /// Alias values, seeded from <see cref="DefaultAliases"/>.
@@ -392,52 +392,52 @@ internal sealed partial class AppSettings
             PictureFolder = ReadString(LazyStringTable.GetString906())!;
         }
 
-        ShowTooltips = ReadBool(LazyStringTable.GetString907()) ?? false;
+        ScreenshotToClipboard = ReadBool(LazyStringTable.GetString907()) ?? false;
 
         int volume = ReadInt(LazyStringTable.GetString908()) ?? 0;
-        // Values outside the list, and a missing key, leave Volume at its current value.
+        // Values outside the list, and a missing key, leave VideoScale at its current value.
         if (volume is 100 or 125 or 150 or 175 or 200 or 250 or 300 or 400)
         {
-            Volume = volume;
+            VideoScale = volume;
         }
 
-        AutoStart = ReadBool(LazyStringTable.GetString909()) ?? true;
+        VideoSystemAudio = ReadBool(LazyStringTable.GetString909()) ?? true;
 
-        MuteOnStart = ReadBool(LazyStringTable.GetString910()) ?? false;
+        VideoMicAudio = ReadBool(LazyStringTable.GetString910()) ?? false;
 
-        ShowToolbar = ReadBool(LazyStringTable.GetString911()) ?? false;
+        VideoMixedAudio = ReadBool(LazyStringTable.GetString911()) ?? false;
 
         string? theme = ReadString(LazyStringTable.GetString912());
         if (theme == LazyStringTable.GetString913() || theme == LazyStringTable.GetString914())
         {
-            Theme = theme;
+            AudioFormat = theme;
         }
 
         string? layout = ReadString(LazyStringTable.GetString915());
         if (layout == LazyStringTable.GetString460() || layout == LazyStringTable.GetString459())
         {
-            Layout = layout;
+            DrawingMode = layout;
         }
         string? mode = ReadString(LazyStringTable.GetString916());
 
         // Accepted modes are a subset of the DefaultThresholds keys.
         if (mode != null && (mode == LazyStringTable.GetString489() || mode == LazyStringTable.GetString491() || mode == LazyStringTable.GetString493() || mode == LazyStringTable.GetString13() || mode == LazyStringTable.GetString495() || mode == LazyStringTable.GetString5() || mode == LazyStringTable.GetString8()))
         {
-            Mode = mode;
+            AnnotationTool = mode;
         }
 
         int fontSize = ReadInt(LazyStringTable.GetString917()) ?? 0;
         if (fontSize is 0 or 3 or 5 or 10)
         {
-            FontSize = fontSize;
+            AutoClearSeconds = fontSize;
         }
 
-        // Missing or out-of-range values keep the property initializer value, e.g. a Columns value
-        // of 250 leaves Columns at 9.
-        Columns = InRangeOr(ReadInt(LazyStringTable.GetString918()), 1, 200, Columns);
-        Rows = InRangeOr(ReadInt(LazyStringTable.GetString919()), 1, 200, Rows);
-        MinWidth = InRangeOr(ReadInt(LazyStringTable.GetString920()), 1, 200, MinWidth);
-        MinHeight = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, MinWidth);
+        // Missing or out-of-range values keep the property initializer value, e.g. a PenWidth value
+        // of 250 leaves PenWidth at 9.
+        PenWidth = InRangeOr(ReadInt(LazyStringTable.GetString918()), 1, 200, PenWidth);
+        LineWidth = InRangeOr(ReadInt(LazyStringTable.GetString919()), 1, 200, LineWidth);
+        ArrowWidth = InRangeOr(ReadInt(LazyStringTable.GetString920()), 1, 200, ArrowWidth);
+        ShapeWidth = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, ArrowWidth);
 
         // Counters – carry over known keys with values in range only
         if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? countersNode) && countersNode is JsonObject countersObject)
@@ -471,74 +471,74 @@ internal sealed partial class AppSettings
                 }
             }
         }
-        Spacing = InRangeOr(ReadInt(LazyStringTable.GetString924()), 2, 18, Spacing);
-        Margin = InRangeOr(ReadInt(LazyStringTable.GetString925()), 2, 80, Margin);
-        Padding = InRangeOr(ReadInt(LazyStringTable.GetString926()), 8, 400, Padding);
-        Title = NullIfBlank(ReadString(LazyStringTable.GetString927()));
-        Caption = NullIfBlank(ReadString(LazyStringTable.GetString928()));
-        // Zoom and Scale become gains in ApplyToGlobals as percent / 100, so 0..200 maps to
+        BlurStrength = InRangeOr(ReadInt(LazyStringTable.GetString924()), 2, 18, BlurStrength);
+        HighlighterSize = InRangeOr(ReadInt(LazyStringTable.GetString925()), 2, 80, HighlighterSize);
+        TextSize = InRangeOr(ReadInt(LazyStringTable.GetString926()), 8, 400, TextSize);
+        VideoSpeakerDevice = NullIfBlank(ReadString(LazyStringTable.GetString927()));
+        VideoMicDevice = NullIfBlank(ReadString(LazyStringTable.GetString928()));
+        // VideoSpeakerVolume and VideoMicVolume become gains in ApplyToGlobals as percent / 100, so 0..200 maps to
         // 0.0..2.0.
-        Zoom = InRangeOr(ReadInt(LazyStringTable.GetString929()), 0, 200, Zoom);
-        Scale = InRangeOr(ReadInt(LazyStringTable.GetString930()), 0, 200, Scale);
+        VideoSpeakerVolume = InRangeOr(ReadInt(LazyStringTable.GetString929()), 0, 200, VideoSpeakerVolume);
+        VideoMicVolume = InRangeOr(ReadInt(LazyStringTable.GetString930()), 0, 200, VideoMicVolume);
         // When their own key is absent, the alternative values inherit the primary ones, which
         // must therefore be read first.
-        ShowPreview = ReadBool(LazyStringTable.GetString931()) ?? AutoStart;
-        Compact = ReadBool(LazyStringTable.GetString932()) ?? MuteOnStart;
-        // ContainsKey tells an absent key from a blank one: a blank Prefix stays null rather than
-        // copying Title. Save always writes both keys, so after one save they no longer follow
-        // Title and Caption.
-        Prefix = settingsJson.ContainsKey(LazyStringTable.GetString933()) ? NullIfBlank(ReadString(LazyStringTable.GetString933())) : Title;
-        Suffix = settingsJson.ContainsKey(LazyStringTable.GetString934()) ? NullIfBlank(ReadString(LazyStringTable.GetString934())) : Caption;
+        AudioSystemAudio = ReadBool(LazyStringTable.GetString931()) ?? VideoSystemAudio;
+        AudioMicAudio = ReadBool(LazyStringTable.GetString932()) ?? VideoMicAudio;
+        // ContainsKey tells an absent key from a blank one: a blank AudioSpeakerDevice stays null rather than
+        // copying VideoSpeakerDevice. Save always writes both keys, so after one save they no longer follow
+        // VideoSpeakerDevice and VideoMicDevice.
+        AudioSpeakerDevice = settingsJson.ContainsKey(LazyStringTable.GetString933()) ? NullIfBlank(ReadString(LazyStringTable.GetString933())) : VideoSpeakerDevice;
+        AudioMicDevice = settingsJson.ContainsKey(LazyStringTable.GetString934()) ? NullIfBlank(ReadString(LazyStringTable.GetString934())) : VideoMicDevice;
         // Here an out-of-range value also falls back to the primary value, not to 100.
-        Brightness = InRangeOr(ReadInt(LazyStringTable.GetString935()), 0, 200, Zoom);
-        Contrast = InRangeOr(ReadInt(LazyStringTable.GetString936()), 0, 200, Scale);
+        AudioSpeakerVolume = InRangeOr(ReadInt(LazyStringTable.GetString935()), 0, 200, VideoSpeakerVolume);
+        AudioMicVolume = InRangeOr(ReadInt(LazyStringTable.GetString936()), 0, 200, VideoMicVolume);
         // Must be one of ZoomLevels. A missing key gives 100, which is in the list.
         int quality = ReadInt(LazyStringTable.GetString937()) ?? 100;
         if (Array.IndexOf(ZoomLevels, quality) >= 0)
         {
             Quality = quality;
         }
-        Invert = ReadBool(LazyStringTable.GetString938()) ?? false;
-        Server = ReadString(LazyStringTable.GetString939()) ?? LazyStringTable.GetString0();
-        Notify = ReadBool(LazyStringTable.GetString293()) ?? false;
-        Locked = ReadBool(LazyStringTable.GetString940()) ?? false;
+        CameraEnabled = ReadBool(LazyStringTable.GetString938()) ?? false;
+        CameraDevice = ReadString(LazyStringTable.GetString939()) ?? LazyStringTable.GetString0();
+        FallbackEnabled = ReadBool(LazyStringTable.GetString293()) ?? false;
+        WelcomeShown = ReadBool(LazyStringTable.GetString940()) ?? false;
         // A shared flag seeds the three flags below when their own keys are absent. Save removes
         // it, so after one save each flag is read on its own.
         bool legacyFlag = ReadBool(LazyStringTable.GetString941()) ?? true;
-        Pinned = ReadBool(LazyStringTable.GetString942()) ?? legacyFlag;
-        Visible = ReadBool(LazyStringTable.GetString943()) ?? legacyFlag;
-        Enabled = ReadBool(LazyStringTable.GetString944()) ?? legacyFlag;
+        PrimarySoundEnabled = ReadBool(LazyStringTable.GetString942()) ?? legacyFlag;
+        SecondarySoundEnabled = ReadBool(LazyStringTable.GetString943()) ?? legacyFlag;
+        LoopSoundEnabled = ReadBool(LazyStringTable.GetString944()) ?? legacyFlag;
         // Unlike InRangeOr, out-of-range values are clamped rather than discarded: 150 becomes 100
         // and -5 becomes 0.
-        Hue = Math.Clamp(ReadInt(LazyStringTable.GetString945()) ?? 100, 0, 100);
-        Saturation = Math.Clamp(ReadInt(LazyStringTable.GetString946()) ?? 100, 0, 100);
-        Lightness = Math.Clamp(ReadInt(LazyStringTable.GetString947()) ?? 100, 0, 100);
-        Loop = ReadBool(LazyStringTable.GetString948()) ?? false;
-        // Only names listed in Recorder.CursorNames are accepted. ApplyToGlobals passes Region on
+        PrimarySoundVolume = Math.Clamp(ReadInt(LazyStringTable.GetString945()) ?? 100, 0, 100);
+        SecondarySoundVolume = Math.Clamp(ReadInt(LazyStringTable.GetString946()) ?? 100, 0, 100);
+        LoopSoundVolume = Math.Clamp(ReadInt(LazyStringTable.GetString947()) ?? 100, 0, 100);
+        ExcludeFromCapture = ReadBool(LazyStringTable.GetString948()) ?? false;
+        // Only names listed in Recorder.CursorNames are accepted. ApplyToGlobals passes CursorStyle on
         // as the cursor path.
         if (Array.IndexOf(Recorder.CursorNames, ReadString(LazyStringTable.GetString949())) >= 0)
         {
-            Region = ReadString(LazyStringTable.GetString949())!;
+            CursorStyle = ReadString(LazyStringTable.GetString949())!;
         }
-        Sync = ReadBool(LazyStringTable.GetString950()) ?? false;
+        VideoCaptureCursor = ReadBool(LazyStringTable.GetString950()) ?? false;
         string? choice = ReadString(LazyStringTable.GetString951());
         if (choice == LazyStringTable.GetString952() || choice == LazyStringTable.GetString571() || choice == LazyStringTable.GetString572())
         {
-            PrimaryTone = choice;
+            VideoQuality = choice;
         }
         choice = ReadString(LazyStringTable.GetString953());
         if (choice == LazyStringTable.GetString952() || choice == LazyStringTable.GetString571() || choice == LazyStringTable.GetString572())
         {
-            SecondaryTone = choice;
+            AudioQuality = choice;
         }
         choice = ReadString(LazyStringTable.GetString954());
         if (choice == LazyStringTable.GetString955() || choice == LazyStringTable.GetString510())
         {
-            Accent = choice;
+            VideoCodec = choice;
         }
-        Repeat = ReadBool(LazyStringTable.GetString956()) ?? false;
-        Fallback = ReadString(LazyStringTable.GetString957()) ?? LazyStringTable.GetString0();
-        Shuffle = ReadBool(LazyStringTable.GetString958()) ?? true;
+        DrawingTextEnglish = ReadBool(LazyStringTable.GetString956()) ?? false;
+        AccentColor = ReadString(LazyStringTable.GetString957()) ?? LazyStringTable.GetString0();
+        LaunchAtStartup = ReadBool(LazyStringTable.GetString958()) ?? true;
 
         // Release notes entries already marked as read
         if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString959(), out JsonNode? seenNode) && seenNode is JsonArray seenArray)
@@ -564,15 +564,15 @@ internal sealed partial class AppSettings
         choice = ReadString(LazyStringTable.GetString961());
         if (choice == LazyStringTable.GetString286() || choice == LazyStringTable.GetString962())
         {
-            BackupName = choice;
+            TileCaption = choice;
         }
         if (!string.IsNullOrWhiteSpace(ReadString(LazyStringTable.GetString963())))
         {
-            ExtraArgs = ThemePalette.ResolveAlias(ReadString(LazyStringTable.GetString963())!);
+            ThemeName = ThemePalette.ResolveAlias(ReadString(LazyStringTable.GetString963())!);
         }
-        Hotkey = ReadString(LazyStringTable.GetString964()) ?? LazyStringTable.GetString0();
+        SurfaceColor = ReadString(LazyStringTable.GetString964()) ?? LazyStringTable.GetString0();
         // Clamped to 0..3. A missing key gives 1.
-        Retries = Math.Clamp(ReadInt(LazyStringTable.GetString965()) ?? 1, 0, 3);
+        ThemeMode = Math.Clamp(ReadInt(LazyStringTable.GetString965()) ?? 1, 0, 3);
         if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString966(), out JsonNode? aliasesNode) && aliasesNode is JsonObject aliasesObject)
         {
             foreach (KeyValuePair<string, JsonNode?> entry in aliasesObject)
@@ -637,17 +637,17 @@ internal sealed partial class AppSettings
     {
         // useAlternative picks the alternative device names and gains. Volume, boost and cursor are the same
         // for both sets.
-        Recorder.DefaultRenderDevice = useAlternative ? Prefix : Title;
-        Recorder.DefaultCaptureDevice = useAlternative ? Suffix : Caption;
+        Recorder.DefaultRenderDevice = useAlternative ? AudioSpeakerDevice : VideoSpeakerDevice;
+        Recorder.DefaultCaptureDevice = useAlternative ? AudioMicDevice : VideoMicDevice;
         // Percent to factor, e.g. 150 becomes 1.5f.
-        Recorder.SystemAudioGain = (useAlternative ? Brightness : Zoom) / 100f;
-        Recorder.MicGain = (useAlternative ? Contrast : Scale) / 100f;
+        Recorder.SystemAudioGain = (useAlternative ? AudioSpeakerVolume : VideoSpeakerVolume) / 100f;
+        Recorder.MicGain = (useAlternative ? AudioMicVolume : VideoMicVolume) / 100f;
         Recorder.VolumePercent = Quality;
         // Integer arithmetic: Quality 75 gives 52 and 100 gives 70, while 150 and 200 give 105 and
         // 140, clamped to 100. The lowest accepted Quality, 50, gives 35, so the lower bound 30 is
         // not reached from loaded values.
         Recorder.MicBoostLevel = Math.Clamp(Quality * 70 / 100, 30, 100);
-        Recorder.CustomCursorPath = Region;
+        Recorder.CustomCursorPath = CursorStyle;
     }
 
     /// <summary>
@@ -662,19 +662,19 @@ internal sealed partial class AppSettings
         settingsJson[LazyStringTable.GetString904()] = Language;
         settingsJson[LazyStringTable.GetString905()] = VideoFolder;
         settingsJson[LazyStringTable.GetString906()] = PictureFolder;
-        settingsJson[LazyStringTable.GetString907()] = ShowTooltips;
-        settingsJson[LazyStringTable.GetString908()] = Volume;
-        settingsJson[LazyStringTable.GetString909()] = AutoStart;
-        settingsJson[LazyStringTable.GetString910()] = MuteOnStart;
-        settingsJson[LazyStringTable.GetString911()] = ShowToolbar;
-        settingsJson[LazyStringTable.GetString912()] = Theme;
-        settingsJson[LazyStringTable.GetString915()] = Layout;
-        settingsJson[LazyStringTable.GetString916()] = Mode;
-        settingsJson[LazyStringTable.GetString917()] = FontSize;
-        settingsJson[LazyStringTable.GetString918()] = Columns;
-        settingsJson[LazyStringTable.GetString919()] = Rows;
-        settingsJson[LazyStringTable.GetString920()] = MinWidth;
-        settingsJson[LazyStringTable.GetString921()] = MinHeight;
+        settingsJson[LazyStringTable.GetString907()] = ScreenshotToClipboard;
+        settingsJson[LazyStringTable.GetString908()] = VideoScale;
+        settingsJson[LazyStringTable.GetString909()] = VideoSystemAudio;
+        settingsJson[LazyStringTable.GetString910()] = VideoMicAudio;
+        settingsJson[LazyStringTable.GetString911()] = VideoMixedAudio;
+        settingsJson[LazyStringTable.GetString912()] = AudioFormat;
+        settingsJson[LazyStringTable.GetString915()] = DrawingMode;
+        settingsJson[LazyStringTable.GetString916()] = AnnotationTool;
+        settingsJson[LazyStringTable.GetString917()] = AutoClearSeconds;
+        settingsJson[LazyStringTable.GetString918()] = PenWidth;
+        settingsJson[LazyStringTable.GetString919()] = LineWidth;
+        settingsJson[LazyStringTable.GetString920()] = ArrowWidth;
+        settingsJson[LazyStringTable.GetString921()] = ShapeWidth;
         // Built fresh each time so the file holds exactly the keys in Counters.
         JsonObject countersJson = new();
         foreach (KeyValuePair<string, int> counter in Counters)
@@ -689,42 +689,42 @@ internal sealed partial class AppSettings
             colorsJson.Add(argb);
         }
         settingsJson[LazyStringTable.GetString923()] = colorsJson;
-        settingsJson[LazyStringTable.GetString924()] = Spacing;
-        settingsJson[LazyStringTable.GetString925()] = Margin;
-        settingsJson[LazyStringTable.GetString926()] = Padding;
-        settingsJson[LazyStringTable.GetString927()] = Title ?? LazyStringTable.GetString0();
-        settingsJson[LazyStringTable.GetString928()] = Caption ?? LazyStringTable.GetString0();
-        settingsJson[LazyStringTable.GetString929()] = Zoom;
-        settingsJson[LazyStringTable.GetString930()] = Scale;
+        settingsJson[LazyStringTable.GetString924()] = BlurStrength;
+        settingsJson[LazyStringTable.GetString925()] = HighlighterSize;
+        settingsJson[LazyStringTable.GetString926()] = TextSize;
+        settingsJson[LazyStringTable.GetString927()] = VideoSpeakerDevice ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString928()] = VideoMicDevice ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString929()] = VideoSpeakerVolume;
+        settingsJson[LazyStringTable.GetString930()] = VideoMicVolume;
         settingsJson[LazyStringTable.GetString937()] = Quality;
-        settingsJson[LazyStringTable.GetString931()] = ShowPreview;
-        settingsJson[LazyStringTable.GetString932()] = Compact;
-        settingsJson[LazyStringTable.GetString933()] = Prefix ?? LazyStringTable.GetString0();
-        settingsJson[LazyStringTable.GetString934()] = Suffix ?? LazyStringTable.GetString0();
-        settingsJson[LazyStringTable.GetString935()] = Brightness;
-        settingsJson[LazyStringTable.GetString936()] = Contrast;
-        settingsJson[LazyStringTable.GetString938()] = Invert;
-        settingsJson[LazyStringTable.GetString939()] = Server ?? LazyStringTable.GetString0();
-        settingsJson[LazyStringTable.GetString293()] = Notify;
-        settingsJson[LazyStringTable.GetString940()] = Locked;
+        settingsJson[LazyStringTable.GetString931()] = AudioSystemAudio;
+        settingsJson[LazyStringTable.GetString932()] = AudioMicAudio;
+        settingsJson[LazyStringTable.GetString933()] = AudioSpeakerDevice ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString934()] = AudioMicDevice ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString935()] = AudioSpeakerVolume;
+        settingsJson[LazyStringTable.GetString936()] = AudioMicVolume;
+        settingsJson[LazyStringTable.GetString938()] = CameraEnabled;
+        settingsJson[LazyStringTable.GetString939()] = CameraDevice ?? LazyStringTable.GetString0();
+        settingsJson[LazyStringTable.GetString293()] = FallbackEnabled;
+        settingsJson[LazyStringTable.GetString940()] = WelcomeShown;
         // Removes the shared flag read in Apply, so the three separate flags below decide from now
         // on.
         settingsJson.Remove(LazyStringTable.GetString941());
-        settingsJson[LazyStringTable.GetString942()] = Pinned;
-        settingsJson[LazyStringTable.GetString943()] = Visible;
-        settingsJson[LazyStringTable.GetString944()] = Enabled;
-        settingsJson[LazyStringTable.GetString945()] = Hue;
-        settingsJson[LazyStringTable.GetString946()] = Saturation;
-        settingsJson[LazyStringTable.GetString947()] = Lightness;
-        settingsJson[LazyStringTable.GetString948()] = Loop;
-        settingsJson[LazyStringTable.GetString949()] = Region;
-        settingsJson[LazyStringTable.GetString950()] = Sync;
-        settingsJson[LazyStringTable.GetString951()] = PrimaryTone;
-        settingsJson[LazyStringTable.GetString953()] = SecondaryTone;
-        settingsJson[LazyStringTable.GetString954()] = Accent;
-        settingsJson[LazyStringTable.GetString956()] = Repeat;
-        settingsJson[LazyStringTable.GetString957()] = Fallback;
-        settingsJson[LazyStringTable.GetString958()] = Shuffle;
+        settingsJson[LazyStringTable.GetString942()] = PrimarySoundEnabled;
+        settingsJson[LazyStringTable.GetString943()] = SecondarySoundEnabled;
+        settingsJson[LazyStringTable.GetString944()] = LoopSoundEnabled;
+        settingsJson[LazyStringTable.GetString945()] = PrimarySoundVolume;
+        settingsJson[LazyStringTable.GetString946()] = SecondarySoundVolume;
+        settingsJson[LazyStringTable.GetString947()] = LoopSoundVolume;
+        settingsJson[LazyStringTable.GetString948()] = ExcludeFromCapture;
+        settingsJson[LazyStringTable.GetString949()] = CursorStyle;
+        settingsJson[LazyStringTable.GetString950()] = VideoCaptureCursor;
+        settingsJson[LazyStringTable.GetString951()] = VideoQuality;
+        settingsJson[LazyStringTable.GetString953()] = AudioQuality;
+        settingsJson[LazyStringTable.GetString954()] = VideoCodec;
+        settingsJson[LazyStringTable.GetString956()] = DrawingTextEnglish;
+        settingsJson[LazyStringTable.GetString957()] = AccentColor;
+        settingsJson[LazyStringTable.GetString958()] = LaunchAtStartup;
         JsonArray seenJson = [];
         // At most 200 keys are written. Any more are dropped from the file.
         foreach (string key in SeenKeys.TakeLast(200))
@@ -734,10 +734,10 @@ internal sealed partial class AppSettings
         settingsJson[LazyStringTable.GetString959()] = seenJson;
         // The MinValue sentinel is not formatted as a date.
         settingsJson[LazyStringTable.GetString960()] = LastSeen == DateTime.MinValue ? LazyStringTable.GetString0() : LastSeen.ToString(LazyStringTable.GetString967());
-        settingsJson[LazyStringTable.GetString961()] = BackupName;
-        settingsJson[LazyStringTable.GetString963()] = ExtraArgs;
-        settingsJson[LazyStringTable.GetString964()] = Hotkey;
-        settingsJson[LazyStringTable.GetString965()] = Retries;
+        settingsJson[LazyStringTable.GetString961()] = TileCaption;
+        settingsJson[LazyStringTable.GetString963()] = ThemeName;
+        settingsJson[LazyStringTable.GetString964()] = SurfaceColor;
+        settingsJson[LazyStringTable.GetString965()] = ThemeMode;
         settingsJson.Remove(LazyStringTable.GetString968());
         JsonObject aliasesJson = [];
         foreach (KeyValuePair<string, string> alias in Aliases)
@@ -764,26 +764,26 @@ internal sealed partial class AppSettings
     public void Reset()
     {
         // A fresh instance supplies the defaults, including the detected language. VideoFolder,
-        // PictureFolder, SeenKeys, LastSeen and Locked are not reset.
+        // PictureFolder, SeenKeys, LastSeen and WelcomeShown are not reset.
         AppSettings defaults = new();
         Language = defaults.Language;
-        ShowTooltips = defaults.ShowTooltips;
-        Volume = defaults.Volume;
-        Region = defaults.Region;
-        AutoStart = defaults.AutoStart;
-        MuteOnStart = defaults.MuteOnStart;
-        ShowToolbar = defaults.ShowToolbar;
-        Theme = defaults.Theme;
-        Layout = defaults.Layout;
-        Mode = defaults.Mode;
-        FontSize = defaults.FontSize;
-        Columns = defaults.Columns;
-        Rows = defaults.Rows;
-        Spacing = defaults.Spacing;
-        Margin = defaults.Margin;
-        Padding = defaults.Padding;
-        MinWidth = defaults.MinWidth;
-        MinHeight = defaults.MinHeight;
+        ScreenshotToClipboard = defaults.ScreenshotToClipboard;
+        VideoScale = defaults.VideoScale;
+        CursorStyle = defaults.CursorStyle;
+        VideoSystemAudio = defaults.VideoSystemAudio;
+        VideoMicAudio = defaults.VideoMicAudio;
+        VideoMixedAudio = defaults.VideoMixedAudio;
+        AudioFormat = defaults.AudioFormat;
+        DrawingMode = defaults.DrawingMode;
+        AnnotationTool = defaults.AnnotationTool;
+        AutoClearSeconds = defaults.AutoClearSeconds;
+        PenWidth = defaults.PenWidth;
+        LineWidth = defaults.LineWidth;
+        BlurStrength = defaults.BlurStrength;
+        HighlighterSize = defaults.HighlighterSize;
+        TextSize = defaults.TextSize;
+        ArrowWidth = defaults.ArrowWidth;
+        ShapeWidth = defaults.ShapeWidth;
         // Counters and Aliases are get-only, so they are refilled in place rather than replaced.
         Counters.Clear();
         foreach (KeyValuePair<string, int> counter in DefaultThresholds)
@@ -791,38 +791,38 @@ internal sealed partial class AppSettings
             Counters[counter.Key] = counter.Value;
         }
         Colors.Clear();
-        Title = defaults.Title;
-        Caption = defaults.Caption;
-        Zoom = defaults.Zoom;
-        Scale = defaults.Scale;
+        VideoSpeakerDevice = defaults.VideoSpeakerDevice;
+        VideoMicDevice = defaults.VideoMicDevice;
+        VideoSpeakerVolume = defaults.VideoSpeakerVolume;
+        VideoMicVolume = defaults.VideoMicVolume;
         Quality = defaults.Quality;
-        ShowPreview = defaults.ShowPreview;
-        Compact = defaults.Compact;
-        Prefix = defaults.Prefix;
-        Suffix = defaults.Suffix;
-        Brightness = defaults.Brightness;
-        Contrast = defaults.Contrast;
-        Invert = defaults.Invert;
-        Server = defaults.Server;
-        Notify = defaults.Notify;
-        Sync = defaults.Sync;
-        PrimaryTone = defaults.PrimaryTone;
-        SecondaryTone = defaults.SecondaryTone;
-        Accent = defaults.Accent;
-        Repeat = defaults.Repeat;
-        Fallback = defaults.Fallback;
-        Shuffle = defaults.Shuffle;
-        Loop = defaults.Loop;
-        Pinned = defaults.Pinned;
-        Visible = defaults.Visible;
-        Enabled = defaults.Enabled;
-        Hue = defaults.Hue;
-        Saturation = defaults.Saturation;
-        Lightness = defaults.Lightness;
-        BackupName = defaults.BackupName;
-        ExtraArgs = defaults.ExtraArgs;
-        Hotkey = defaults.Hotkey;
-        Retries = defaults.Retries;
+        AudioSystemAudio = defaults.AudioSystemAudio;
+        AudioMicAudio = defaults.AudioMicAudio;
+        AudioSpeakerDevice = defaults.AudioSpeakerDevice;
+        AudioMicDevice = defaults.AudioMicDevice;
+        AudioSpeakerVolume = defaults.AudioSpeakerVolume;
+        AudioMicVolume = defaults.AudioMicVolume;
+        CameraEnabled = defaults.CameraEnabled;
+        CameraDevice = defaults.CameraDevice;
+        FallbackEnabled = defaults.FallbackEnabled;
+        VideoCaptureCursor = defaults.VideoCaptureCursor;
+        VideoQuality = defaults.VideoQuality;
+        AudioQuality = defaults.AudioQuality;
+        VideoCodec = defaults.VideoCodec;
+        DrawingTextEnglish = defaults.DrawingTextEnglish;
+        AccentColor = defaults.AccentColor;
+        LaunchAtStartup = defaults.LaunchAtStartup;
+        ExcludeFromCapture = defaults.ExcludeFromCapture;
+        PrimarySoundEnabled = defaults.PrimarySoundEnabled;
+        SecondarySoundEnabled = defaults.SecondarySoundEnabled;
+        LoopSoundEnabled = defaults.LoopSoundEnabled;
+        PrimarySoundVolume = defaults.PrimarySoundVolume;
+        SecondarySoundVolume = defaults.SecondarySoundVolume;
+        LoopSoundVolume = defaults.LoopSoundVolume;
+        TileCaption = defaults.TileCaption;
+        ThemeName = defaults.ThemeName;
+        SurfaceColor = defaults.SurfaceColor;
+        ThemeMode = defaults.ThemeMode;
         Aliases.Clear();
         foreach (KeyValuePair<string, string> alias in DefaultAliases)
         {
