@@ -8,17 +8,11 @@ namespace App.Settings;
 /// </summary>
 internal sealed partial class AppSettings
 {
-    public static Dictionary<string, string> DefaultHotkeys => DefaultAliases;
-
-    public static Dictionary<string, int> DefaultToolSizes => DefaultThresholds;
-
-    public static (int Min, int Max) GetToolSizeRange(string key) => GetSizeBounds(key);
-
     public void ResetToDefaults() => Reset();
 
-    public Dictionary<string, string> GetHotkeys() => Aliases;
+    public Dictionary<string, string> GetHotkeys() => Hotkeys;
 
-    public Dictionary<string, int> GetToolSizes() => Counters;
+    public Dictionary<string, int> GetToolSizes() => ToolSizes;
 
     public List<int> RecentColors() => Colors;
 

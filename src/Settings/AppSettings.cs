@@ -17,9 +17,9 @@ namespace App.Settings;
 internal sealed partial class AppSettings
 {
     /// <summary>
-    /// Default counter values, keyed by setting name.
+    /// Default tool sizes, keyed by tool.
     /// </summary>
-    public static readonly Dictionary<string, int> DefaultThresholds = new()
+    public static readonly Dictionary<string, int> DefaultToolSizes = new()
     {
         [LazyStringTable.GetString489()] = 6,
         [LazyStringTable.GetString894()] = 24,
@@ -35,9 +35,9 @@ internal sealed partial class AppSettings
     };
 
     /// <summary>
-    /// Default alias values, keyed by alias name.
+    /// Default hotkey bindings, keyed by action.
     /// </summary>
-    public static readonly Dictionary<string, string> DefaultAliases = new()
+    public static readonly Dictionary<string, string> DefaultHotkeys = new()
     {
         [LazyStringTable.GetString294()] = LazyStringTable.GetString295(),
         [LazyStringTable.GetString319()] = LazyStringTable.GetString973(),
@@ -124,9 +124,9 @@ internal sealed partial class AppSettings
     public int ShapeWidth { get; set; } = 9;
 
     /// <summary>
-    /// Counter values, seeded from <see cref="DefaultThresholds"/>.
+    /// Tool sizes, seeded from <see cref="DefaultToolSizes"/>.
     /// </summary>
-    public Dictionary<string, int> Counters { get; } = new(DefaultThresholds);
+    public Dictionary<string, int> ToolSizes { get; } = new(DefaultToolSizes);
 
     /// <summary>
     /// Saved custom colors as 32-bit ARGB integers.
@@ -134,11 +134,11 @@ internal sealed partial class AppSettings
     public List<int> Colors { get; } = [];
 
     /// <summary>
-    /// Returns the accepted inclusive range of a counter setting.
+    /// Returns the accepted inclusive range of a tool size.
     /// </summary>
-    public static (int Min, int Max) GetSizeBounds(string key)
+    public static (int Min, int Max) GetToolSizeRange(string key)
     {
-        // Each default in DefaultThresholds lies inside its bounds, e.g. 24 in 1..1000 and 0 in
+        // Each default in DefaultToolSizes lies inside its bounds, e.g. 24 in 1..1000 and 0 in
         // 0..2, so fresh and reset settings pass the same check Apply uses. Keys without a branch
         // here get 1..200.
         if (key == LazyStringTable.GetString894())
@@ -247,9 +247,9 @@ internal sealed partial class AppSettings
     public int ThemeMode { get; set; } = 1;
 
     /// <summary>
-    /// Alias values, seeded from <see cref="DefaultAliases"/>.
+    /// Hotkey bindings, seeded from <see cref="DefaultHotkeys"/>.
     /// </summary>
-    public Dictionary<string, string> Aliases { get; } = new(DefaultAliases);
+    public Dictionary<string, string> Hotkeys { get; } = new(DefaultHotkeys);
 
     /// <summary>
     /// Reads the accent color file, or returns red when it is missing or unreadable.
@@ -420,7 +420,7 @@ internal sealed partial class AppSettings
         }
         string? mode = ReadString(LazyStringTable.GetString916());
 
-        // Accepted modes are a subset of the DefaultThresholds keys.
+        // Accepted modes are a subset of the DefaultToolSizes keys.
         if (mode != null && (mode == LazyStringTable.GetString489() || mode == LazyStringTable.GetString491() || mode == LazyStringTable.GetString493() || mode == LazyStringTable.GetString13() || mode == LazyStringTable.GetString495() || mode == LazyStringTable.GetString5() || mode == LazyStringTable.GetString8()))
         {
             AnnotationTool = mode;
@@ -439,19 +439,19 @@ internal sealed partial class AppSettings
         ArrowWidth = InRangeOr(ReadInt(LazyStringTable.GetString920()), 1, 200, ArrowWidth);
         ShapeWidth = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, ArrowWidth);
 
-        // Counters – carry over known keys with values in range only
-        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? countersNode) && countersNode is JsonObject countersObject)
+        // ToolSizes – carry over known keys with values in range only
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? toolSizesNode) && toolSizesNode is JsonObject toolSizesObject)
         {
-            foreach (KeyValuePair<string, JsonNode?> entry in countersObject)
+            foreach (KeyValuePair<string, JsonNode?> entry in toolSizesObject)
             {
                 // Unknown keys are dropped. Unlike ReadInt, a non-integer number such as 6.5 is
-                // skipped, not truncated. Values outside GetSizeBounds keep the default.
-                if (DefaultThresholds.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out int number))
+                // skipped, not truncated. Values outside GetToolSizeRange keep the default.
+                if (DefaultToolSizes.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out int number))
                 {
-                    (int min, int max) = GetSizeBounds(entry.Key);
+                    (int min, int max) = GetToolSizeRange(entry.Key);
                     if (number >= min && number <= max)
                     {
-                        Counters[entry.Key] = number;
+                        ToolSizes[entry.Key] = number;
                     }
                 }
             }
@@ -573,14 +573,14 @@ internal sealed partial class AppSettings
         SurfaceColor = ReadString(LazyStringTable.GetString964()) ?? LazyStringTable.GetString0();
         // Clamped to 0..3. A missing key gives 1.
         ThemeMode = Math.Clamp(ReadInt(LazyStringTable.GetString965()) ?? 1, 0, 3);
-        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString966(), out JsonNode? aliasesNode) && aliasesNode is JsonObject aliasesObject)
+        if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString966(), out JsonNode? hotkeysNode) && hotkeysNode is JsonObject hotkeysObject)
         {
-            foreach (KeyValuePair<string, JsonNode?> entry in aliasesObject)
+            foreach (KeyValuePair<string, JsonNode?> entry in hotkeysObject)
             {
-                // Only keys known to DefaultAliases with string values are taken.
-                if (DefaultAliases.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out string? alias))
+                // Only keys known to DefaultHotkeys with string values are taken.
+                if (DefaultHotkeys.ContainsKey(entry.Key) && entry.Value is JsonValue entryValue && entryValue.TryGetValue(out string? hotkey))
                 {
-                    Aliases[entry.Key] = alias;
+                    Hotkeys[entry.Key] = hotkey;
                 }
             }
         }
@@ -675,13 +675,13 @@ internal sealed partial class AppSettings
         settingsJson[LazyStringTable.GetString919()] = LineWidth;
         settingsJson[LazyStringTable.GetString920()] = ArrowWidth;
         settingsJson[LazyStringTable.GetString921()] = ShapeWidth;
-        // Built fresh each time so the file holds exactly the keys in Counters.
-        JsonObject countersJson = new();
-        foreach (KeyValuePair<string, int> counter in Counters)
+        // Built fresh each time so the file holds exactly the keys in ToolSizes.
+        JsonObject toolSizesJson = new();
+        foreach (KeyValuePair<string, int> toolSize in ToolSizes)
         {
-            countersJson[counter.Key] = counter.Value;
+            toolSizesJson[toolSize.Key] = toolSize.Value;
         }
-        settingsJson[LazyStringTable.GetString922()] = countersJson;
+        settingsJson[LazyStringTable.GetString922()] = toolSizesJson;
         JsonArray colorsJson = [];
         // Mirrors the limit of seven applied in Apply.
         foreach (int argb in Colors.Take(7))
@@ -739,12 +739,12 @@ internal sealed partial class AppSettings
         settingsJson[LazyStringTable.GetString964()] = SurfaceColor;
         settingsJson[LazyStringTable.GetString965()] = ThemeMode;
         settingsJson.Remove(LazyStringTable.GetString968());
-        JsonObject aliasesJson = [];
-        foreach (KeyValuePair<string, string> alias in Aliases)
+        JsonObject hotkeysJson = [];
+        foreach (KeyValuePair<string, string> hotkey in Hotkeys)
         {
-            aliasesJson[alias.Key] = alias.Value;
+            hotkeysJson[hotkey.Key] = hotkey.Value;
         }
-        settingsJson[LazyStringTable.GetString966()] = aliasesJson;
+        settingsJson[LazyStringTable.GetString966()] = hotkeysJson;
         try
         {
             // Failures are logged, not thrown. The in-memory values keep the changes, and callers
@@ -784,11 +784,11 @@ internal sealed partial class AppSettings
         TextSize = defaults.TextSize;
         ArrowWidth = defaults.ArrowWidth;
         ShapeWidth = defaults.ShapeWidth;
-        // Counters and Aliases are get-only, so they are refilled in place rather than replaced.
-        Counters.Clear();
-        foreach (KeyValuePair<string, int> counter in DefaultThresholds)
+        // ToolSizes and Hotkeys are get-only, so they are refilled in place rather than replaced.
+        ToolSizes.Clear();
+        foreach (KeyValuePair<string, int> toolSize in DefaultToolSizes)
         {
-            Counters[counter.Key] = counter.Value;
+            ToolSizes[toolSize.Key] = toolSize.Value;
         }
         Colors.Clear();
         VideoSpeakerDevice = defaults.VideoSpeakerDevice;
@@ -823,10 +823,10 @@ internal sealed partial class AppSettings
         ThemeName = defaults.ThemeName;
         SurfaceColor = defaults.SurfaceColor;
         ThemeMode = defaults.ThemeMode;
-        Aliases.Clear();
-        foreach (KeyValuePair<string, string> alias in DefaultAliases)
+        Hotkeys.Clear();
+        foreach (KeyValuePair<string, string> hotkey in DefaultHotkeys)
         {
-            Aliases[alias.Key] = alias.Value;
+            Hotkeys[hotkey.Key] = hotkey.Value;
         }
         try
         {
