@@ -29,7 +29,7 @@ public static class Logger
     {
         try
         {
-            string path = StoragePaths.GetFourthFilePath();
+            string path = StoragePaths.GetLogFilePath();
             lock (gate)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -619,13 +619,13 @@ namespace App.Flyout
 
         private static void WriteRecoveryMarker(string path)
         {
-            try { File.WriteAllText(StoragePaths.GetThirdFilePath(), path); }
+            try { File.WriteAllText(StoragePaths.GetRecordingMarkerPath(), path); }
             catch (Exception ex) { Logger.LogError(LazyStringTable.fB() + ex.Message); }
         }
 
         private static void DeleteRecoveryMarker()
         {
-            try { if (File.Exists(StoragePaths.GetThirdFilePath())) File.Delete(StoragePaths.GetThirdFilePath()); }
+            try { if (File.Exists(StoragePaths.GetRecordingMarkerPath())) File.Delete(StoragePaths.GetRecordingMarkerPath()); }
             catch { }
         }
 

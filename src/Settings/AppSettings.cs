@@ -303,11 +303,11 @@ internal sealed partial class AppSettings
         AppSettings settings = new();
         // mainDamaged is set only when the file exists but cannot be used. A missing file leaves it false,
         // so a first start goes straight to defaults with LastError null.
-        JsonObject? json = ReadSettingsFile(StoragePaths.GetFirstFilePath(), out bool mainDamaged);
+        JsonObject? json = ReadSettingsFile(StoragePaths.GetSettingsFilePath(), out bool mainDamaged);
         if (mainDamaged)
         {
             // The backup path is the settings path with a suffix added.
-            json = ReadSettingsFile(StoragePaths.GetFirstFilePath() + LazyStringTable.GetString221(), out bool backupDamaged);
+            json = ReadSettingsFile(StoragePaths.GetSettingsFilePath() + LazyStringTable.GetString221(), out bool backupDamaged);
             // One message when the backup parsed, another when it was missing or damaged. Either
             // way LastError is set whenever the main file was damaged.
             settings.LastError = json != null && !backupDamaged ? LazyStringTable.GetString901() : LazyStringTable.GetString900();
@@ -321,7 +321,7 @@ internal sealed partial class AppSettings
                 // The damaged file is set aside, replacing any copy from an earlier failure, so
                 // the next Save writes a new main file without losing it. A failed move is ignored
                 // so loading still finishes.
-                File.Move(StoragePaths.GetFirstFilePath(), StoragePaths.GetFirstFilePath() + LazyStringTable.GetString902(), overwrite: true);
+                File.Move(StoragePaths.GetSettingsFilePath(), StoragePaths.GetSettingsFilePath() + LazyStringTable.GetString902(), overwrite: true);
             }
             catch
             {
@@ -749,7 +749,7 @@ internal sealed partial class AppSettings
         {
             // Failures are logged, not thrown. The in-memory values keep the changes, and callers
             // such as MarkSeen carry on.
-            StoragePaths.WriteFileAtomically(StoragePaths.GetFirstFilePath(), settingsJson.ToJsonString(), true);
+            StoragePaths.WriteFileAtomically(StoragePaths.GetSettingsFilePath(), settingsJson.ToJsonString(), true);
         }
         catch (Exception ex)
         {

@@ -219,7 +219,7 @@ internal sealed partial class EditorForm : Form
         helpLink.Text = Path.IsPathRooted(path ?? string.Empty) ? Path.GetFileName(path) : LazyStringTable.GetString0();
         Size size = document?.GetViewport().Size ?? Size.Empty;
         descriptionLabel.Text = document == null ? LazyStringTable.GetString0() : NumberFormatting.ToLocalizedDigits(size.Width) + LazyStringTable.GetString113() + NumberFormatting.ToLocalizedDigits(size.Height);
-        OnFormHidden(this, EventArgs.Empty);
+        OnEditorResize(this, EventArgs.Empty);
         RefreshActionButton();
     }
 
@@ -228,27 +228,27 @@ internal sealed partial class EditorForm : Form
     /// </summary>
     private void InitializeFooter()
     {
-        documentPreview = new TagBar { Anchor = AnchorStyles.Top };
+        zoomChips = new TagBar { Anchor = AnchorStyles.Top };
         foreach (string key in new[] { LazyStringTable.rp(), LazyStringTable.rr(), LazyStringTable.rs(), LazyStringTable.rU(), LazyStringTable.rw() })
         {
-            documentPreview.AddItem(key, null, key, null, key == LazyStringTable.rU());
+            zoomChips.AddItem(key, null, key, null, key == LazyStringTable.rU());
         }
-        documentPreview.AddActivated(HandleNavigationKey);
-        footerPanel.Controls.Add(documentPreview);
-        documentPreview.BringToFront();
-        footerPanel.Resize += ResetView;
-        editor.Resize += OnFormHidden;
+        zoomChips.AddActivated(OnZoomChipActivated);
+        footerPanel.Controls.Add(zoomChips);
+        zoomChips.BringToFront();
+        footerPanel.Resize += OnFooterResize;
+        editor.Resize += OnEditorResize;
         LayoutFooter();
     }
 
     private void LayoutFooter()
     {
-        if (documentPreview == null)
+        if (zoomChips == null)
         {
             return;
         }
-        documentPreview.Relayout();
-        documentPreview.Location = new Point((footerPanel.Width - documentPreview.Width) / 2, (footerPanel.Height - documentPreview.Height) / 2);
+        zoomChips.Relayout();
+        zoomChips.Location = new Point((footerPanel.Width - zoomChips.Width) / 2, (footerPanel.Height - zoomChips.Height) / 2);
     }
 
     /// <summary>

@@ -141,7 +141,7 @@ namespace App.Settings
         }
 
         /// <summary>
-        /// This is true only with a document loaded. OnShown2 sets both forceVisible and
+        /// This is true only with a document loaded. OnDocumentChanged sets both forceVisible and
         /// hasSaveError, so after it runs this reduces to document != null.
         /// </summary>
         public bool HasUnsavedChanges() => document != null && (forceVisible || (document.GetIsRefreshing() && hasSaveError));
@@ -270,20 +270,20 @@ namespace App.Settings
         /// Scrolling invalidates the panel because the header key depends on AutoScrollPosition,
         /// which forces a new key and a fresh draw.
         /// </summary>
-        private void OnResultsScrolled(object sender, ScrollEventArgs e) => propertyPanel.Invalidate();
-        private void OnResultsMouse(object sender, MouseEventArgs e) => propertyPanel.Invalidate();
+        private void OnPropertyPanelScroll(object sender, ScrollEventArgs e) => propertyPanel.Invalidate();
+        private void OnPropertyPanelWheel(object sender, MouseEventArgs e) => propertyPanel.Invalidate();
 
-        private void OpenItem(object sender, string key)
+        private void OnShapeCommand(object sender, string key)
         {
             try { OnSettingChanged(key); }
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
-        private void OnDeactivateHide(object sender, EventArgs e) { if (!isLocked) RefreshPreview(); }
-        private void OnSearchTextChanged(object sender, EventArgs e) => RefreshView();
-        private void OnCopyPathClicked(object sender, EventArgs e) => ApplySelection(LazyStringTable.GetString1652());
+        private void OnSelectionChanged(object sender, EventArgs e) { if (!isLocked) RefreshPreview(); }
+        private void OnViewChanged(object sender, EventArgs e) => RefreshView();
+        private void OnShapesCleared(object sender, EventArgs e) => ApplySelection(LazyStringTable.GetString1652());
 
-        private void ScrollToRow(object sender, Rectangle bounds) => RefreshSelectionAsync(bounds);
+        private void OnTextAreaRequested(object sender, Rectangle bounds) => RefreshSelectionAsync(bounds);
 
         private void HandleCommand(object sender, string command)
         {
@@ -300,14 +300,14 @@ namespace App.Settings
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
-        private void OnResetClicked(object sender, EventArgs e)
+        private void OnShapeDeleted(object sender, EventArgs e)
         {
             CommitEdits();
             RefreshPreview();
             statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.sk(), LazyStringTable.sL());
         }
 
-        private void OnShown2(object sender, EventArgs e)
+        private void OnDocumentChanged(object sender, EventArgs e)
         {
             forceVisible = true;
             hasSaveError = true;
@@ -367,18 +367,18 @@ namespace App.Settings
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
-        private void OnHideClicked(object sender, EventArgs e) => LayoutItems();
+        private void OnBodyPanelResize(object sender, EventArgs e) => LayoutItems();
 
         /// <summary>
         /// Both wheel handlers map by the sign of Delta, not by which handler fired: a positive
         /// delta scrolls by -1.
         /// </summary>
-        private void OnWheelUp(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
-        private void OnWheelDown(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
+        private void OnBodyPanelWheel(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
+        private void OnItemWheel(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
 
-        private void DisposeItemList(object sender, EventArgs e) => renderCache.Dispose();
+        private void DisposeRenderCache(object sender, EventArgs e) => renderCache.Dispose();
 
-        private void PaintResults(object sender, PaintEventArgs e)
+        private void PaintBodyPanel(object sender, PaintEventArgs e)
         {
             var primary = cardsByKey.Values.FirstOrDefault(button => button.Mutable() && button.Visible);
             // The sidebar cache key follows the same rule as the header key: theme, direction, row
@@ -394,7 +394,7 @@ namespace App.Settings
             renderCache.Draw(bodyPanel, e.Graphics, cacheKey.ToString(), PaintSidebar);
         }
 
-        private void RelayoutResults()
+        private void RelayoutBodyPanel()
         {
             if (!base.IsDisposed)
             {
@@ -454,7 +454,7 @@ namespace App.Settings
             e.Graphics.DrawLine(pen, 0, 0, footerPanel.Width, 0);
         }
 
-        private void HandleNavigationKey(string key)
+        private void OnZoomChipActivated(string key)
         {
             switch (key)
             {
@@ -477,13 +477,13 @@ namespace App.Settings
             editor.Focus();
         }
 
-        private void OnFormHidden(object sender, EventArgs e)
+        private void OnEditorResize(object sender, EventArgs e)
         {
-            if (document != null) documentPreview.SetItemText(LazyStringTable.rr(), editor.ZoomPercent().ToString() + LazyStringTable.Kw());
+            if (document != null) zoomChips.SetItemText(LazyStringTable.rr(), editor.ZoomPercent().ToString() + LazyStringTable.Kw());
             LayoutFooter();
         }
 
-        private void ResetView(object sender, EventArgs e) => LayoutFooter();
+        private void OnFooterResize(object sender, EventArgs e) => LayoutFooter();
 
         private sealed class ItemState
         {

@@ -331,15 +331,15 @@ namespace App.Settings
             headerCard = CreateSectionItem(LazyStringTable.GetString1762(), -1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1763(), LazyStringTable.GetString1764()));
             footerCard = CreateSectionItem(LazyStringTable.GetString1765(), 1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1766(), LazyStringTable.GetString1767()));
             bodyPanel.BackColor = ThemeManager.SurfaceColor;
-            bodyPanel.Resize += OnHideClicked;
-            bodyPanel.MouseWheel += OnWheelUp;
+            bodyPanel.Resize += OnBodyPanelResize;
+            bodyPanel.MouseWheel += OnBodyPanelWheel;
             foreach (RoundedButton item2 in cardsByKey.Values)
             {
-                item2.MouseWheel += OnWheelDown;
+                item2.MouseWheel += OnItemWheel;
             }
             LayoutItems();
-            Disposed += DisposeItemList;
-            bodyPanel.Paint += PaintResults;
+            Disposed += DisposeRenderCache;
+            bodyPanel.Paint += PaintBodyPanel;
         }
 
         private void PaintSidebar(Graphics graphics)
@@ -560,7 +560,7 @@ namespace App.Settings
                     {
                         // The width change is handled after the current layout finishes, not from
                         // inside it.
-                        BeginInvoke(new Action(RelayoutResults));
+                        BeginInvoke(new Action(RelayoutBodyPanel));
                     }
                 }
                 int navigationWidth = Math.Max(LogicalToDeviceUnits(36), sidebarWidth - LogicalToDeviceUnits(14));

@@ -84,7 +84,7 @@ namespace App.Settings {
         private int cachedIconSize;
         private readonly ItemState dragState = new();
         private LinkLabel helpLink;
-        private TagBar documentPreview;
+        private TagBar zoomChips;
         private readonly Dictionary<Shape, System.Drawing.Bitmap> bitmapCache = [];
         private int cachedRevision = -1;
         private PageCache lastFailedDocument;
@@ -153,15 +153,15 @@ namespace App.Settings {
             this.propertyPanel.Paint += this.PaintHeader;
             this.Disposed += this.DisposeHeaderRenderer;
             this.propertyPanel.HandleCreated += this.ApplyHeaderTheme;
-            this.propertyPanel.Scroll += this.OnResultsScrolled;
-            this.propertyPanel.MouseWheel += this.OnResultsMouse;
-            this.editor.AddShapeActionRequested(this.OpenItem);
-            this.editor.AddActionRequested(this.OnDeactivateHide);
-            this.editor.AddShapeActionRequested(this.OnSearchTextChanged);
-            this.editor.AddCleared(this.OnCopyPathClicked);
-            this.editor.AddActionRequested(this.ScrollToRow);
-            this.editor.AddActionRequested(this.HandleCommand);
-            this.editor.AddShapeDeleted(this.OnResetClicked);
+            this.propertyPanel.Scroll += this.OnPropertyPanelScroll;
+            this.propertyPanel.MouseWheel += this.OnPropertyPanelWheel;
+            this.editor.AddShapeCommandRequested(this.OnShapeCommand);
+            this.editor.AddSelectionChanged(this.OnSelectionChanged);
+            this.editor.AddViewChanged(this.OnViewChanged);
+            this.editor.AddCleared(this.OnShapesCleared);
+            this.editor.AddTextAreaRequested(this.OnTextAreaRequested);
+            this.editor.AddAreaCommandRequested(this.HandleCommand);
+            this.editor.AddShapeDeleted(this.OnShapeDeleted);
             this.ApplySelection(LazyStringTable.ek());
             Program.EditorTrace?.Invoke(LazyStringTable.QP());
             this.RefreshView();
@@ -297,7 +297,7 @@ namespace App.Settings {
         private void SetDocument(PageCache page, bool visible) {
             this.document = page;
             this.selectionBounds = Rectangle.Empty;
-            this.document.AddChanged(this.OnShown2);
+            this.document.AddChanged(this.OnDocumentChanged);
             this.editor.Document(this.document);
             this.forceVisible = visible;
             this.statusLabel.Text = visible ? LazyStringTable.GetString0() : LocalizationHelper.SelectByDirection(LazyStringTable.GetString211(), LazyStringTable.GetString212());

@@ -383,9 +383,9 @@ internal sealed class ScreenCapture : IDisposable
 		long stored = 0;
 
 		// The stored counter is shared across folders. A missing or unparsable file counts as 0.
-		if (File.Exists(StoragePaths.GetSecondFilePath()))
+		if (File.Exists(StoragePaths.GetSequenceFilePath()))
 		{
-			long.TryParse(File.ReadAllText(StoragePaths.GetSecondFilePath()).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out stored);
+			long.TryParse(File.ReadAllText(StoragePaths.GetSequenceFilePath()).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out stored);
 		}
 
 		// Trimming the trailing backslash lets "C:\Shots\" and "C:\Shots" share one cache entry.
@@ -407,7 +407,7 @@ internal sealed class ScreenCapture : IDisposable
 		// Example: stored 12 and the folder's highest 40 give 41, which is written back. So
 		// numbers never go down, even after files are deleted.
 		var next = Math.Max(stored, highest) + 1;
-		StoragePaths.WriteFileAtomically(StoragePaths.GetSecondFilePath(), next.ToString(System.Globalization.CultureInfo.InvariantCulture), false);
+		StoragePaths.WriteFileAtomically(StoragePaths.GetSequenceFilePath(), next.ToString(System.Globalization.CultureInfo.InvariantCulture), false);
 		return next;
 	}
 

@@ -811,7 +811,7 @@ namespace App.Settings
             AddActionRow(GetString1053(), SelectByDirection(GetString1054(), GetString1055()), SelectByDirection(GetString1056(), GetString1057()), SelectByDirection(GetString1058(), GetString1059()),
                 Color.FromArgb(249, 115, 22), OpenRegionPicker);
             AddActionRow(GetString378(), SelectByDirection(GetString1060(), GetString1061()), SelectByDirection(GetString1062(), GetString1063()), SelectByDirection(GetString1064(), GetString1065()),
-                Color.FromArgb(148, 163, 184), () => TrayApplicationContext.OpenLink(StoragePaths.GetFourthFilePath(), false));
+                Color.FromArgb(148, 163, 184), () => TrayApplicationContext.OpenLink(StoragePaths.GetLogFilePath(), false));
         }
 
         /// <summary>

@@ -10,16 +10,16 @@ internal static class StoragePaths
     public static string BaseDirectory { get; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Assembly.GetExecutingAssembly().GetName().Name);
 
     /// <summary>The settings file.</summary>
-    public static string GetFirstFilePath() => Path.Combine(BaseDirectory, "settings.json");
+    public static string GetSettingsFilePath() => Path.Combine(BaseDirectory, "settings.json");
 
     /// <summary>The last screenshot sequence number.</summary>
-    public static string GetSecondFilePath() => Path.Combine(BaseDirectory, "sequence.txt");
+    public static string GetSequenceFilePath() => Path.Combine(BaseDirectory, "sequence.txt");
 
     /// <summary>The marker naming a recording in progress, for recovery after a crash.</summary>
-    public static string GetThirdFilePath() => Path.Combine(BaseDirectory, "recording.txt");
+    public static string GetRecordingMarkerPath() => Path.Combine(BaseDirectory, "recording.txt");
 
     /// <summary>The log.</summary>
-    public static string GetFourthFilePath() => Path.Combine(BaseDirectory, "log.txt");
+    public static string GetLogFilePath() => Path.Combine(BaseDirectory, "log.txt");
 
     /// <summary>
     /// Writes the text to a temporary file beside the target, then puts it in the target's place,

@@ -156,7 +156,7 @@ public class CaptureTests
 	{
 		string folder = Path.Combine(StoragePaths.BaseDirectory, "sequence");
 		string Ending(int number) => number.ToString(LazyStringTable.GetString600(), CultureInfo.InvariantCulture) + LazyStringTable.GetString206();
-		StoragePaths.WriteFileAtomically(StoragePaths.GetSecondFilePath(), "40", false);
+		StoragePaths.WriteFileAtomically(StoragePaths.GetSequenceFilePath(), "40", false);
 		using ScreenCapture capture = NewCapture(folder);
 		using var image = new Bitmap(8, 8);
 		string first = capture.SaveBitmap(image);
@@ -166,6 +166,6 @@ public class CaptureTests
 		Assert.EndsWith(Ending(43), capture.SaveBitmap(image));
 		ScreenCapture.WaitForTasks();
 		Assert.Equal("kept", File.ReadAllText(taken));
-		Assert.Equal("43", File.ReadAllText(StoragePaths.GetSecondFilePath()));
+		Assert.Equal("43", File.ReadAllText(StoragePaths.GetSequenceFilePath()));
 	}
 }

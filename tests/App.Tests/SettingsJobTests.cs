@@ -29,7 +29,7 @@ public sealed class SettingsJobTests : IDisposable
 	// A silent start shows nothing; a first start shows the welcome.
 	private void StartTray(bool firstStart, Action<AppSettings> edit = null)
 	{
-		File.Delete(StoragePaths.GetFirstFilePath());
+		File.Delete(StoragePaths.GetSettingsFilePath());
 		AppSettings settings = AppSettings.Load();
 		edit?.Invoke(settings);
 		tray = NewTray(settings, !firstStart);

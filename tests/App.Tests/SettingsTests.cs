@@ -8,7 +8,7 @@ namespace App.Tests;
 
 public class SettingsTests
 {
-	private static readonly string SettingsFile = StoragePaths.GetFirstFilePath();
+	private static readonly string SettingsFile = StoragePaths.GetSettingsFilePath();
 
 	private static void WriteSettingsFile(string path, string text)
 	{

@@ -64,7 +64,7 @@ public class TrayTests
 		string folder = Path.Combine(StoragePaths.BaseDirectory, "tray");
 		AppSettings settings = AppSettings.Load();
 		settings.SetScreenshotFolder(folder);
-		StoragePaths.WriteFileAtomically(StoragePaths.GetSecondFilePath(), "7", false);
+		StoragePaths.WriteFileAtomically(StoragePaths.GetSequenceFilePath(), "7", false);
 		using var form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(700, 600, 200, 150), BackColor = Color.FromArgb(0, 200, 0), TopMost = true, ShowInTaskbar = false };
 		form.Show();
 		Pump(300);
