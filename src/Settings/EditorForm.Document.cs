@@ -183,7 +183,7 @@ internal sealed partial class EditorForm : Form
         {
             editor.AddImage(new Bitmap(image));
             image.Dispose();
-            ApplySelection(LazyStringTable.GetString1652());
+            SelectTool(LazyStringTable.GetString1652());
         }
     }
 
@@ -201,7 +201,7 @@ internal sealed partial class EditorForm : Form
             {
                 editor.AddImage(new Bitmap(image));
             }
-            ApplySelection(LazyStringTable.GetString1652());
+            SelectTool(LazyStringTable.GetString1652());
         }
         catch (Exception ex)
         {
@@ -355,6 +355,6 @@ internal sealed partial class EditorForm : Form
         }
         isResizing = true;
         RunDeferredRefresh();
-        UpdateUnsavedStateAsync(false);
+        RedactReceiptFieldsAsync(false);
     }
 }

@@ -212,7 +212,7 @@ internal sealed partial class EditorForm : Form
 				this.ListControl.Invalidate();
 				return;
 			}
-			this.Owner.RefreshPreview();
+			this.Owner.RefreshPropertyPanel();
 		}
 
 		
@@ -440,7 +440,7 @@ internal sealed partial class EditorForm : Form
 		internal void RunItemAction(object sender, EventArgs e)
 		{
 			this.Item.Item3.Invoke();
-			this.Layout.Owner.RefreshPreview();
+			this.Layout.Owner.RefreshPropertyPanel();
 		}
 	}
 
@@ -670,7 +670,7 @@ internal sealed partial class EditorForm : Form
 			if (moved || this.Owner.dragState.IsFocused)
 			{
 				this.Owner.dragState.IsFocused = false;
-				this.Owner.RefreshPreview();
+				this.Owner.RefreshPropertyPanel();
 			}
 		}
 
@@ -796,7 +796,7 @@ internal sealed partial class EditorForm : Form
 			this.RefreshButton.Enabled = false;
 			this.StatusLabel.ForeColor = ThemeManager.TextColor;
 			this.StatusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.YO(), LazyStringTable.Yo());
-			string result = await EditorForm.GetTextAsync();
+			string result = await EditorForm.InstallOcrLanguageAsync();
 			// The dialog may have been closed during the await; touching its controls afterwards
 			// would fail.
 			if (this.Dialog.IsDisposed)
@@ -879,7 +879,7 @@ internal sealed partial class EditorForm : Form
 			{
 				return;
 			}
-			this.Owner.UpdateUnsavedStateAsync(true);
+			this.Owner.RedactReceiptFieldsAsync(true);
 		}
 	}
 
@@ -956,7 +956,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.GetString1());
+				this.Owner.SelectTool(LazyStringTable.GetString1());
 			}
 		}
 
@@ -977,7 +977,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.pY());
+				this.Owner.SelectTool(LazyStringTable.pY());
 			}
 		}
 
@@ -1004,7 +1004,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.GetString1652());
+				this.Owner.SelectTool(LazyStringTable.GetString1652());
 			}
 		}
 
@@ -1013,7 +1013,7 @@ internal sealed partial class EditorForm : Form
 		{
 			if (this.Owner.document != null)
 			{
-				this.Owner.ApplySelection(LazyStringTable.GetString1643());
+				this.Owner.SelectTool(LazyStringTable.GetString1643());
 			}
 		}
 
@@ -1031,7 +1031,7 @@ internal sealed partial class EditorForm : Form
 			{
 				document.Redo();
 			}
-			this.Owner.RefreshPreview();
+			this.Owner.RefreshPropertyPanel();
 		}
 
 		
@@ -1042,7 +1042,7 @@ internal sealed partial class EditorForm : Form
 			{
 				document.Undo();
 			}
-			this.Owner.RefreshPreview();
+			this.Owner.RefreshPropertyPanel();
 		}
 
 		

@@ -33,12 +33,12 @@ namespace App.Settings
             {
                 case Keys.Control | Keys.Z:
                     document?.Undo();
-                    RefreshPreview();
+                    RefreshPropertyPanel();
                     return true;
                 case Keys.Control | Keys.Y:
                 case Keys.Control | Keys.Shift | Keys.Z:
                     document?.Redo();
-                    RefreshPreview();
+                    RefreshPropertyPanel();
                     return true;
                 case Keys.Control | Keys.C:
                     if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
@@ -116,7 +116,7 @@ namespace App.Settings
             // combinations never reach this table.
             if (KeyBindings.TryGetValue(keyData, out string command) && editor.Focused)
             {
-                ApplySelection(command);
+                SelectTool(command);
                 return true;
             }
 
@@ -275,15 +275,15 @@ namespace App.Settings
 
         private void OnShapeCommand(object sender, string key)
         {
-            try { OnSettingChanged(key); }
+            try { RunShapeCommand(key); }
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
-        private void OnSelectionChanged(object sender, EventArgs e) { if (!isLocked) RefreshPreview(); }
+        private void OnSelectionChanged(object sender, EventArgs e) { if (!isLocked) RefreshPropertyPanel(); }
         private void OnViewChanged(object sender, EventArgs e) => RefreshView();
-        private void OnShapesCleared(object sender, EventArgs e) => ApplySelection(LazyStringTable.GetString1652());
+        private void OnShapesCleared(object sender, EventArgs e) => SelectTool(LazyStringTable.GetString1652());
 
-        private void OnTextAreaRequested(object sender, Rectangle bounds) => RefreshSelectionAsync(bounds);
+        private void OnTextAreaRequested(object sender, Rectangle bounds) => CopyTextFromAreaAsync(bounds);
 
         private void HandleCommand(object sender, string command)
         {
@@ -303,7 +303,7 @@ namespace App.Settings
         private void OnShapeDeleted(object sender, EventArgs e)
         {
             CommitEdits();
-            RefreshPreview();
+            RefreshPropertyPanel();
             statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.sk(), LazyStringTable.sL());
         }
 
@@ -697,7 +697,7 @@ namespace App.Settings
                 if (command == LazyStringTable.RB())
                     parent.owner.ClearHandlers();
                 else
-                    parent.owner.ApplySelection(command);
+                    parent.owner.SelectTool(command);
             }
         }
 

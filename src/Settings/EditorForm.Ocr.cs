@@ -16,7 +16,7 @@ namespace App.Settings {
         /// The form-wide document and autoRedactPending can change while OCR is awaited, so both
         /// are captured first. Every later check compares against these copies.
         /// </summary>
-        private async void UpdateUnsavedStateAsync(bool silent) {
+        private async void RedactReceiptFieldsAsync(bool silent) {
             PageCache target = document;
             bool automatic = autoRedactPending;
             try {
@@ -64,7 +64,7 @@ namespace App.Settings {
                         autoRedactPending = false;
                     }
                     CommitEdits();
-                    RefreshPreview();
+                    RefreshPropertyPanel();
                     editor.RequestRedraw();
                     statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2480() + list2.Count.ToString() + LazyStringTable.GetString2481(), LazyStringTable.GetString2482() + list2.Count.ToString() + LazyStringTable.GetString2483());
                 } catch (Exception x) {
@@ -89,11 +89,11 @@ namespace App.Settings {
                 PageCache text = pendingDocument;
                 pendingDocument = null;
                 if (!IsDisposed && text != null && (object)text == document) {
-                    UpdateUnsavedStateAsync(true);
+                    RedactReceiptFieldsAsync(true);
                 }
             }
         }
-        private static async Task<string> GetTextAsync() {
+        private static async Task<string> InstallOcrLanguageAsync() {
             try {
                 ProcessStartInfo startInfo = new ProcessStartInfo(LazyStringTable.GetString2489(), LazyStringTable.GetString2490() + LazyStringTable.GetString1900().Replace(LazyStringTable.GetString179(), LazyStringTable.GetString2491()) + LazyStringTable.GetString2492())
                 {
@@ -123,7 +123,7 @@ namespace App.Settings {
                 return LocalizationHelper.SelectByDirection(LazyStringTable.GetString2506(), LazyStringTable.GetString2507());
             }
         }
-        private async void RefreshSelectionAsync(Rectangle bounds) {
+        private async void CopyTextFromAreaAsync(Rectangle bounds) {
             PageCache text = document;
             try {
                 Bitmap bitmap = text.GetSource();

@@ -225,7 +225,7 @@ internal sealed partial class EditorForm : Form
         host.GetSettings().Save();
     }
 
-    private void OnSettingChanged(string key)
+    private void RunShapeCommand(string key)
     {
         if (document == null || editor.SelectedShape == null)
         {
@@ -346,7 +346,7 @@ internal sealed partial class EditorForm : Form
         }
 
         editor.RequestRedraw();
-        RefreshPreview();
+        RefreshPropertyPanel();
     }
 
     private void ApplySettingValue(string key, int value)
@@ -731,7 +731,7 @@ internal sealed partial class EditorForm : Form
         // targets are left to MoveItem.
         if (document.MoveItem(selectedShape, num + delta))
         {
-            RefreshPreview();
+            RefreshPropertyPanel();
         }
     }
 

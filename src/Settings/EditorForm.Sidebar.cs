@@ -188,10 +188,10 @@ namespace App.Settings
             base.OnResize(e);
             if (ResizeSidebar() && IsHandleCreated)
             {
-                // Clearing the cached key forces the next RefreshPreview to rebuild the options
+                // Clearing the cached key forces the next RefreshPropertyPanel to rebuild the options
                 // panel for the new width.
                 cachedLayout = null;
-                RefreshPreview();
+                RefreshPropertyPanel();
             }
         }
 
@@ -322,7 +322,7 @@ namespace App.Settings
                 item.SetVariant(AccessLevel.Secondary);
                 item.SetHintText(shortcut);
                 RoundedButton navigationItem = item;
-                navigationItem.Click += delegate(object sender, EventArgs e) { ApplySelection(navigationKey); };
+                navigationItem.Click += delegate(object sender, EventArgs e) { SelectTool(navigationKey); };
                 bodyPanel.Controls.Add(navigationItem);
                 cardsByKey[navigationKey] = navigationItem;
                 // The separator and shortcut are appended only when a binding exists.
@@ -701,7 +701,7 @@ namespace App.Settings
             }
         }
 
-        private void ApplySelection(string key)
+        private void SelectTool(string key)
         {
             // One key is treated as an alias of another. Primary keys and one other key return
             // before any tool change.
@@ -748,7 +748,7 @@ namespace App.Settings
             }
             else
             {
-                RefreshPreview();
+                RefreshPropertyPanel();
             }
             editor.Focus();
         }
@@ -769,7 +769,7 @@ namespace App.Settings
                 propertyPanel.Width, document?.GetItems().Count > 1);
         }
 
-        private void RefreshPreview()
+        private void RefreshPropertyPanel()
         {
             RunDeferredRefresh();
             string stateKey = BuildStateKey();

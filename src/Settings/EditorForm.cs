@@ -162,7 +162,7 @@ namespace App.Settings {
             this.editor.AddTextAreaRequested(this.OnTextAreaRequested);
             this.editor.AddAreaCommandRequested(this.HandleCommand);
             this.editor.AddShapeDeleted(this.OnShapeDeleted);
-            this.ApplySelection(LazyStringTable.ek());
+            this.SelectTool(LazyStringTable.ek());
             Program.EditorTrace?.Invoke(LazyStringTable.QP());
             this.RefreshView();
             FontScaling.ApplyScaling(this);
@@ -254,7 +254,7 @@ namespace App.Settings {
             if (previous != null) {
                 previous.Dispose();
             }
-            this.ApplySelection(tool);
+            this.SelectTool(tool);
             this.isQuickCapture = showNotice && this.host.Capture.IsCopyToClipboardEnabled();
             if (this.isQuickCapture) {
                 this.statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.QQ(), LazyStringTable.Qq());
@@ -288,7 +288,7 @@ namespace App.Settings {
             }
             this.SetDocument(state.Item1, state.Item2);
             this.hasSaveError = state.Item1.GetIsRefreshing();
-            this.ApplySelection(state.Item3 ?? LazyStringTable.GetString13());
+            this.SelectTool(state.Item3 ?? LazyStringTable.GetString13());
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace App.Settings {
             this.forceVisible = visible;
             this.statusLabel.Text = visible ? LazyStringTable.GetString0() : LocalizationHelper.SelectByDirection(LazyStringTable.GetString211(), LazyStringTable.GetString212());
             this.cachedLayout = null;
-            this.RefreshPreview();
+            this.RefreshPropertyPanel();
             this.RefreshView();
         }
 
@@ -433,7 +433,7 @@ namespace App.Settings {
                 this.layoutAction?.Invoke();
                 this.RebuildControls();
                 this.cachedLayout = null;
-                this.RefreshPreview();
+                this.RefreshPropertyPanel();
                 this.Invalidate(invalidateChildren: true);
             } catch (System.Exception ex) {
                 Logger.LogError(LazyStringTable.Qv() + ex.Message);
