@@ -24,14 +24,14 @@ namespace App.Settings {
                     // The form may close, or another page may be loaded, during this await. The
                     // check below drops the result in both cases, so no shapes land on a page that
                     // is no longer shown.
-                    List<ScreenLayout> list = await OcrService.RecognizeAsync(target.GetSource(), 3f);
-                    if (IsDisposed || (object)document != target) {
+                    List<ScreenLayout> layouts = await OcrService.RecognizeAsync(target.GetSource(), 3f);
+                    if (IsDisposed || document != target) {
                         return;
                     }
-                    List<(ReceiptParser.FieldKind, RectangleF)> list2 = ReceiptParser.FindFields(list);
+                    List<(ReceiptParser.FieldKind, RectangleF)> fields = ReceiptParser.FindFields(layouts);
                     // When nothing is found, no checkpoint is taken. An automatic run still clears
                     // its flag and commits, so it is not retried for this page.
-                    if (list2.Count == 0) {
+                    if (fields.Count == 0) {
                         if (automatic) {
                             autoRedactPending = false;
                             CommitEdits();
@@ -45,7 +45,7 @@ namespace App.Settings {
                     target.Checkpoint();
                     // The value is never below 12, whatever editor.GetCode returns.
                     int fontSize = Math.Max(12, editor.GetCode(LazyStringTable.GetString5()));
-                    foreach ((ReceiptParser.FieldKind, RectangleF) field in list2) {
+                    foreach ((ReceiptParser.FieldKind, RectangleF) field in fields) {
                         RectangleF item = field.Item2;
                         // The padding grows with field height but has a floor. A 100x20 field gets
                         // max(4, 6) = 6 on the left and right and max(3, 5) = 5 on the top and
@@ -60,18 +60,18 @@ namespace App.Settings {
                         });
                     }
                     target.CommitChange();
-                    if ((object)document == target) {
+                    if (document == target) {
                         autoRedactPending = false;
                     }
                     CommitEdits();
                     RefreshPropertyPanel();
                     editor.RequestRedraw();
-                    statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2480() + list2.Count.ToString() + LazyStringTable.GetString2481(), LazyStringTable.GetString2482() + list2.Count.ToString() + LazyStringTable.GetString2483());
+                    statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2480() + fields.Count.ToString() + LazyStringTable.GetString2481(), LazyStringTable.GetString2482() + fields.Count.ToString() + LazyStringTable.GetString2483());
                 } catch (Exception x) {
                     Logger.LogError(LazyStringTable.GetString2484() + x.Message);
                     // The flag is form-wide. If another page was loaded meanwhile, the flag
                     // belongs to that page and is left set.
-                    if (automatic && (object)document == target) {
+                    if (automatic && document == target) {
                         autoRedactPending = false;
                     }
                     if (!IsDisposed) {
@@ -86,9 +86,9 @@ namespace App.Settings {
                 // The pending page is taken and cleared before the rerun starts. Any number of
                 // requests queued during this run then cause exactly one rerun, and only if that
                 // page is still current.
-                PageCache text = pendingDocument;
+                PageCache pending = pendingDocument;
                 pendingDocument = null;
-                if (!IsDisposed && text != null && (object)text == document) {
+                if (!IsDisposed && pending != null && pending == document) {
                     RedactReceiptFieldsAsync(true);
                 }
             }
@@ -124,44 +124,44 @@ namespace App.Settings {
             }
         }
         private async void CopyTextFromAreaAsync(Rectangle bounds) {
-            PageCache text = document;
+            PageCache page = document;
             try {
-                Bitmap bitmap = text.GetSource();
+                Bitmap bitmap = page.GetSource();
                 // The viewport is clamped to the bitmap first, because Bitmap.Clone rejects
                 // rectangles that reach outside the image.
-                Rectangle rectangle = Rectangle.Intersect(text.GetViewport(), new Rectangle(Point.Empty, bitmap.Size));
-                Rectangle rectangle2 = Rectangle.Intersect(bounds, rectangle);
+                Rectangle visible = Rectangle.Intersect(page.GetViewport(), new Rectangle(Point.Empty, bitmap.Size));
+                Rectangle area = Rectangle.Intersect(bounds, visible);
                 // Selections narrower or shorter than 4 px, including ones outside the viewport,
                 // fall back to the whole visible area.
-                if (rectangle2.Width < 4 || rectangle2.Height < 4) {
-                    rectangle2 = rectangle;
+                if (area.Width < 4 || area.Height < 4) {
+                    area = visible;
                 }
                 // Only the crop is disposed. The source bitmap is left alone.
-                using (Bitmap crop = bitmap.Clone(rectangle2, bitmap.PixelFormat)) {
-                    string text2 = OcrService.BuildPageText(await OcrService.RecognizeAsync(crop, 3f));
+                using (Bitmap crop = bitmap.Clone(area, bitmap.PixelFormat)) {
+                    string text = OcrService.BuildPageText(await OcrService.RecognizeAsync(crop, 3f));
                     if (IsDisposed) {
                         return;
                     }
                     // The empty-text checks come first. They also keep empty strings away from
                     // Clipboard.SetText, which rejects them.
-                    if (text2.Length == 0 && !OcrService.HasPreferredLanguage()) {
+                    if (text.Length == 0 && !OcrService.HasPreferredLanguage()) {
                         ShowTextDialog(LazyStringTable.GetString0());
                         return;
                     }
-                    if (text2.Length == 0) {
+                    if (text.Length == 0) {
                         statusLabel.Text = (OcrService.HasPreferredLanguage() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString2510(), LazyStringTable.GetString2511()) : LocalizationHelper.SelectByDirection(LazyStringTable.GetString2508(), LazyStringTable.GetString2509()));
                         return;
                     }
                     // A clipboard failure is only logged, and the text is still shown in the
                     // dialog.
                     try {
-                        Clipboard.SetText(text2);
+                        Clipboard.SetText(text);
                     } catch (Exception ex) {
                         Logger.LogError(LazyStringTable.GetString2512() + ex.Message);
                     }
                     forceVisible = false;
                     statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2513(), LazyStringTable.GetString2514());
-                    ShowTextDialog(text2);
+                    ShowTextDialog(text);
                 }
             } catch (Exception ex2) {
                 Logger.LogError(LazyStringTable.GetString2515() + ex2.Message);
