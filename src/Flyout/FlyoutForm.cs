@@ -101,7 +101,7 @@ namespace App.Flyout
             layout.Controls.Add(settingsRow, 0, 3);
             layout.SetColumnSpan(settingsRow, 2);
 
-            var creditRow = new TableLayoutPanel
+            var recentHeaderRow = new TableLayoutPanel
             {
                 ColumnCount = 2,
                 Dock = DockStyle.Top,
@@ -109,19 +109,19 @@ namespace App.Flyout
                 Margin = new Padding(2, 8, 2, 2),
                 BackColor = SurfaceColor
             };
-            creditRow.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            creditRow.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            creditRow.Controls.Add(new Label { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString366(), LazyStringTable.GetString367()), ForeColor = MutedTextColor, AutoSize = true, Margin = Padding.Empty }, 0, 0);
-            var creditLink = new LinkLabel { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString368(), LazyStringTable.GetString369()), AutoSize = true, LinkColor = MutedTextColor, ActiveLinkColor = PrimaryColor, LinkBehavior = LinkBehavior.HoverUnderline, Margin = Padding.Empty };
-            creditLink.LinkClicked += delegate
+            recentHeaderRow.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            recentHeaderRow.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            recentHeaderRow.Controls.Add(new Label { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString366(), LazyStringTable.GetString367()), ForeColor = MutedTextColor, AutoSize = true, Margin = Padding.Empty }, 0, 0);
+            var clearRecentLink = new LinkLabel { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString368(), LazyStringTable.GetString369()), AutoSize = true, LinkColor = MutedTextColor, ActiveLinkColor = PrimaryColor, LinkBehavior = LinkBehavior.HoverUnderline, Margin = Padding.Empty };
+            clearRecentLink.LinkClicked += delegate
             {
                 app.GetSettings().ResetSeen();
                 CloseAndRefresh();
             };
-            creditRow.Controls.Add(creditLink, 1, 0);
+            recentHeaderRow.Controls.Add(clearRecentLink, 1, 0);
             // Rows 4 and 5 are left empty; the credit row goes at 6 and recent files start at 7.
-            layout.Controls.Add(creditRow, 0, 6);
-            layout.SetColumnSpan(creditRow, 2);
+            layout.Controls.Add(recentHeaderRow, 0, 6);
+            layout.SetColumnSpan(recentHeaderRow, 2);
             int row = 7;
             // At most four recent files are shown, newest first, over both scanned folders.
             foreach (FileInfo file in GetRecentFiles(app).Take(4))
@@ -225,12 +225,12 @@ namespace App.Flyout
                 TrayApplicationContext.OpenFile(path, true);
             });
             rowPanel.Controls.Add(revealButton, 1, 0);
-            Button pinButton = CreateIconButton(LazyStringTable.GetString381(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString382(), LazyStringTable.GetString383()), MutedTextColor, delegate
+            Button dismissButton = CreateIconButton(LazyStringTable.GetString381(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString382(), LazyStringTable.GetString383()), MutedTextColor, delegate
             {
                 app.GetSettings().MarkSeen(path);
                 CloseAndRefresh();
             });
-            rowPanel.Controls.Add(pinButton, 2, 0);
+            rowPanel.Controls.Add(dismissButton, 2, 0);
             // Declared before assignment so the click handler can pass this same button to
             // ShowFileMenu as the menu's anchor.
             Button moreButton = null;
@@ -464,7 +464,7 @@ namespace App.Flyout
 
         private Button CreateFooterButton(string text, Action action, Action<Button> customClick = null)
         {
-            Button link = new Button
+            Button button = new Button
             {
                 Text = text,
                 AutoSize = true,
@@ -475,14 +475,14 @@ namespace App.Flyout
                 Cursor = Cursors.Hand,
                 Padding = new Padding(6, 2, 6, 2)
             };
-            link.FlatAppearance.BorderColor = BorderColor;
-            link.Click += delegate
+            button.FlatAppearance.BorderColor = BorderColor;
+            button.Click += delegate
             {
                 // When customClick is given it takes over completely: the popup is not closed and
                 // action is not called.
                 if (customClick != null)
                 {
-                    customClick(link);
+                    customClick(button);
                 }
                 else
                 {
@@ -490,7 +490,7 @@ namespace App.Flyout
                     action?.Invoke();
                 }
             };
-            return link;
+            return button;
         }
 
         private void RunDeferred(Action action)

@@ -327,12 +327,12 @@ namespace App.Flyout
                 contextMenuStrip.BeginInvoke(contextMenuStrip.Dispose);
             };
 
-            ToolStripLabel primaryItem = new ToolStripLabel(LazyStringTable.GetString137() + LocalizationHelper.SelectByDirection(LazyStringTable.GetString138(), LazyStringTable.GetString139()) + AppInfo.GetVersionText())
+            ToolStripLabel headerLabel = new ToolStripLabel(LazyStringTable.GetString137() + LocalizationHelper.SelectByDirection(LazyStringTable.GetString138(), LazyStringTable.GetString139()) + AppInfo.GetVersionText())
             {
                 Font = FontScaling.CreateTrackedFont(10.5f, FontStyle.Bold),
                 Padding = new Padding(4, 6, 4, 6)
             };
-            contextMenuStrip.Items.Add(primaryItem);
+            contextMenuStrip.Items.Add(headerLabel);
             contextMenuStrip.Items.Add(new ToolStripSeparator());
 
             AddItem(contextMenuStrip, LocalizationHelper.SelectByDirection(LazyStringTable.GetString140(), LazyStringTable.GetString141()), delegate
@@ -466,7 +466,7 @@ namespace App.Flyout
             ThemeManager.HookForm(this);
             ClientSize = LogicalToDeviceUnits(new Size(500, 500));
 
-            FlowLayoutPanel flowLayoutPanel = new FlowLayoutPanel
+            FlowLayoutPanel contentPanel = new FlowLayoutPanel
             {
                 Dock = DockStyle.Fill,
                 FlowDirection = FlowDirection.TopDown,
@@ -477,8 +477,8 @@ namespace App.Flyout
 
             // The content width is the client width minus the panel's side padding. Labels and
             // links use it so their centered text lines up.
-            int width = ClientSize.Width - flowLayoutPanel.Padding.Horizontal;
-            flowLayoutPanel.Controls.Add(new PictureBox
+            int width = ClientSize.Width - contentPanel.Padding.Horizontal;
+            contentPanel.Controls.Add(new PictureBox
             {
                 Image = LogoButton.LoadLogo(),
                 SizeMode = PictureBoxSizeMode.Zoom,
@@ -486,11 +486,11 @@ namespace App.Flyout
                 Margin = new Padding((width - LogicalToDeviceUnits(72)) / 2, 0, 0, LogicalToDeviceUnits(8)),
                 BackColor = ThemeManager.ControlBackground
             });
-            AddLabel(LazyStringTable.GetString134(), 15f, FontStyle.Bold, ThemeManager.TextColor, 34, width, flowLayoutPanel);
+            AddLabel(LazyStringTable.GetString134(), 15f, FontStyle.Bold, ThemeManager.TextColor, 34, width, contentPanel);
             string text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString157(), LazyStringTable.GetString158());
-            AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString138(), LazyStringTable.GetString139()) + AppInfo.GetVersionText() + LazyStringTable.GetString159() + text, 10f, FontStyle.Regular, ThemeManager.MutedTextColor, 24, width, flowLayoutPanel);
-            AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString160(), LazyStringTable.GetString161()) + AppInfo.GetBuildDate().ToString(LazyStringTable.GetString162()), 9f, FontStyle.Regular, ThemeManager.MutedTextColor, 22, width, flowLayoutPanel);
-            AddLabel(AppInfo.GetLocalizedLabel(), 10f, FontStyle.Regular, ThemeManager.TextColor, 26, width, flowLayoutPanel);
+            AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString138(), LazyStringTable.GetString139()) + AppInfo.GetVersionText() + LazyStringTable.GetString159() + text, 10f, FontStyle.Regular, ThemeManager.MutedTextColor, 24, width, contentPanel);
+            AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString160(), LazyStringTable.GetString161()) + AppInfo.GetBuildDate().ToString(LazyStringTable.GetString162()), 9f, FontStyle.Regular, ThemeManager.MutedTextColor, 22, width, contentPanel);
+            AddLabel(AppInfo.GetLocalizedLabel(), 10f, FontStyle.Regular, ThemeManager.TextColor, 26, width, contentPanel);
             LinkLabel linkLabel = new LinkLabel
             {
                 Text = LazyStringTable.GetString163(),
@@ -507,7 +507,7 @@ namespace App.Flyout
             {
                 TrayApplicationContext.OpenPath(LazyStringTable.WO(), false);
             };
-            flowLayoutPanel.Controls.Add(linkLabel);
+            contentPanel.Controls.Add(linkLabel);
 
             LinkLabel linkLabel2 = new LinkLabel
             {
@@ -533,9 +533,9 @@ namespace App.Flyout
             {
                 TrayApplicationContext.OpenPath(LazyStringTable.Wo(), false);
             };
-            flowLayoutPanel.Controls.Add(linkLabel2);
+            contentPanel.Controls.Add(linkLabel2);
 
-            FlowLayoutPanel flowLayoutPanel2 = new FlowLayoutPanel
+            FlowLayoutPanel buttonRow = new FlowLayoutPanel
             {
                 FlowDirection = FlowDirection.LeftToRight,
                 WrapContents = false,
@@ -546,18 +546,18 @@ namespace App.Flyout
             AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString145(), LazyStringTable.GetString146()), delegate
             {
                 TrayApplicationContext.OpenPath(LazyStringTable.GetString176(), false);
-            }, primary: true, flowLayoutPanel2);
-            AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString151(), LazyStringTable.GetString167()), ShowLicense, primary: false, flowLayoutPanel2);
-            AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString168(), LazyStringTable.GetString169()), Close, primary: false, flowLayoutPanel2);
+            }, primary: true, buttonRow);
+            AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString151(), LazyStringTable.GetString167()), ShowLicense, primary: false, buttonRow);
+            AddButton(LocalizationHelper.SelectByDirection(LazyStringTable.GetString168(), LazyStringTable.GetString169()), Close, primary: false, buttonRow);
             // The button row is centered from the buttons' summed widths plus margins. Max(0, …)
             // keeps the margin from going negative when the buttons are wider than the content.
-            int buttonsWidth = flowLayoutPanel2.Controls.Cast<Control>().Sum(delegate(Control control)
+            int buttonsWidth = buttonRow.Controls.Cast<Control>().Sum(delegate(Control control)
             {
                 return control.Width + control.Margin.Horizontal;
             });
-            flowLayoutPanel2.Margin = new Padding(Math.Max(0, (width - buttonsWidth) / 2), LogicalToDeviceUnits(16), 0, 0);
-            flowLayoutPanel.Controls.Add(flowLayoutPanel2);
-            base.Controls.Add(flowLayoutPanel);
+            buttonRow.Margin = new Padding(Math.Max(0, (width - buttonsWidth) / 2), LogicalToDeviceUnits(16), 0, 0);
+            contentPanel.Controls.Add(buttonRow);
+            base.Controls.Add(contentPanel);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

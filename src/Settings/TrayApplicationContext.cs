@@ -475,15 +475,15 @@ namespace App.Settings
 
 		private void ShowHotkeyConflicts()
 		{
-			List<string> list = new List<string>();
+			List<string> conflictLines = new List<string>();
 			foreach (string key in this.hotkeyManager.GetFailedKeys())
 			{
-				string text;
-				string text2 = this.Settings.GetHotkeys().TryGetValue(key, out text) ? text : LazyStringTable.GetString0();
-				string text3 = this.hotkeyManager.FindAvailableAlias(text2, this.Settings.GetHotkeys().Values);
-				list.Add(HotkeyManager.ToDisplayString(text2) + ((text3 == null) ? LazyStringTable.GetString0() : (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1308(), LazyStringTable.GetString1309()) + HotkeyManager.ToDisplayString(text3))));
+				string storedBinding;
+				string binding = this.Settings.GetHotkeys().TryGetValue(key, out storedBinding) ? storedBinding : LazyStringTable.GetString0();
+				string alternative = this.hotkeyManager.FindAvailableAlias(binding, this.Settings.GetHotkeys().Values);
+				conflictLines.Add(HotkeyManager.ToDisplayString(binding) + ((alternative == null) ? LazyStringTable.GetString0() : (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1308(), LazyStringTable.GetString1309()) + HotkeyManager.ToDisplayString(alternative))));
 			}
-			this.ShowBalloon(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1310(), LazyStringTable.GetString1311()) + string.Join(LazyStringTable.GetString1312(), list) + LocalizationHelper.SelectByDirection(LazyStringTable.GetString1313(), LazyStringTable.GetString1314()), ToolTipIcon.Warning);
+			this.ShowBalloon(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1310(), LazyStringTable.GetString1311()) + string.Join(LazyStringTable.GetString1312(), conflictLines) + LocalizationHelper.SelectByDirection(LazyStringTable.GetString1313(), LazyStringTable.GetString1314()), ToolTipIcon.Warning);
 		}
 
 		public bool TryRegisterKey(string key)
@@ -498,10 +498,10 @@ namespace App.Settings
 
 		public string GetHotkeyDisplay(string action)
 		{
-			string text;
-			if (this.Settings.GetHotkeys().TryGetValue(action, out text) && !string.IsNullOrEmpty(text))
+			string binding;
+			if (this.Settings.GetHotkeys().TryGetValue(action, out binding) && !string.IsNullOrEmpty(binding))
 			{
-				return HotkeyManager.ToDisplayString(text);
+				return HotkeyManager.ToDisplayString(binding);
 			}
 			return LazyStringTable.GetString0();
 		}
@@ -700,14 +700,14 @@ namespace App.Settings
 		{
 			Stopwatch stopwatch = this.captureStopwatch ?? Stopwatch.StartNew();
 			this.captureStopwatch = null;
-			long elapsedMilliseconds = stopwatch.ElapsedMilliseconds;
+			long captureMs = stopwatch.ElapsedMilliseconds;
 			UiThreadWatchdog.SetCurrentLabel((this.editorForm == null) ? LazyStringTable.GetString1326() : LazyStringTable.GetString1325());
 			EditorForm editor = this.Editor;
 			editor.LoadCapture(bitmap, path, source, true);
-			long num = stopwatch.ElapsedMilliseconds;
+			long loadedMs = stopwatch.ElapsedMilliseconds;
 			UiThreadWatchdog.SetCurrentLabel(LazyStringTable.GetString1327());
 			editor.ShowAndActivate();
-			long num2 = stopwatch.ElapsedMilliseconds;
+			long shownMs = stopwatch.ElapsedMilliseconds;
 			UiThreadWatchdog.SetCurrentLabel(LazyStringTable.GetString1328());
 			string size = bitmap.Width.ToString() + LazyStringTable.GetString113() + bitmap.Height.ToString();
 			UiThreadWatchdog.RunWhenIdle(delegate()
@@ -716,7 +716,7 @@ namespace App.Settings
 				// Logged when idle, so the final figure includes the first paint; the phases are
 				// capture, load, show and idle in milliseconds, e.g. at 40, 120, 180 and 250 ms
 				// the log shows 250, 40, 80, 60 and 70.
-				Logger.LogInfo(LazyStringTable.GetString2374() + stopwatch.ElapsedMilliseconds.ToString() + LazyStringTable.GetString2375() + elapsedMilliseconds.ToString() + LazyStringTable.GetString2376() + (num - elapsedMilliseconds).ToString() + LazyStringTable.GetString2377() + (num2 - num).ToString() + LazyStringTable.GetString2378() + (stopwatch.ElapsedMilliseconds - num2).ToString() + LazyStringTable.GetString108() + size + LazyStringTable.GetString105());
+				Logger.LogInfo(LazyStringTable.GetString2374() + stopwatch.ElapsedMilliseconds.ToString() + LazyStringTable.GetString2375() + captureMs.ToString() + LazyStringTable.GetString2376() + (loadedMs - captureMs).ToString() + LazyStringTable.GetString2377() + (shownMs - loadedMs).ToString() + LazyStringTable.GetString2378() + (stopwatch.ElapsedMilliseconds - shownMs).ToString() + LazyStringTable.GetString108() + size + LazyStringTable.GetString105());
 			});
 		}
 
@@ -831,17 +831,17 @@ namespace App.Settings
 			{
 				// After the countdown a 150 ms pause follows before capturing, so the closing
 				// countdown window is not in the shot.
-				Timer fallbackTimer = new Timer
+				Timer postCountdownTimer = new Timer
 				{
 					Interval = 150
 				};
-				fallbackTimer.Tick += delegate(object sender, EventArgs args)
+				postCountdownTimer.Tick += delegate(object sender, EventArgs args)
 				{
-					fallbackTimer.Stop();
-					fallbackTimer.Dispose();
+					postCountdownTimer.Stop();
+					postCountdownTimer.Dispose();
 					this.SafeInvoke(new Action(this.CaptureFullScreen));
 				};
-				fallbackTimer.Start();
+				postCountdownTimer.Start();
 			});
 			countdownForm.FormClosed += delegate(object sender, FormClosedEventArgs args)
 			{
@@ -1177,10 +1177,10 @@ namespace App.Settings
 			// just their label.
 			string HotkeySuffix(string action)
 			{
-				string text2 = this.GetHotkeyDisplay(action);
-				if (text2 != null && text2.Length > 0)
+				string display = this.GetHotkeyDisplay(action);
+				if (display != null && display.Length > 0)
 				{
-					return LazyStringTable.GetString1443() + text2;
+					return LazyStringTable.GetString1443() + display;
 				}
 				return LazyStringTable.GetString0();
 			}
@@ -1195,11 +1195,11 @@ namespace App.Settings
 			// Order matters: IsPaused is checked before IsSessionPaused and IsSessionActive, so a
 			// stopping or paused state wins over the plain active label; null means no recording
 			// status is shown.
-			string text = this.Recorder.IsPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1373(), LazyStringTable.GetString1374()) : (this.Recorder.IsSessionPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1371(), LazyStringTable.GetString1372()) : (this.Recorder.IsSessionActive() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1369(), LazyStringTable.GetString1370()) : null));
-			string text2 = (text == null) ? LazyStringTable.GetString134() : (LazyStringTable.GetString1336() + text);
+			string recordingStatus = this.Recorder.IsPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1373(), LazyStringTable.GetString1374()) : (this.Recorder.IsSessionPaused ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1371(), LazyStringTable.GetString1372()) : (this.Recorder.IsSessionActive() ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1369(), LazyStringTable.GetString1370()) : null));
+			string tooltip = (recordingStatus == null) ? LazyStringTable.GetString134() : (LazyStringTable.GetString1336() + recordingStatus);
 			// NotifyIcon.Text throws when longer than 63 characters, so the tooltip is cut to that
 			// length rather than letting a long translated status fail.
-			this.notifyIcon.Text = ((text2.Length > 63) ? text2.Substring(0, 63) : text2);
+			this.notifyIcon.Text = ((tooltip.Length > 63) ? tooltip.Substring(0, 63) : tooltip);
 		}
 
 		public void ShowNotice(string message)
@@ -1297,14 +1297,14 @@ namespace App.Settings
 			// cannot block the UI thread, and the thread never keeps the process alive at exit.
 			Thread thread = new Thread(delegate()
 			{
-				int num = -1;
-				IntPtr ptr = IntPtr.Zero;
+				int hresult = -1;
+				IntPtr pidl = IntPtr.Zero;
 				try
 				{
-					ptr = TrayApplicationContext.ILCreateFromPath(path);
-					if (ptr != IntPtr.Zero)
+					pidl = TrayApplicationContext.ILCreateFromPath(path);
+					if (pidl != IntPtr.Zero)
 					{
-						num = TrayApplicationContext.SHOpenFolderAndSelectItems(ptr, 0U, null, 0U);
+						hresult = TrayApplicationContext.SHOpenFolderAndSelectItems(pidl, 0U, null, 0U);
 					}
 				}
 				catch (Exception ex)
@@ -1315,15 +1315,15 @@ namespace App.Settings
 				{
 					// The PIDL from ILCreateFromPath is owned here and must be freed exactly once,
 					// even when the shell call throws.
-					if (ptr != IntPtr.Zero)
+					if (pidl != IntPtr.Zero)
 					{
-						TrayApplicationContext.ILFree(ptr);
+						TrayApplicationContext.ILFree(pidl);
 					}
 				}
 				// A non-zero result means the PIDL could not be built, the call threw, or the
 				// shell returned a failing HRESULT; in every such case the fallback process start
 				// is tried instead.
-				if (num != 0)
+				if (hresult != 0)
 				{
 					try
 					{
