@@ -19,22 +19,22 @@ namespace App.Flyout
         private OverlayForm2 toolbar;
         private Stopwatch elapsedWatch;
         private Stopwatch cancelWatch;
-        private string lastStatus;
+        private string lastReportedError;
         private Recorder.FileRepairJob repairJob;
         private WebcamPreview webcam;
         private readonly KeyHookWindow keyHook;
-        private AnnotationOverlay captureSurface;
+        private AnnotationOverlay overlay;
 
         private string outputPath;
-        private string tempFolder;
+        private string lastSavedFile;
         private Rectangle captureRect;
         private bool isInBackground;
         private bool isPaused;
-        private bool isStarted;
+        private bool isMicrophoneEnabled;
         private bool isStopping;
         private Action<string> statusCallback;
         private Icon trayIcon;
-        private FloatingTimerWindow stopProgressWindow;
+        private FloatingTimerWindow stopPromptWindow;
 
         private const long LowSpaceWarningBytes = 1024L * 1024L * 1024L;
         private const long MinFreeSpaceBytes = 250L * 1024L * 1024L;
@@ -42,25 +42,25 @@ namespace App.Flyout
         private long nextSpaceCheck;
         private bool shuttingDown;
 
-        public string ResolveConfiguredFolder(string key)
+        public string GetHotkeyDisplayText(string key)
         {
             if (!settings.GetHotkeys().TryGetValue(key, out var value) || string.IsNullOrEmpty(value))
                 return LazyStringTable.GetString0();
             return HotkeyManager.ToDisplayString(value);
         }
 
-        public string ProfileName { get { return settings.GetDrawingMode(); } }
-        public AnnotationOverlay CaptureSurface { get { return captureSurface; } private set { captureSurface = value; } }
+        public string DrawingMode { get { return settings.GetDrawingMode(); } }
+        public AnnotationOverlay Overlay { get { return overlay; } private set { overlay = value; } }
         public string OutputPath { get { return outputPath; } private set { outputPath = value; } }
-        public string TempFolder() { return tempFolder; }
+        public string LastSavedFile() { return lastSavedFile; }
         public Rectangle CaptureRect { get { return captureRect; } private set { captureRect = value; } }
         public bool IsInBackground { get { return isInBackground; } private set { isInBackground = value; } }
         public bool IsSessionActive() { return recorder != null; }
         public bool IsPaused { get { return isPaused; } private set { isPaused = value; } }
         public bool IsSessionPaused { get { return recorder != null && recorder.IsPaused; } }
         public bool HasWebcam { get { return webcam != null; } }
-        public bool IsStarted { get { return isStarted; } private set { isStarted = value; } }
-        public bool IsCursorEnabled { get { return Recorder.MuteMicrophone; } }
+        public bool IsMicrophoneEnabled { get { return isMicrophoneEnabled; } private set { isMicrophoneEnabled = value; } }
+        public bool IsMicrophoneMuted { get { return Recorder.MuteMicrophone; } }
         public bool IsStopping { get { return isStopping; } private set { isStopping = value; } }
         public bool UsesRegionMode { get { return settings.GetStopPromptMode() == LazyStringTable.eV(); } }
         public Action<string> StatusCallback { get { return statusCallback; } set { statusCallback = value; } }
@@ -133,10 +133,10 @@ namespace App.Flyout
             IsPaused = false;
             IsStopping = false;
             Recorder.MuteMicrophone = false;
-            // Background and foreground sessions read different settings for the initial started
-            // flag, which ToggleCursorHighlight requires to be true.
-            IsStarted = background ? settings.GetAudioMicAudio() : settings.GetVideoMicAudio();
-            lastStatus = null;
+            // Background and foreground sessions read different settings for the initial microphone
+            // flag, which ToggleMicrophoneMute requires to be true.
+            IsMicrophoneEnabled = background ? settings.GetAudioMicAudio() : settings.GetVideoMicAudio();
+            lastReportedError = null;
             // Per-session disk checks reset so the first status tick checks space at once and the
             // low-space warning can fire again.
             lowSpaceWarned = false;
@@ -176,9 +176,9 @@ namespace App.Flyout
             // before the overlay is built, since the overlay takes the hook.
             keyHook.SetMode(settings.GetDrawingMode() == LazyStringTable.Ev() ? 1 : 0);
             if (!keyHook.TryRestartMessageThread()) ReportWarning(LocalizationHelper.SelectByDirection(LazyStringTable.FC() + keyHook.RetryCount() + LazyStringTable.Fc(), LazyStringTable.FD() + keyHook.RetryCount() + LazyStringTable.Fd()));
-            CaptureSurface = new AnnotationOverlay(settings, area, keyHook, GetToolbarForm);
-            CaptureSurface.AddChanged(OnAnnotationChanged);
-            CaptureSurface.AddDrawingStateChanged(OnDrawingStateChanged);
+            Overlay = new AnnotationOverlay(settings, area, keyHook, GetToolbarForm);
+            Overlay.AddChanged(OnAnnotationChanged);
+            Overlay.AddDrawingStateChanged(OnDrawingStateChanged);
             keyHook.SetEnabled(true);
         }
         /// <summary>Close the annotation overlay</summary>
@@ -187,8 +187,8 @@ namespace App.Flyout
             // The hook is disabled before the overlay is disposed so no key events reach a
             // disposed overlay.
             keyHook.SetEnabled(false);
-            CaptureSurface?.Dispose();
-            CaptureSurface = null;
+            Overlay?.Dispose();
+            Overlay = null;
         }
         // ---------------------------------------------------------------
         // Internals
@@ -223,7 +223,7 @@ namespace App.Flyout
         /// <summary>Pause or resume a running recording</summary>
         public void TogglePause()
         {
-            // IsPaused here marks the session as stopped by StopForLowDiskSpace, so pause and
+            // IsPaused here marks the session as stopped by StopRecording, so pause and
             // resume are refused once that has happened.
             if (recorder == null || IsPaused) return;
             if (recorder.IsPaused)
@@ -241,10 +241,10 @@ namespace App.Flyout
         }
 
         /// <summary>Toggle microphone muting</summary>
-        public void ToggleCursorHighlight()
+        public void ToggleMicrophoneMute()
         {
             // Muting is only allowed on an active, not-stopped session whose started flag is set.
-            if (recorder == null || IsPaused || !IsStarted) return;
+            if (recorder == null || IsPaused || !IsMicrophoneEnabled) return;
             Recorder.MuteMicrophone = !Recorder.MuteMicrophone;
             Logger.LogInfo(LazyStringTable.Fe() + (Recorder.MuteMicrophone ? LazyStringTable.Ff() : LazyStringTable.FF()) + LazyStringTable.FG() + FormatElapsed(ElapsedTime));
             toolbar?.Redraw();
@@ -260,26 +260,26 @@ namespace App.Flyout
         }
 
         /// <summary>Stop the recording and finalize the file</summary>
-        public void StartRecording()
+        public void BeginStopping()
         {
             // Ignored while already stopping or once the toolbar is gone, so a second request
             // cannot open another progress window.
             if (recorder == null || IsPaused || IsStopping || toolbar == null || toolbar.IsDisposed) return;
 
-            if (CaptureSurface?.IsActive() ?? false)
-                CaptureSurface.Deactivate();
+            if (Overlay?.IsActive() ?? false)
+                Overlay.Deactivate();
             IsStopping = true;
             toolbar.HideOverlay();
-            CaptureSurface?.UpdateRegion();
+            Overlay?.UpdateRegion();
 
             var regionMode = settings.GetStopPromptMode() == LazyStringTable.eV();
             // In region mode a minimized, off-screen window stands in for the stop prompt;
             // restoring or closing it calls FinishStopping.
             if (regionMode)
             {
-                stopProgressWindow = new FloatingTimerWindow(TrayIcon, OnStopPromptClosed);
-                stopProgressWindow.UpdateTitle(ElapsedTime, IsSessionPaused);
-                stopProgressWindow.Show();
+                stopPromptWindow = new FloatingTimerWindow(TrayIcon, OnStopPromptClosed);
+                stopPromptWindow.UpdateTitle(ElapsedTime, IsSessionPaused);
+                stopPromptWindow.Show();
             }
 
             var message = regionMode ? LocalizationHelper.SelectByDirection(LazyStringTable.Fh(), LazyStringTable.FI()) : LocalizationHelper.SelectByDirection(LazyStringTable.Fg(), LazyStringTable.FH());
@@ -304,7 +304,7 @@ namespace App.Flyout
 
             if (toolbar != null && !toolbar.IsDisposed)
                 toolbar.ShowOverlay();
-            CaptureSurface?.UpdateRegion();
+            Overlay?.UpdateRegion();
             Logger.LogInfo(LazyStringTable.Fj());
             StateChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -313,8 +313,8 @@ namespace App.Flyout
         {
             // The field is cleared before closing so a re-entrant call through the window's close
             // handling finds nothing to close.
-            var window = stopProgressWindow;
-            stopProgressWindow = null;
+            var window = stopPromptWindow;
+            stopPromptWindow = null;
             if (window != null)
             {
                 try { window.ForceClose(); window.Dispose(); } catch { }
@@ -357,7 +357,7 @@ namespace App.Flyout
         }
 
         /// <summary>Abort the recording</summary>
-        public void StopForLowDiskSpace()
+        public void StopRecording()
         {
             if (recorder == null || IsPaused) return;
 
@@ -376,7 +376,7 @@ namespace App.Flyout
 
         public void ApplyHighlightColor(Color color) { settings.SetDefaultColor(color); }
         public TimeSpan ElapsedTime { get { return elapsedWatch?.Elapsed ?? TimeSpan.Zero; } }
-        public float SessionProgress { get { return recorder?.SystemAudioLevel ?? 0; } }
+        public float SystemAudioLevel { get { return recorder?.SystemAudioLevel ?? 0; } }
         public float AudioLevel { get { return recorder?.MicAudioLevel ?? 0; } }
 
         /// <summary>Size of the recording on disk (or an estimate)</summary>
@@ -419,13 +419,13 @@ namespace App.Flyout
                 return;
             }
 
-            if (!IsPaused && current.LastError != null && current.LastError != lastStatus)
+            if (!IsPaused && current.LastError != null && current.LastError != lastReportedError)
             {
                 var status = current.LastError;
                 // When the new error text extends the previous one, only the appended part is
                 // reported, so repeated ticks do not re-show old messages.
-                var added = lastStatus != null && status.StartsWith(lastStatus, StringComparison.Ordinal) ? status.Substring(lastStatus.Length).Trim() : status;
-                lastStatus = status;
+                var added = lastReportedError != null && status.StartsWith(lastReportedError, StringComparison.Ordinal) ? status.Substring(lastReportedError.Length).Trim() : status;
+                lastReportedError = status;
                 if (added.Length > 0)
                     ReportWarning(LocalizationHelper.Translate(added));
             }
@@ -439,7 +439,7 @@ namespace App.Flyout
                 }
             }
             toolbar?.Redraw();
-            stopProgressWindow?.UpdateTitle(ElapsedTime, IsSessionPaused);
+            stopPromptWindow?.UpdateTitle(ElapsedTime, IsSessionPaused);
         }
         /// <summary>Free space on the drive that holds a path</summary>
         private static long GetFreeSpace(string path)
@@ -472,7 +472,7 @@ namespace App.Flyout
             {
                 Logger.LogError(LazyStringTable.Fm() + (freeSpace / (1024 * 1024)) + LazyStringTable.FN());
                 notify(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.Fn(), LazyStringTable.FO()), ToolTipIcon.Warning);
-                StopForLowDiskSpace();
+                StopRecording();
             }
             else if (freeSpace < LowSpaceWarningBytes && !lowSpaceWarned)
             {
@@ -536,7 +536,7 @@ namespace App.Flyout
             else
             {
                 DeleteRecoveryMarker();
-                tempFolder = OutputPath;
+                lastSavedFile = OutputPath;
 
                 var message = LocalizationHelper.SelectByDirection(LazyStringTable.FV(), LazyStringTable.GetString210()) + OutputPath;
 
@@ -655,7 +655,7 @@ namespace App.Flyout
             }
             else
             {
-                tempFolder = job.OutputPath();
+                lastSavedFile = job.OutputPath();
                 Logger.LogInfo(LazyStringTable.fD());
                 notify(LazyStringTable.GetString134(), LocalizationHelper.SelectByDirection(LazyStringTable.fd(), LazyStringTable.fE()) + job.OutputPath(), ToolTipIcon.Info);
             }
@@ -688,7 +688,7 @@ namespace App.Flyout
         {
             if (IsStopping)
             {
-                if (CaptureSurface?.IsActive() ?? false)
+                if (Overlay?.IsActive() ?? false)
                     FinishStopping();
             }
             toolbar?.UpdateLayout();

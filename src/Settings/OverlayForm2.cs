@@ -141,7 +141,7 @@ internal sealed class OverlayForm2 : Form
         for (int index = 0; index < buttons.Count; index++)
         {
             var (kind, bounds) = buttons[index];
-            bool on = kind == BarButton.Draw && (recorder.CaptureSurface?.IsActive() ?? false);
+            bool on = kind == BarButton.Draw && (recorder.Overlay?.IsActive() ?? false);
             if (on || index == hovered)
             {
                 using var highlight = new SolidBrush(on ? Color.FromArgb(70, 110, 200) : Color.FromArgb(64, 70, 82));
@@ -217,11 +217,11 @@ internal sealed class OverlayForm2 : Form
                 recorder.TogglePause();
                 break;
             case BarButton.Draw:
-                recorder.CaptureSurface?.Finish();
+                recorder.Overlay?.Finish();
                 break;
             case BarButton.Stop:
                 // The tray's stop: the recorder finishes and the status tick ends the session.
-                recorder.StopForLowDiskSpace();
+                recorder.StopRecording();
                 break;
         }
     }

@@ -413,7 +413,7 @@ namespace App.Settings
 			}
 			else if (key == LazyStringTable.GetString6())
 			{
-				this.Recorder.StopForLowDiskSpace();
+				this.Recorder.StopRecording();
 			}
 			else if (key == LazyStringTable.GetString289())
 			{
@@ -1092,7 +1092,7 @@ namespace App.Settings
 			});
 			ToolStripItem stopItem = contextMenuStrip.Items.Add(LocalizationHelper.SelectByDirection(LazyStringTable.GetString462(), LazyStringTable.GetString463()) + HotkeySuffix(LazyStringTable.GetString6()), null, delegate(object sender, EventArgs args)
 			{
-				this.Recorder.StopForLowDiskSpace();
+				this.Recorder.StopRecording();
 			});
 			ToolStripMenuItem folderMenu = new ToolStripMenuItem(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1355(), LazyStringTable.GetString1356()));
 			folderMenu.DropDownItems.Add(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1357(), LazyStringTable.GetString1358()), null, delegate(object sender, EventArgs args)
@@ -1136,9 +1136,9 @@ namespace App.Settings
 			});
 			ToolStripItem openTempItem = contextMenuStrip.Items.Add(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1367(), LazyStringTable.GetString1368()), null, delegate(object sender, EventArgs args)
 			{
-				if (this.Recorder.TempFolder() != null)
+				if (this.Recorder.LastSavedFile() != null)
 				{
-					TrayApplicationContext.OpenPath(this.Recorder.TempFolder(), false);
+					TrayApplicationContext.OpenPath(this.Recorder.LastSavedFile(), false);
 				}
 			});
 			contextMenuStrip.Items.Add(new ToolStripSeparator());
@@ -1169,7 +1169,7 @@ namespace App.Settings
 				recordItem.Enabled = (recordAreaItem.Enabled = (folderMenu.Enabled = !active));
 				stopItem.Enabled = (active && !this.Recorder.IsPaused);
 				openSavedItem.Enabled = (this.Capture.GetSavedPath() != null);
-				openTempItem.Enabled = (this.Recorder.TempFolder() != null);
+				openTempItem.Enabled = (this.Recorder.LastSavedFile() != null);
 				modeItem.Checked = this.Settings.GetFallbackEnabled();
 			};
 			return contextMenuStrip;
