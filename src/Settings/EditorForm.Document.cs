@@ -45,7 +45,7 @@ internal sealed partial class EditorForm : Form
             return;
         }
         editor.CommitTextEdit();
-        string path = lastPath ?? document.GetCacheKey();
+        string path = lastPath ?? document.GetSourcePath();
         if (!Path.IsPathRooted(path ?? string.Empty))
         {
             SaveAs();
@@ -67,7 +67,7 @@ internal sealed partial class EditorForm : Form
         {
             return;
         }
-        string current = lastPath ?? document.GetCacheKey();
+        string current = lastPath ?? document.GetSourcePath();
         using SaveFileDialog dialog = new SaveFileDialog { DefaultExt = LazyStringTable.GetString206(), AddExtension = true, OverwritePrompt = true };
         if (Path.IsPathRooted(current ?? string.Empty))
         {
@@ -113,7 +113,7 @@ internal sealed partial class EditorForm : Form
     /// </summary>
     private void CutImage(bool cut)
     {
-        Rectangle area = editor.ExportRect();
+        Rectangle area = editor.MarkedArea();
         if (document == null || area.IsEmpty)
         {
             return;
@@ -130,9 +130,9 @@ internal sealed partial class EditorForm : Form
         }
         if (cut)
         {
-            editor.AddSelectionAsImage();
+            editor.EraseMarkedArea();
         }
-        editor.ClearExportArea();
+        editor.ClearMarkedArea();
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ internal sealed partial class EditorForm : Form
     /// </summary>
     private void CopyImage(bool crop)
     {
-        Rectangle area = editor.ExportRect();
+        Rectangle area = editor.MarkedArea();
         if (document == null)
         {
             return;
@@ -162,7 +162,7 @@ internal sealed partial class EditorForm : Form
             document.Checkpoint();
             document.SetViewport(area);
             document.CommitChange();
-            editor.ClearExportArea();
+            editor.ClearMarkedArea();
             editor.SetZoom(0f, null);
         }
     }
@@ -215,7 +215,7 @@ internal sealed partial class EditorForm : Form
     /// </summary>
     private void RefreshView()
     {
-        string path = document?.GetCacheKey();
+        string path = document?.GetSourcePath();
         helpLink.Text = Path.IsPathRooted(path ?? string.Empty) ? Path.GetFileName(path) : LazyStringTable.GetString0();
         Size size = document?.GetViewport().Size ?? Size.Empty;
         descriptionLabel.Text = document == null ? LazyStringTable.GetString0() : NumberFormatting.ToLocalizedDigits(size.Width) + LazyStringTable.GetString113() + NumberFormatting.ToLocalizedDigits(size.Height);

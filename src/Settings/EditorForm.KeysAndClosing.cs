@@ -41,7 +41,7 @@ namespace App.Settings
                     RefreshPropertyPanel();
                     return true;
                 case Keys.Control | Keys.C:
-                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.MarkedArea().IsEmpty)
                     {
                         CutImage(false);
                         return true;
@@ -49,7 +49,7 @@ namespace App.Settings
                     CommitEdits();
                     return true;
                 case Keys.Control | Keys.X:
-                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.MarkedArea().IsEmpty)
                     {
                         CutImage(true);
                         return true;
@@ -57,11 +57,11 @@ namespace App.Settings
                     // Without a marked area under tool GetString1643, Ctrl+X is not consumed here.
                     break;
                 case Keys.Delete:
-                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.ExportRect().IsEmpty)
+                    if (editor.Tool() == LazyStringTable.GetString1643() && !editor.MarkedArea().IsEmpty)
                     {
                         // This is the same pair of calls that HandleCommand makes for command ps.
-                        editor.AddSelectionAsImage();
-                        editor.ClearExportArea();
+                        editor.EraseMarkedArea();
+                        editor.ClearMarkedArea();
                         return true;
                     }
                     break;
@@ -97,9 +97,9 @@ namespace App.Settings
                 case Keys.Escape:
                     // Escape first clears a marked area, then hides the form if no shape is
                     // selected. With a shape selected it falls through to the default handling.
-                    if (!editor.ExportRect().IsEmpty)
+                    if (!editor.MarkedArea().IsEmpty)
                     {
-                        editor.ClearExportArea();
+                        editor.ClearMarkedArea();
                         return true;
                     }
                     if (editor.SelectedShape == null)
@@ -144,7 +144,7 @@ namespace App.Settings
         /// This is true only with a document loaded. OnDocumentChanged sets both forceVisible and
         /// hasSaveError, so after it runs this reduces to document != null.
         /// </summary>
-        public bool HasUnsavedChanges() => document != null && (forceVisible || (document.GetIsRefreshing() && hasSaveError));
+        public bool HasUnsavedChanges() => document != null && (forceVisible || (document.GetHasChanges() && hasSaveError));
 
         public void SaveSession()
         {
@@ -184,7 +184,7 @@ namespace App.Settings
             if (!host.GetSettings().GetRevealSaved() || document == null) return;
 
             opener.PrimaryPath = lastPath;
-            opener.FallbackPath = document.GetCacheKey();
+            opener.FallbackPath = document.GetSourcePath();
             // With a UI synchronization context, the continuation runs on the UI thread. Without
             // one, it runs on the thread pool.
             TaskScheduler ts = SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Default;
@@ -291,8 +291,8 @@ namespace App.Settings
             {
                 if (command == LazyStringTable.ps())
                 {
-                    editor.AddSelectionAsImage();
-                    editor.ClearExportArea();
+                    editor.EraseMarkedArea();
+                    editor.ClearMarkedArea();
                     statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.sj(), LazyStringTable.sK());
                 }
                 else CopyImage(command == LazyStringTable.pq());
@@ -437,7 +437,7 @@ namespace App.Settings
 
         private void OnOpenPathClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string path = document?.GetCacheKey();
+            string path = document?.GetSourcePath();
             try
             {
                 // An existing file is opened with the flag true. Otherwise its folder is opened

@@ -43,8 +43,8 @@ namespace App.Settings {
                     // Checkpoint comes before the first Add and CommitChange after the last, so
                     // the whole batch sits between one pair of calls.
                     target.Checkpoint();
-                    // The value is never below 12, whatever editor.GetCode returns.
-                    int fontSize = Math.Max(12, editor.GetCode(LazyStringTable.GetString5()));
+                    // The value is never below 12, whatever editor.GetToolSize returns.
+                    int fontSize = Math.Max(12, editor.GetToolSize(LazyStringTable.GetString5()));
                     foreach ((ReceiptParser.FieldKind, RectangleF) field in fields) {
                         RectangleF item = field.Item2;
                         // The padding grows with field height but has a floor. A 100x20 field gets

@@ -188,18 +188,18 @@ internal sealed partial class EditorForm : Form
         mode = Math.Clamp(mode, 0, 2);
         // Read before the write below; the restore branch needs the mode that was active before
         // this call.
-        var previous = editor.GetCode(LazyStringTable.GetString897());
-        editor.codeLookup[LazyStringTable.GetString897()] = mode;
+        var previous = editor.GetToolSize(LazyStringTable.GetString897());
+        editor.toolSizes[LazyStringTable.GetString897()] = mode;
         // Entering mode 2 lowers a stored value above 60 to 40. Leaving mode 2 restores 100, but
         // only if the value is still exactly 40, so a 40 chosen by hand in mode 2 also becomes
         // 100. This key is the same one SetIconSize writes.
-        if (mode == 2 && editor.GetCode(LazyStringTable.GetString896()) > 60)
+        if (mode == 2 && editor.GetToolSize(LazyStringTable.GetString896()) > 60)
         {
-            editor.codeLookup[LazyStringTable.GetString896()] = 40;
+            editor.toolSizes[LazyStringTable.GetString896()] = 40;
         }
-        else if (mode != 2 && previous == 2 && editor.GetCode(LazyStringTable.GetString896()) == 40)
+        else if (mode != 2 && previous == 2 && editor.GetToolSize(LazyStringTable.GetString896()) == 40)
         {
-            editor.codeLookup[LazyStringTable.GetString896()] = 100;
+            editor.toolSizes[LazyStringTable.GetString896()] = 100;
         }
 
         if (editor.SelectedShape is ShadowPolyline shadow && document != null)
@@ -354,7 +354,7 @@ internal sealed partial class EditorForm : Form
         var selectedShape = editor.SelectedShape;
         // The value is always stored, even with no selection. Keys without a dedicated branch set
         // the stroke width of any selected shape.
-        editor.codeLookup[key] = value;
+        editor.toolSizes[key] = value;
         if (key == LazyStringTable.GetString8())
         {
             if (selectedShape is TextShape textShape)
@@ -395,7 +395,7 @@ internal sealed partial class EditorForm : Form
     {
         // Clamped to 10..100 and applied as the shadow's Opacity.
         value = Math.Clamp(value, 10, 100);
-        editor.codeLookup[LazyStringTable.GetString896()] = value;
+        editor.toolSizes[LazyStringTable.GetString896()] = value;
         if (editor.SelectedShape is ShadowPolyline shadowPolyline)
         {
             shadowPolyline.Opacity = value;
@@ -409,12 +409,12 @@ internal sealed partial class EditorForm : Form
         // A null argument leaves that flag unchanged on both the editor and the selected arrow.
         if (closed.HasValue)
         {
-            editor.IsClosed = closed.Value;
+            editor.CurvedArrows = closed.Value;
         }
 
         if (snap.HasValue)
         {
-            editor.SnapEnabled = snap.Value;
+            editor.ArrowShadow = snap.Value;
         }
 
         if (editor.SelectedShape is ArrowShape arrowShape && document != null)
@@ -436,7 +436,7 @@ internal sealed partial class EditorForm : Form
 
     private void SetPreviewFlag(bool value)
     {
-        editor.DrawBorder = value;
+        editor.OutlineText = value;
         if (editor.SelectedShape is TextShape textShape && document != null)
         {
             document.Checkpoint();

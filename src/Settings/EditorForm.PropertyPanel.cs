@@ -212,27 +212,27 @@ internal sealed partial class EditorForm : Form
         text = layout.PageKey;
         if (text == LazyStringTable.GetString8())
         {
-            float fontSize = shape is TextShape textShape ? textShape.FontSize : editor.GetCode(LazyStringTable.GetString8());
+            float fontSize = shape is TextShape textShape ? textShape.FontSize : editor.GetToolSize(LazyStringTable.GetString8());
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1780(), LazyStringTable.GetString1091()), 8, 400, (int)fontSize);
         }
         else if (text == LazyStringTable.GetString895())
         {
-            float diameter = shape is BadgeShape badge ? badge.Diameter : editor.GetCode(LazyStringTable.GetString895());
+            float diameter = shape is BadgeShape badge ? badge.Diameter : editor.GetToolSize(LazyStringTable.GetString895());
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1781(), LazyStringTable.GetString1782()), 18, 400, (int)diameter);
         }
         else if (text == LazyStringTable.GetString5())
         {
-            int regionFontSize = shape is TextRegionShape region ? region.FontSize : editor.GetCode(LazyStringTable.GetString5());
+            int regionFontSize = shape is TextRegionShape region ? region.FontSize : editor.GetToolSize(LazyStringTable.GetString5());
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1783(), LazyStringTable.GetString1784()), 2, 80, regionFontSize);
         }
         else if (text == LazyStringTable.GetString493() || text == LazyStringTable.GetString489() || text == LazyStringTable.GetString491() || text == LazyStringTable.GetString495() || text == LazyStringTable.GetString13())
         {
-            float strokeWidth = shape != null ? shape.StrokeWidth : editor.GetCode(layout.PageKey);
+            float strokeWidth = shape != null ? shape.StrokeWidth : editor.GetToolSize(layout.PageKey);
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1785(), LazyStringTable.GetString1786()), 1, 200, (int)strokeWidth);
         }
         else if (text == LazyStringTable.GetString894())
         {
-            float shadowWidth = shape is ShadowPolyline polyline ? polyline.StrokeWidth : editor.GetCode(LazyStringTable.GetString894());
+            float shadowWidth = shape is ShadowPolyline polyline ? polyline.StrokeWidth : editor.GetToolSize(LazyStringTable.GetString894());
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1787(), LazyStringTable.GetString1788()), 1, 1000, (int)shadowWidth);
         }
         else
@@ -258,11 +258,11 @@ internal sealed partial class EditorForm : Form
             if (layout.PageKey == LazyStringTable.GetString894())
             {
                 var shadow = shape as ShadowPolyline;
-                var opacity = shadow != null ? shadow.Opacity : editor.GetCode(LazyStringTable.GetString896());
+                var opacity = shadow != null ? shadow.Opacity : editor.GetToolSize(LazyStringTable.GetString896());
                 AddToggleRow(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1789(), LazyStringTable.GetString1790()), 10, 100, opacity, LazyStringTable.GetString1085(), true, new Action<int>(SetIconSize), LazyStringTable.GetString1791(), accent);
                 // A stored setting is clamped to 0–2 to match the three buttons. A selected
                 // shape's blur is used as is, so a value outside 0–2 leaves no button marked.
-                var blur = shadow != null ? shadow.BlurRadius : Math.Clamp(editor.GetCode(LazyStringTable.GetString897()), 0, 2);
+                var blur = shadow != null ? shadow.BlurRadius : Math.Clamp(editor.GetToolSize(LazyStringTable.GetString897()), 0, 2);
                 layout.AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1792(), LazyStringTable.GetString1793()), 9f, FontStyle.Regular, null, 22);
                 layout.CursorY += LogicalToDeviceUnits(2);
                 AddButtonGroup(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, new (string, bool, Action)[]
@@ -282,8 +282,8 @@ internal sealed partial class EditorForm : Form
                 toggle.Context.AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1800(), LazyStringTable.GetString1801()), 9f, FontStyle.Regular, null, 22);
                 toggle.Context.CursorY += LogicalToDeviceUnits(2);
                 var arrow = shape as ArrowShape;
-                var curved = arrow != null ? arrow.IsCurved : editor.IsClosed;
-                toggle.IsChecked = arrow != null ? arrow.ShowShadow : editor.SnapEnabled;
+                var curved = arrow != null ? arrow.IsCurved : editor.CurvedArrows;
+                toggle.IsChecked = arrow != null ? arrow.ShowShadow : editor.ArrowShadow;
                 AddButtonGroup(ref toggle.Context.CursorY, toggle.Context.ContentLeft, toggle.Context.ContentWidth, new (string, bool, Action)[]
                 {
                     (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1802(), LazyStringTable.GetString1803()), !curved, new Action(toggle.Context.HideOverlay)),
@@ -294,7 +294,7 @@ internal sealed partial class EditorForm : Form
 
             if (layout.PageKey == LazyStringTable.GetString8())
             {
-                var outlined = shape is TextShape outlinedText ? outlinedText.Outlined : editor.DrawBorder;
+                var outlined = shape is TextShape outlinedText ? outlinedText.Outlined : editor.OutlineText;
                 layout.AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1808(), LazyStringTable.GetString1809()), 9f, FontStyle.Regular, null, 22);
                 layout.CursorY += LogicalToDeviceUnits(2);
                 AddButtonGroup(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, new (string, bool, Action)[]

@@ -761,11 +761,11 @@ namespace App.Settings
             // selected shape take priority over the editor defaults, and a change to any of them
             // forces a rebuild.
             return string.Join(LazyStringTable.GetString1467(), text, selectedSet != null,
-                (selectedSet?.StrokeColor ?? editor.DefaultColor).ToArgb(), selectedSet?.StrokeWidth ?? editor.GetCode(text),
+                (selectedSet?.StrokeColor ?? editor.DefaultColor).ToArgb(), selectedSet?.StrokeWidth ?? editor.GetToolSize(text),
                 (selectedSet as Shapes.TextShape)?.FontSize ?? 0f, (selectedSet as Shapes.BadgeShape)?.Diameter ?? 0f,
-                (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.IsClosed,
-                (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.SnapEnabled, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.DrawBorder,
-                (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetCode(LazyStringTable.GetString896()),
+                (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.CurvedArrows,
+                (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.ArrowShadow, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.OutlineText,
+                (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetToolSize(LazyStringTable.GetString896()),
                 propertyPanel.Width, document?.GetItems().Count > 1);
         }
 

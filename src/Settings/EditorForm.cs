@@ -147,7 +147,7 @@ namespace App.Settings {
             this.BuildStatusBar();
             this.BuildActionButton();
             Program.EditorTrace?.Invoke(LazyStringTable.Qo());
-            this.editor.codeLookup = owner.GetSettings().GetToolSizes();
+            this.editor.toolSizes = owner.GetSettings().GetToolSizes();
             this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
             this.rightPanel.BackColor = this.bottomPanel.BackColor = this.propertyPanel.BackColor = GetHighlightTint();
             this.propertyPanel.Paint += this.PaintHeader;
@@ -287,7 +287,7 @@ namespace App.Settings {
                 return;
             }
             this.SetDocument(state.Item1, state.Item2);
-            this.hasSaveError = state.Item1.GetIsRefreshing();
+            this.hasSaveError = state.Item1.GetHasChanges();
             this.SelectTool(state.Item3 ?? LazyStringTable.GetString13());
         }
 
@@ -298,7 +298,7 @@ namespace App.Settings {
             this.document = page;
             this.selectionBounds = Rectangle.Empty;
             this.document.AddChanged(this.OnDocumentChanged);
-            this.editor.Document(this.document);
+            this.editor.SetDocument(this.document);
             this.forceVisible = visible;
             this.statusLabel.Text = visible ? LazyStringTable.GetString0() : LocalizationHelper.SelectByDirection(LazyStringTable.GetString211(), LazyStringTable.GetString212());
             this.cachedLayout = null;

@@ -24,21 +24,21 @@ internal sealed class PageCache : IDisposable
     private readonly HashSet<Bitmap> myOwnedBitmaps = [];
     private readonly HashSet<string> myPinnedKeys = [];
     private readonly HashSet<string> myHiddenKeys = [];
-    private readonly string myCacheKey;
+    private readonly string mySourcePath;
     private Bitmap mySource;
     private bool myIsModified;
     private Rectangle myViewport;
-    private bool myIsRefreshing;
+    private bool myHasChanges;
     private int myRevision;
     private EventHandler? myChanged;
     private EventHandler? myVisibilityChanged;
     private List<IDrawable> myDrawables = [];
 
-    public PageCache(Bitmap bitmap, string cacheKey)
+    public PageCache(Bitmap bitmap, string sourcePath)
     {
         SetSource(bitmap);
         _ = myAllBitmaps.Add(bitmap);
-        myCacheKey = cacheKey;
+        mySourcePath = sourcePath;
         SetViewport(new Rectangle(Point.Empty, bitmap.Size));
     }
 
@@ -62,9 +62,9 @@ internal sealed class PageCache : IDisposable
         myIsModified = isModified;
     }
 
-    public string GetCacheKey()
+    public string GetSourcePath()
     {
-        return myCacheKey;
+        return mySourcePath;
     }
 
     public DateTime GetCreatedAt()
@@ -92,14 +92,14 @@ internal sealed class PageCache : IDisposable
         myDrawables = items;
     }
 
-    public bool GetIsRefreshing()
+    public bool GetHasChanges()
     {
-        return myIsRefreshing;
+        return myHasChanges;
     }
 
-    private void SetIsRefreshing(bool isRefreshing)
+    private void SetHasChanges(bool hasChanges)
     {
-        myIsRefreshing = isRefreshing;
+        myHasChanges = hasChanges;
     }
 
     public int GetRevision()
@@ -227,7 +227,7 @@ internal sealed class PageCache : IDisposable
     {
         // Adopts images of the current shapes as owned before the snapshot, so CleanUpBitmaps can
         // dispose them once no page state refers to them.
-        ReleaseBitmapsReferencedByDrawables(GetItems());
+        AdoptItemBitmaps(GetItems());
 
         myUndoSnapshots.Push(CreateSnapshot());
 
@@ -237,7 +237,7 @@ internal sealed class PageCache : IDisposable
 
         while (myUndoSnapshots.Count > UndoCountLimit)
         {
-            PopUndo(myUndoSnapshots);
+            DropOldestSnapshot(myUndoSnapshots);
         }
 
         myRedoSnapshots.Clear();
@@ -247,7 +247,7 @@ internal sealed class PageCache : IDisposable
         // pixel.
         while (myUndoSnapshots.Count > MinimumUndoCount && myOwnedBitmaps.Count > 0 && CalculateHistoryByteCount() > UndoByteCountLimit)
         {
-            PopUndo(myUndoSnapshots);
+            DropOldestSnapshot(myUndoSnapshots);
             doCleanUp = true;
         }
 
@@ -257,7 +257,7 @@ internal sealed class PageCache : IDisposable
         }
     }
 
-    private void ReleaseBitmapsReferencedByDrawables(IEnumerable<IDrawable> drawables)
+    private void AdoptItemBitmaps(IEnumerable<IDrawable> drawables)
     {
         foreach (IDrawable drawable in drawables)
         {
@@ -385,10 +385,10 @@ internal sealed class PageCache : IDisposable
 
     public void CommitChange()
     {
-        ReleaseBitmapsReferencedByDrawables(GetItems());
+        AdoptItemBitmaps(GetItems());
         AssignMissingIds();
         IntegrityScheduler.OnCheckpoint();
-        SetIsRefreshing(true);
+        SetHasChanges(true);
         int revision = GetRevision();
         SetRevision(revision + 1);
         myChanged?.Invoke(this, EventArgs.Empty);
@@ -469,7 +469,7 @@ internal sealed class PageCache : IDisposable
         // Undo saves the current state for redo, while DropLastUndo below discards it. Both
         // restore from the undo stack.
         myRedoSnapshots.Push(CreateSnapshot());
-        UseUndoSnapshot(myUndoSnapshots.Pop());
+        RestoreSnapshot(myUndoSnapshots.Pop());
     }
 
     public void DropLastUndo()
@@ -479,7 +479,7 @@ internal sealed class PageCache : IDisposable
             return;
         }
 
-        UseUndoSnapshot(myUndoSnapshots.Pop());
+        RestoreSnapshot(myUndoSnapshots.Pop());
     }
 
     public void Redo()
@@ -490,7 +490,7 @@ internal sealed class PageCache : IDisposable
         }
 
         myUndoSnapshots.Push(CreateSnapshot());
-        UseUndoSnapshot(myRedoSnapshots.Pop());
+        RestoreSnapshot(myRedoSnapshots.Pop());
     }
 
     private Snapshot CreateSnapshot()
@@ -504,7 +504,7 @@ internal sealed class PageCache : IDisposable
     /// Restoring goes through CommitChange so that ids are reassigned, the revision advances and
     /// listeners are notified.
     /// </summary>
-    private void UseUndoSnapshot(Snapshot snapshot)
+    private void RestoreSnapshot(Snapshot snapshot)
     {
         SetItems(snapshot.Items);
         SetViewport(snapshot.Viewport);
@@ -532,7 +532,7 @@ internal sealed class PageCache : IDisposable
         CommitChange();
     }
 
-    private static void PopUndo(Stack<Snapshot> snapshots)
+    private static void DropOldestSnapshot(Stack<Snapshot> snapshots)
     {
         Snapshot[] entries = snapshots.ToArray();
         snapshots.Clear();
@@ -545,7 +545,7 @@ internal sealed class PageCache : IDisposable
         }
     }
 
-    public int GetNextRevision()
+    public int GetNextBadgeNumber()
     {
         // Returns one above the highest badge number, or 1 when there are no badges.
         return GetItems().OfType<BadgeShape>().Select(m => m.Number).DefaultIfEmpty(0).Max() + 1;
@@ -588,7 +588,7 @@ internal sealed class PageCache : IDisposable
 
         // Images of the current shapes are adopted first, so those not yet checkpointed are also
         // disposed.
-        ReleaseBitmapsReferencedByDrawables(GetItems());
+        AdoptItemBitmaps(GetItems());
 
         foreach (Bitmap bitmap in myOwnedBitmaps)
         {

@@ -73,7 +73,7 @@ public class EditorJobTests
 		string path = Image(300, 120);
 		using var opened = new Opened(path);
 		Assert.True(opened.Editor.Visible);
-		Assert.Equal(path, opened.Page.GetCacheKey());
+		Assert.Equal(path, opened.Page.GetSourcePath());
 		Assert.Equal(new Size(300, 120), opened.Page.GetSource().Size);
 		// The button row holds the tool, export and preview buttons, which ArrangeRow shows or
 		// moves to the expand button's menu.
@@ -193,7 +193,7 @@ public class EditorJobTests
 		SynchronizationContext previous = SynchronizationContext.Current;
 		var posts = new Posts();
 		SynchronizationContext.SetSynchronizationContext(posts);
-		read(opened.Canvas, opened.Canvas.ExportRect());
+		read(opened.Canvas, opened.Canvas.MarkedArea());
 		TextBox shown = null;
 		while (shown == null && posts.Queue.TryTake(out var post, 30000))
 		{

@@ -14,7 +14,7 @@ public class EditorTests
 	private static CanvasControl NewCanvas(PageCache page)
 	{
 		var canvas = new CanvasControl { Size = page.GetSource().Size };
-		canvas.Document(page);
+		canvas.SetDocument(page);
 		return canvas;
 	}
 
@@ -146,7 +146,7 @@ public class EditorTests
 	{
 		using var page = new PageCache(new Bitmap(400, 200), "page");
 		using var canvas = new CanvasControl { Size = new Size(200, 200) };
-		canvas.Document(page);
+		canvas.SetDocument(page);
 		Assert.Equal(50, canvas.ZoomPercent());
 		canvas.SetZoom(100f, null);
 		Assert.Equal(800, canvas.ZoomPercent());
