@@ -56,7 +56,7 @@ namespace App.Settings
         };
         private OverlayForm canvas;
         private OverlayForm canvasView;
-        private NoActivateForm captureWindow;
+        private NoActivateForm inputWindow;
         private WindowsPoint? dragStart;
         private WindowsPoint dragCurrent;
         private List<PointF> strokePoints;
@@ -97,7 +97,7 @@ namespace App.Settings
 		public void AddDrawingStateChanged(Action<bool> handler) => drawingStateChanged += handler;
 		public void RemoveDrawingStateChanged(Action<bool> handler) => drawingStateChanged -= handler;
         internal OverlayForm GetCanvas() => canvas;
-        internal WindowsForm GetCaptureWindow() => captureWindow;
+        internal WindowsForm GetInputWindow() => inputWindow;
         internal int AnnotationCount() => annotations.Count;
 
         public AnnotationOverlay(AppSettings appSettings, WindowsRectangle bounds, KeyHookWindow hook, Func<WindowsForm> toolbar)
@@ -119,7 +119,7 @@ namespace App.Settings
         /// If the overlay is active, finishes any drag in progress and turns drawing off.
         /// Otherwise, turns drawing back on with the last tool.
         /// </summary>
-        public void Finish()
+        public void ToggleDrawing()
         {
             if (IsActive())
             {
@@ -155,10 +155,10 @@ namespace App.Settings
             EnsureWindows();
             UpdateCursor();
             canvas.Show();
-            captureWindow.Show();
+            inputWindow.Show();
             UpdateRegion();
             wheelHook.SetEnabled(true);
-            TopmostHelper.RaiseTopmost(captureWindow);
+            TopmostHelper.RaiseTopmost(inputWindow);
             RaiseToolbar();
             canvasView.InvalidateAll();
             UpdateHotkeyState();
@@ -178,10 +178,10 @@ namespace App.Settings
             {
                 wheelHook.SetEnabled(false);
             }
-            if (captureWindow != null)
+            if (inputWindow != null)
             {
-                captureWindow.Capture = false;
-                captureWindow.Hide();
+                inputWindow.Capture = false;
+                inputWindow.Hide();
             }
             canvasView?.InvalidateAll();
             UpdateHotkeyState();
@@ -269,7 +269,7 @@ namespace App.Settings
             // Almost transparent input window that takes mouse and key input over the whole
             // screen. It is 0.01 opaque rather than invisible, so it still receives clicks. It is
             // excluded from screen capture.
-            captureWindow = new NoActivateForm
+            inputWindow = new NoActivateForm
             {
                 FormBorderStyle = WindowsFormBorderStyle.None,
                 StartPosition = WindowsFormStartPosition.Manual,
@@ -282,11 +282,11 @@ namespace App.Settings
                 Cursor = WindowsCursors.Cross,
                 KeyPreview = true
             };
-            NativeWindowMethods.ExcludeFromCapture(captureWindow.Handle);
-            captureWindow.KeyDown += OnOverlayKeyDown;
-            captureWindow.MouseDown += OnMouseDown;
-            captureWindow.MouseMove += OnMouseMove;
-            captureWindow.MouseUp += OnMouseUp;
+            NativeWindowMethods.ExcludeFromCapture(inputWindow.Handle);
+            inputWindow.KeyDown += OnOverlayKeyDown;
+            inputWindow.MouseDown += OnMouseDown;
+            inputWindow.MouseMove += OnMouseMove;
+            inputWindow.MouseUp += OnMouseUp;
         }
 
         private void RaiseToolbar()
@@ -304,19 +304,19 @@ namespace App.Settings
 		/// </summary>
 		public void UpdateRegion()
 		{
-			if (captureWindow == null || captureWindow.IsDisposed)
+			if (inputWindow == null || inputWindow.IsDisposed)
 			{
 				return;
 			}
 			var toolbar = toolbarProvider();
 			if (toolbar == null || toolbar.IsDisposed || !toolbar.Visible)
 			{
-				captureWindow.Region = null;
+				inputWindow.Region = null;
 				return;
 			}
-			var region = new Region(captureWindow.ClientRectangle);
-			region.Exclude(captureWindow.RectangleToClient(toolbar.Bounds));
-			captureWindow.Region = region;
+			var region = new Region(inputWindow.ClientRectangle);
+			region.Exclude(inputWindow.RectangleToClient(toolbar.Bounds));
+			inputWindow.Region = region;
 		}
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace App.Settings
             if (CurrentTool() == LazyStringTable.ToolEraser())
             {
                 erasing = true;
-                captureWindow.Capture = true;
+                inputWindow.Capture = true;
                 EraseAt(args.Location);
                 return;
             }
@@ -370,7 +370,7 @@ namespace App.Settings
                 smoother = new PointSmoother();
                 strokePoints.Add(smoother.Start(args.Location));
             }
-            captureWindow.Capture = true;
+            inputWindow.Capture = true;
             UpdateHotkeyState();
             drawingStateChanged?.Invoke(true);
         }
@@ -412,7 +412,7 @@ namespace App.Settings
             if (erasing)
             {
                 erasing = false;
-                captureWindow.Capture = false;
+                inputWindow.Capture = false;
                 return;
             }
             if (args.Button != WindowsButtons.Left || !dragStart.HasValue)
@@ -438,7 +438,7 @@ namespace App.Settings
             dragStart = null;
             strokePoints = null;
             lastShapeBounds = dirtyBounds = WindowsRectangle.Empty;
-            captureWindow.Capture = false;
+            inputWindow.Capture = false;
             UpdateHotkeyState();
             // Highlight and blur marks add or change windows, and an empty dirty area means
             // nothing was tracked, so the whole canvas is repainted in those cases.
@@ -670,13 +670,13 @@ namespace App.Settings
             dragStart = null;
             strokePoints = null;
             DisposeBackground();
-            if (captureWindow != null)
+            if (inputWindow != null)
             {
-                captureWindow.Capture = false;
+                inputWindow.Capture = false;
             }
         }
 
-        public int? CurrentSetting()
+        public int? CurrentToolSize()
         {
             switch (CurrentTool())
             {
@@ -795,14 +795,14 @@ namespace App.Settings
 
         private void UpdateCursor()
         {
-            if (captureWindow == null || captureWindow.IsDisposed)
+            if (inputWindow == null || inputWindow.IsDisposed)
             {
                 return;
             }
             // Only freehand and eraser get a ring cursor, and only up to 120 pixels. Ring sizes
             // below 6 are raised to 6.
             int size = CurrentTool() == LazyStringTable.ToolFreehand() ? settings.GetPenWidth() : CurrentTool() == LazyStringTable.ToolEraser() ? eraserSize : 0;
-            captureWindow.Cursor = size > 0 && size <= 120 ? GetBrushCursor(Math.Max(6, size)) : CurrentTool() == LazyStringTable.ToolEraser() ? WindowsCursors.Hand : WindowsCursors.Cross;
+            inputWindow.Cursor = size > 0 && size <= 120 ? GetBrushCursor(Math.Max(6, size)) : CurrentTool() == LazyStringTable.ToolEraser() ? WindowsCursors.Hand : WindowsCursors.Cross;
         }
 
 		/// <summary>
@@ -853,9 +853,9 @@ namespace App.Settings
                 Recorder.UpdateExcludedWindow(newCursor.Handle, true);
                 if (oldCursor != null)
                 {
-                    if (captureWindow != null && captureWindow.Cursor == oldCursor)
+                    if (inputWindow != null && inputWindow.Cursor == oldCursor)
                     {
-                        captureWindow.Cursor = newCursor;
+                        inputWindow.Cursor = newCursor;
                     }
                     Recorder.UpdateExcludedWindow(oldCursor.Handle, false);
                     oldCursor.Dispose();
@@ -1040,7 +1040,7 @@ namespace App.Settings
 			// A new top-level blur window is shown above the canvas, so the canvas, input window
 			// and toolbar are raised again to stay on top of it.
 			TopmostHelper.RaiseTopmost(canvas);
-			TopmostHelper.RaiseTopmost(captureWindow);
+			TopmostHelper.RaiseTopmost(inputWindow);
 			RaiseToolbar();
 		}
 
@@ -1215,10 +1215,10 @@ namespace App.Settings
                 };
                 AddAnnotation(textAnnotation);
             }
-            if (IsActive() && captureWindow != null)
+            if (IsActive() && inputWindow != null)
             {
-                captureWindow.Show();
-                TopmostHelper.RaiseTopmost(captureWindow);
+                inputWindow.Show();
+                TopmostHelper.RaiseTopmost(inputWindow);
                 RaiseToolbar();
             }
             UpdateHotkeyState();
@@ -1496,9 +1496,9 @@ namespace App.Settings
 			DisposeBackground();
 			cache?.Dispose();
 			cache = null;
-			if (captureWindow != null && brushCursor != null)
+			if (inputWindow != null && brushCursor != null)
 			{
-				captureWindow.Cursor = WindowsCursors.Cross;
+				inputWindow.Cursor = WindowsCursors.Cross;
 			}
 			if (brushCursor != null)
 			{
@@ -1511,8 +1511,8 @@ namespace App.Settings
 				DestroyIcon(brushCursorHandle);
 				brushCursorHandle = IntPtr.Zero;
 			}
-			captureWindow?.Close();
-			captureWindow?.Dispose();
+			inputWindow?.Close();
+			inputWindow?.Dispose();
 			canvas?.Close();
 			canvas?.Dispose();
 			keyHook.SetAltSwapActive(false);

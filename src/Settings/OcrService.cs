@@ -138,7 +138,7 @@ namespace App.Settings
                 // The cast depends on ScreenLayout returning the same list it was built with, so
                 // re-read lines are appended to the English layout in place.
                 List<RegionGroup> otherGroups = (List<RegionGroup>)otherLayout.GetGroups();
-                int retries = 0;
+                int rereadCount = 0;
                 foreach (RegionGroup group in primaryLayout.GetGroups())
                 {
                     // Only non-empty lines with no Arabic letters that the Arabic pass found are
@@ -151,7 +151,7 @@ namespace App.Settings
                     // A line already covered by an English line with more than half vertical
                     // overlap is not re-read. At most 20 tiles are tried per image to bound the
                     // cost.
-                    if (otherGroups.Any((RegionGroup g) => g.GetRegions().Count > 0 && Overlaps(g.GetRegions().Select((NamedRegion w) => w.GetBounds()).Aggregate(RectangleF.Union), bounds)) || retries >= 20)
+                    if (otherGroups.Any((RegionGroup g) => g.GetRegions().Count > 0 && Overlaps(g.GetRegions().Select((NamedRegion w) => w.GetBounds()).Aggregate(RectangleF.Union), bounds)) || rereadCount >= 20)
                     {
                         continue;
                     }
@@ -189,11 +189,11 @@ namespace App.Settings
                             otherGroups.Add(new RegionGroup(line.Text, words));
                         }
                     }
-                    retries++;
+                    rereadCount++;
                 }
-                if (retries > 0)
+                if (rereadCount > 0)
                 {
-                    Logger.LogInfo(string.Concat(LazyStringTable.wE(), retries.ToString(), LazyStringTable.we()));
+                    Logger.LogInfo(string.Concat(LazyStringTable.wE(), rereadCount.ToString(), LazyStringTable.we()));
                 }
             }
             return result;
@@ -375,10 +375,10 @@ namespace App.Settings
                 bool preferArabic = (arabicScore >= 2 || otherLines.Count == 0) && arabicLines.Count > 0;
                 List<NamedRegion> words = (preferArabic ? arabicLines : otherLines).SelectMany(l => l.Words).ToList();
                 // Arabic-engine words chosen without real Arabic content are mostly Latin text
-                // read by the Arabic engine, so each word is reordered by NormalizeCaption.
+                // read by the Arabic engine, so each word is reordered by ReorderMisreadWord.
                 if (preferArabic && arabicScore < 2)
                 {
-                    words = words.Select(w => new NamedRegion(NormalizeCaption(w.GetName()), w.GetBounds())).ToList();
+                    words = words.Select(w => new NamedRegion(ReorderMisreadWord(w.GetName()), w.GetBounds())).ToList();
                 }
                 ordered.Add((cluster.Box, words));
             }
@@ -390,34 +390,34 @@ namespace App.Settings
                 // A row counts as right-to-left when Arabic words are at least as many as Latin
                 // ones. Its words are then taken right to left.
                 bool reversed = arCnt > 0 && arCnt >= latCnt;
-                List<NamedRegion> ord = reversed ? row.Words.OrderByDescending(w => w.GetBounds().X).ToList() : row.Words.OrderBy(w => w.GetBounds().X).ToList();
+                List<NamedRegion> orderedWords = reversed ? row.Words.OrderByDescending(w => w.GetBounds().X).ToList() : row.Words.OrderBy(w => w.GetBounds().X).ToList();
                 if (reversed)
                 {
-                    List<NamedRegion> en = new List<NamedRegion>();
-                    int i2 = 0;
+                    List<NamedRegion> reorderedWords = new List<NamedRegion>();
+                    int position = 0;
                     // Within a right-to-left row, each run of consecutive non-Arabic words is
                     // flipped back to left-to-right so embedded English reads naturally.
-                    while (i2 < ord.Count)
+                    while (position < orderedWords.Count)
                     {
-                        if (ord[i2].GetName().Any(IsArabic))
+                        if (orderedWords[position].GetName().Any(IsArabic))
                         {
-                            en.Add(ord[i2]);
-                            i2++;
+                            reorderedWords.Add(orderedWords[position]);
+                            position++;
                         }
                         else
                         {
-                            int j = i2;
-                            while (j < ord.Count && !ord[j].GetName().Any(IsArabic))
+                            int j = position;
+                            while (j < orderedWords.Count && !orderedWords[j].GetName().Any(IsArabic))
                             {
                                 j++;
                             }
-                            en.AddRange(ord.Skip(i2).Take(j - i2).Reverse());
-                            i2 = j;
+                            reorderedWords.AddRange(orderedWords.Skip(position).Take(j - position).Reverse());
+                            position = j;
                         }
                     }
-                    ord = en;
+                    orderedWords = reorderedWords;
                 }
-                parts.Add(string.Join(LazyStringTable.GetString77(), ord.Select(w => w.GetName())));
+                parts.Add(string.Join(LazyStringTable.GetString77(), orderedWords.Select(w => w.GetName())));
             }
             return string.Join(Environment.NewLine, parts).Trim();
         }
@@ -431,7 +431,7 @@ namespace App.Settings
             return false;
         }
 
-        private static string NormalizeCaption(string text)
+        private static string ReorderMisreadWord(string text)
         {
             int colon = text.IndexOf(':');
             // Text like "a:b" whose part after the colon is all letters is rewritten as that part,

@@ -217,7 +217,7 @@ internal sealed class OverlayForm2 : Form
                 recorder.TogglePause();
                 break;
             case BarButton.Draw:
-                recorder.Overlay?.Finish();
+                recorder.Overlay?.ToggleDrawing();
                 break;
             case BarButton.Stop:
                 // The tray's stop: the recorder finishes and the status tick ends the session.

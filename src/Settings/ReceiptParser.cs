@@ -22,7 +22,7 @@ internal static class ReceiptParser
         Url
     }
 
-    private static readonly Regex LabelPattern = new(LazyStringTable.GetString633(), RegexOptions.CultureInvariant);
+    private static readonly Regex EmailAddressPattern = new(LazyStringTable.GetString633(), RegexOptions.CultureInvariant);
 
     private static readonly Regex NumberPartPattern = new(LazyStringTable.GetString634(), RegexOptions.CultureInvariant);
 
@@ -595,7 +595,7 @@ internal static class ReceiptParser
                 for (int end = last; end >= index; end--)
                 {
                     string joined = string.Concat(texts.Skip(start).Take(end - start + 1));
-                    if (LabelPattern.IsMatch(joined))
+                    if (EmailAddressPattern.IsMatch(joined))
                     {
                         found.Add((FieldKind.Label, UnionBounds(words, start, end)));
                         matched = true;

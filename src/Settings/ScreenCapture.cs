@@ -107,7 +107,7 @@ internal sealed class ScreenCapture : IDisposable
 		}
 	}
 
-	public static Rectangle PrimaryScreenBounds()
+	public static Rectangle CursorScreenBounds()
 	{
 		return Screen.FromPoint(Cursor.Position).Bounds;
 	}

@@ -782,7 +782,7 @@ namespace App.Settings
 			{
 				this.BeginTiming(LazyStringTable.GetString1329());
 				string path;
-				Bitmap bitmap = this.Capture.CaptureAndSave(ScreenCapture.PrimaryScreenBounds(), out path);
+				Bitmap bitmap = this.Capture.CaptureAndSave(ScreenCapture.CursorScreenBounds(), out path);
 				this.OpenInEditor(bitmap, path, LazyStringTable.GetString1());
 			}
 			finally
@@ -800,7 +800,7 @@ namespace App.Settings
 			this.isBusy = true;
 			try
 			{
-				Rectangle rectangle = ScreenCapture.PrimaryScreenBounds();
+				Rectangle rectangle = ScreenCapture.CursorScreenBounds();
 				using (Bitmap background = this.Capture.CaptureBitmap(rectangle))
 				{
 					using (RegionSelectorForm overlay = new RegionSelectorForm(rectangle, background, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1330(), LazyStringTable.GetString1331())))
@@ -859,7 +859,7 @@ namespace App.Settings
 			this.isBusy = true;
 			try
 			{
-				Rectangle rectangle = ScreenCapture.PrimaryScreenBounds();
+				Rectangle rectangle = ScreenCapture.CursorScreenBounds();
 				using (Bitmap background = this.Capture.CaptureBitmap(rectangle))
 				{
 					using (WindowPickerForm picker = new WindowPickerForm(rectangle, background))
@@ -935,7 +935,7 @@ namespace App.Settings
 			{
 				return;
 			}
-			Rectangle rectangle = ScreenCapture.PrimaryScreenBounds();
+			Rectangle rectangle = ScreenCapture.CursorScreenBounds();
 			Rectangle area;
 			if (atCursorScreen)
 			{
