@@ -32,7 +32,7 @@ internal sealed partial class EditorForm : Form
         context.Row.Paint += context.PaintRow;
         // The panel's Paint handler keeps using the context, so its renderer is released only when
         // the form itself is disposed.
-        this.Disposed += context.DisposeRenderer;
+        this.Disposed += context.DisposeRowCache;
 
         context.Logo = new LogoButton
         {
@@ -47,11 +47,11 @@ internal sealed partial class EditorForm : Form
         // Clearing the lists first means building again does not add duplicate groups or hide
         // entries.
         controlGroups.Clear();
-        RoundedButton blueButton = this.CreateMenuItem(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.CaptureFullScreen, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
-        RoundedButton tealButton = this.CreateMenuItem(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.CaptureArea, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
-        RoundedButton violetButton = this.CreateMenuItem(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.CaptureScrolling, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
-        RoundedButton amberButton = this.CreateMenuItem(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.CaptureWindow, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
-        this.cropButton = this.CreateMenuItem(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.SelectCropTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
+        RoundedButton blueButton = this.CreateRowButton(LazyStringTable.GetString351(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1721(), LazyStringTable.GetString981()), context.CaptureFullScreen, true, host.GetHotkeyDisplay(LazyStringTable.GetString294()) == LazyStringTable.GetString401() ? LazyStringTable.GetString402() : null, true, false, ColorPalette.DefaultBlue, LazyStringTable.GetString405());
+        RoundedButton tealButton = this.CreateRowButton(LazyStringTable.GetString354(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString355(), LazyStringTable.GetString319()), context.CaptureArea, false, null, true, false, ColorPalette.Teal, LazyStringTable.GetString277());
+        RoundedButton violetButton = this.CreateRowButton(LazyStringTable.GetString358(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString359(), LazyStringTable.GetString296()), context.CaptureScrolling, false, null, true, false, ColorPalette.Violet, LazyStringTable.GetString406());
+        RoundedButton amberButton = this.CreateRowButton(LazyStringTable.GetString356(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString357(), LazyStringTable.GetString320()), context.CaptureWindow, false, null, true, false, ColorPalette.Amber, LazyStringTable.GetString303());
+        this.cropButton = this.CreateRowButton(LazyStringTable.GetString1722(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1()), context.SelectCropTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1()), LazyStringTable.GetString1642());
         cropButton.SetHoverColor(ThemeManager.HoverColor);
 
         // FlowLayoutPanel places controls in the order they are added. A group caption frames the
@@ -64,23 +64,23 @@ internal sealed partial class EditorForm : Form
         // change here must also be made there.
         controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1723(), LazyStringTable.GetString350()), [blueButton, amberButton, violetButton, tealButton, cropButton]));
 
-        RoundedButton redButton = this.CreateMenuItem(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.StartRecording, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
+        RoundedButton redButton = this.CreateRowButton(LazyStringTable.GetString403(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1724(), LazyStringTable.GetString1725()), context.StartRecording, false, null, true, false, ColorPalette.Red, LazyStringTable.GetString420());
         redButton.SetBaseColor(ThemeManager.DangerSubtleColor);
         redButton.SetIconTint(ThemeManager.DangerDarkColor);
         redButton.SetEmphasis(true);
-        context.MenuButton = this.CreateMenuItem(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
+        context.MenuButton = this.CreateRowButton(LazyStringTable.GetString404(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1726(), LazyStringTable.GetString1727()), null, false, null, true, false, ColorPalette.Green, LazyStringTable.GetString263());
         context.MenuButton.Click += context.ShowMenu;
         context.Row.Controls.Add(redButton);
         context.Row.Controls.Add(context.MenuButton);
         context.Row.Controls.Add(CreateSpacer());
 
-        this.historyButton = this.CreateMenuItem(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
+        this.historyButton = this.CreateRowButton(LazyStringTable.GetString1027(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1660()), context.ApplyPresetSix, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1660()), LazyStringTable.GetString268());
         historyButton.SetHoverColor(ThemeManager.HoverColor);
-        RoundedButton languageHelperButton = this.CreateMenuItem(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ShowOcrLanguageHelper, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
-        RoundedButton openButton = this.CreateMenuItem(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.OpenImage, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
-        this.pointerButton = this.CreateMenuItem(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.SelectPointerTool, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
+        RoundedButton languageHelperButton = this.CreateRowButton(LazyStringTable.GetString1276(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString198()), context.ShowOcrLanguageHelper, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString198()), LazyStringTable.GetString1728());
+        RoundedButton openButton = this.CreateRowButton(LazyStringTable.GetString1729(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1730()), context.OpenImage, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1730()), LazyStringTable.GetString1731());
+        this.pointerButton = this.CreateRowButton(LazyStringTable.GetString1732(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1652()), context.SelectPointerTool, false, null, false, false, ColorPalette.ColorForName(LazyStringTable.GetString1652()), LazyStringTable.GetString1640());
         pointerButton.SetHoverColor(ThemeManager.HoverColor);
-        this.markButton = this.CreateMenuItem(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.SelectMarkTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
+        this.markButton = this.CreateRowButton(LazyStringTable.GetString1733(), NumberFormatting.ResolveLocalizedText(LazyStringTable.GetString1643()), context.SelectMarkTool, false, null, true, false, ColorPalette.ColorForName(LazyStringTable.GetString1643()), LazyStringTable.GetString1661());
         markButton.SetHoverColor(ThemeManager.HoverColor);
 
         foreach (var button in new[] { historyButton, languageHelperButton, openButton, pointerButton, markButton })
@@ -88,7 +88,7 @@ internal sealed partial class EditorForm : Form
 
         controlGroups.Add((LocalizationHelper.SelectByDirection(LazyStringTable.GetString1734(), LazyStringTable.GetString18()), [historyButton, languageHelperButton, openButton, pointerButton, markButton]));
 
-        this.expandButton = this.CreateMenuItem(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
+        this.expandButton = this.CreateRowButton(LazyStringTable.GetString384(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString385(), LazyStringTable.GetString386()), null, false, null, true, false, null, LazyStringTable.GetString1735());
         expandButton.Click += context.ShowOverflowMenu;
         context.Row.Controls.Add(expandButton);
 
@@ -107,21 +107,21 @@ internal sealed partial class EditorForm : Form
         };
         context.Row.Controls.Add(context.Filler);
 
-        this.redoButton = this.CreateMenuItem(LazyStringTable.GetString1736(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1737(), LazyStringTable.GetString1738()), context.Redo, false, null, true, false, null, LazyStringTable.GetString1739());
-        this.undoButton = this.CreateMenuItem(LazyStringTable.GetString1740(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString438(), LazyStringTable.GetString439()), context.Undo, false, null, true, false, null, LazyStringTable.GetString437());
-        RoundedButton skyButton = this.CreateMenuItem(LazyStringTable.GetString1741(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), this.CommitEdits, false, null, true, false, ColorPalette.Sky, LazyStringTable.GetString1644());
-        RoundedButton primaryButton = this.CreateMenuItem(LazyStringTable.GetString1742(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString201(), LazyStringTable.GetString202()), this.SaveNow, false, null, true, false, null, LazyStringTable.GetString253());
+        this.redoButton = this.CreateRowButton(LazyStringTable.GetString1736(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1737(), LazyStringTable.GetString1738()), context.Redo, false, null, true, false, null, LazyStringTable.GetString1739());
+        this.undoButton = this.CreateRowButton(LazyStringTable.GetString1740(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString438(), LazyStringTable.GetString439()), context.Undo, false, null, true, false, null, LazyStringTable.GetString437());
+        RoundedButton skyButton = this.CreateRowButton(LazyStringTable.GetString1741(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), this.CommitEdits, false, null, true, false, ColorPalette.Sky, LazyStringTable.GetString1644());
+        RoundedButton primaryButton = this.CreateRowButton(LazyStringTable.GetString1742(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString201(), LazyStringTable.GetString202()), this.SaveNow, false, null, true, false, null, LazyStringTable.GetString253());
         primaryButton.SetBaseColor(ThemeManager.InfoColor);
         primaryButton.SetTextColor(ThemeManager.OnPrimaryColor);
         primaryButton.SetIconTint(ThemeManager.OnSurfaceColor);
         primaryButton.SetBorderColor(ThemeManager.OnSurfaceColor);
-        RoundedButton resetButton = this.CreateMenuItem(LazyStringTable.GetString1743(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1744(), LazyStringTable.GetString1745()), context.SaveAs, false, null, true, false, null, null);
+        RoundedButton resetButton = this.CreateRowButton(LazyStringTable.GetString1743(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString1744(), LazyStringTable.GetString1745()), context.SaveAs, false, null, true, false, null, null);
         this.ApplyScaledStyle(resetButton, Color.FromArgb(13, 148, 136), 0);
 
         foreach (var button in new[] { redoButton, undoButton, skyButton, primaryButton, resetButton })
             context.Row.Controls.Add(button);
 
-        RoundedButton indigoButton = this.CreateMenuItem(LazyStringTable.GetString1279(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), null, false, null, true, false, null, null);
+        RoundedButton indigoButton = this.CreateRowButton(LazyStringTable.GetString1279(), LocalizationHelper.SelectByDirection(LazyStringTable.GetString374(), LazyStringTable.GetString375()), null, false, null, true, false, null, null);
         indigoButton.Click += context.ShowSettings;
         this.ApplyScaledStyle(indigoButton, Color.FromArgb(99, 102, 241), 0);
         context.Row.Controls.Add(indigoButton);
@@ -218,8 +218,8 @@ internal sealed partial class EditorForm : Form
 
         context.Row.Resize += context.ArrangeRowOnResize;
 
-        // deferredAction runs after every layout pass and once more when the form is first shown.
-        deferredAction = context.ArrangeRow;
+        // arrangeRowAction runs after every layout pass and once more when the form is first shown.
+        arrangeRowAction = context.ArrangeRow;
 
         UpdateToolTip(blueButton, this.host.GetHotkeyDisplay(LazyStringTable.GetString294()));
         UpdateToolTip(this.cropButton, LazyStringTable.GetString1747());
@@ -269,7 +269,7 @@ internal sealed partial class EditorForm : Form
         Program.DebugLog?.Invoke(LazyStringTable.GetString1754());
         // The deferred action runs again here because the final client size is known only once the
         // form is shown.
-        deferredAction?.Invoke();
+        arrangeRowAction?.Invoke();
         QueueRefresh();
         Program.DebugLog?.Invoke(LazyStringTable.GetString1755());
     }
@@ -301,7 +301,7 @@ internal sealed partial class EditorForm : Form
         Program.DebugLog?.Invoke(LazyStringTable.GetString1756() + e.AffectedControl?.Name + LazyStringTable.GetString1757() + e.AffectedProperty);
         base.OnLayout(e);
         // This runs after the base layout, so it sees the sizes from the current pass.
-        deferredAction?.Invoke();
+        arrangeRowAction?.Invoke();
     }
 
     private Control CreateSpacer()
@@ -463,9 +463,9 @@ internal sealed partial class EditorForm : Form
         metrics.Owner = this;
         metrics.Root = filler;
         Size clientSize = panel.ClientSize;
-        // Nothing happens before the panel has a width, while isBusy is set, or before the expand
+        // Nothing happens before the panel has a width, while isRebuildingButtonRow is set, or before the expand
         // button exists.
-        if (clientSize.Width <= 0 || isBusy || expandButton == null)
+        if (clientSize.Width <= 0 || isRebuildingButtonRow || expandButton == null)
         {
             return;
         }
@@ -487,7 +487,7 @@ internal sealed partial class EditorForm : Form
 
         int required = panel.Controls
             .Cast<Control>()
-            .Where(metrics.IsNotRootOrOwner)
+            .Where(metrics.IsNotRootOrExpandButton)
             .Sum(control => metrics.GetOuterWidth(control)) + LogicalToDeviceUnits(8);
 
         metrics.Exclusions = new HashSet<Control>();

@@ -16,7 +16,7 @@ namespace App.Settings;
 /// </summary>
 internal sealed partial class EditorForm : Form
 {
-    private RoundedButton headerCard;
+    private RoundedButton scrollUpButton;
 
     /// <summary>Set by a load that schedules the automatic redaction, cleared when it ran.</summary>
     private bool autoRedactPending;
@@ -53,7 +53,7 @@ internal sealed partial class EditorForm : Form
         }
         // The flags are cleared before the save starts, so a change made while it runs marks
         // the page unsaved again and the late "saved" message is skipped.
-        forceVisible = false;
+        isDirty = false;
         hasSaveError = false;
         lastPath = path;
         ImageSaver saver = new ImageSaver { FilePath = path, Image = document.Render(), SyncContext = SynchronizationContext.Current, Owner = this, Scheme = document };
@@ -92,7 +92,7 @@ internal sealed partial class EditorForm : Form
             return;
         }
         hasSaveError = true;
-        forceVisible = true;
+        isDirty = true;
         statusLabel.Text = LazyStringTable.Sk() + error.Message;
     }
 
@@ -315,11 +315,11 @@ internal sealed partial class EditorForm : Form
         };
         FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = LogicalToDeviceUnits(44), FlowDirection = RightToLeft == RightToLeft.Yes ? FlowDirection.RightToLeft : FlowDirection.LeftToRight };
         handler.CopyButton = new Button { Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), AutoSize = true };
-        handler.RefreshButton = new Button { Text = LocalizationHelper.SelectByDirection(LazyStringTable.YO(), LazyStringTable.Yo()), AutoSize = true, Enabled = !OcrService.HasPreferredLanguage() };
-        handler.CopyButton.Click += handler.CopyStatusText;
-        handler.RefreshButton.Click += handler.RefreshStatusAsync;
+        handler.InstallButton = new Button { Text = LocalizationHelper.SelectByDirection(LazyStringTable.YO(), LazyStringTable.Yo()), AutoSize = true, Enabled = !OcrService.HasPreferredLanguage() };
+        handler.CopyButton.Click += handler.CopyInstallCommand;
+        handler.InstallButton.Click += handler.InstallLanguageAsync;
         buttons.Controls.Add(handler.CopyButton);
-        buttons.Controls.Add(handler.RefreshButton);
+        buttons.Controls.Add(handler.InstallButton);
         state.Window.Controls.Add(handler.StatusLabel);
         state.Window.Controls.Add(buttons);
         state.Window.FormClosed += state.DisposeWindow;
@@ -332,7 +332,7 @@ internal sealed partial class EditorForm : Form
     private void RunDeferredRefresh()
     {
         RefreshActionButton();
-        if (secondaryAction != null && isResizing)
+        if (secondaryAction != null && isRedacting)
         {
             secondaryAction.Enabled = false;
         }
@@ -348,12 +348,12 @@ internal sealed partial class EditorForm : Form
         {
             return;
         }
-        if (isResizing)
+        if (isRedacting)
         {
             pendingDocument = document;
             return;
         }
-        isResizing = true;
+        isRedacting = true;
         RunDeferredRefresh();
         RedactReceiptFieldsAsync(false);
     }

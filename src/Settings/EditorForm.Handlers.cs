@@ -38,7 +38,7 @@ internal sealed partial class EditorForm : Form
 
 		public bool RightAligned;
 
-		public string PageKey;
+		public string ToolKey;
 		public ClickableListBox ListControl;
 		internal void StartSection(bool large = true)
 		{
@@ -78,7 +78,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void ApplyAccentColor(object sender, EventArgs e)
+		internal void PickScreenColor(object sender, EventArgs e)
 		{
 			Color? picked = ScreenColorPicker.PickScreenColor();
 			if (picked != null)
@@ -86,7 +86,7 @@ internal sealed partial class EditorForm : Form
 				Color value = picked.GetValueOrDefault();
 				// Re-checked after the picker returns, because the form can change state while the
 				// screen colour is being picked.
-				if (!this.Owner.IsDisposed && !this.Owner.isBackgroundReady)
+				if (!this.Owner.IsDisposed && !this.Owner.isRebuildingPropertyPanel)
 				{
 					this.Owner.ApplyColor(value);
 				}
@@ -96,68 +96,68 @@ internal sealed partial class EditorForm : Form
 		
 		internal void ApplyColor(Color color)
 		{
-			if (!this.Owner.isBackgroundReady)
+			if (!this.Owner.isRebuildingPropertyPanel)
 			{
 				this.Owner.ApplyColor(color);
 			}
 		}
 
 		
-		internal void ApplyPage(int value)
+		internal void ApplyPageToolSize(int value)
 		{
-			this.Owner.ApplySettingValue(this.PageKey, value);
+			this.Owner.ApplyToolSize(this.ToolKey, value);
 		}
 
 		
 		internal void GoToStart()
 		{
-			this.Owner.SetDisplayMode(0);
+			this.Owner.SetShadowBlur(0);
 		}
 
 		
 		internal void GoToNext()
 		{
-			this.Owner.SetDisplayMode(1);
+			this.Owner.SetShadowBlur(1);
 		}
 
 		
 		internal void GoToEnd()
 		{
-			this.Owner.SetDisplayMode(2);
+			this.Owner.SetShadowBlur(2);
 		}
 
 		
-		internal void HideOverlay()
+		internal void SetStraightArrows()
 		{
-			this.Owner.ApplyFlags(new bool?(false), null);
+			this.Owner.ApplyArrowOptions(new bool?(false), null);
 		}
 
 		
-		internal void ShowOverlay()
+		internal void SetCurvedArrows()
 		{
-			this.Owner.ApplyFlags(new bool?(true), null);
+			this.Owner.ApplyArrowOptions(new bool?(true), null);
 		}
 
 		
-		internal void EnableSetting()
+		internal void EnableTextOutline()
 		{
-			this.Owner.SetPreviewFlag(true);
+			this.Owner.SetTextOutlined(true);
 		}
 
 		
-		internal void DisableSetting()
+		internal void DisableTextOutline()
 		{
-			this.Owner.SetPreviewFlag(false);
+			this.Owner.SetTextOutlined(false);
 		}
 
 		
-		internal void ClearFlag()
+		internal void CopyArea()
 		{
 			this.Owner.CopyImage(false);
 		}
 
 		
-		internal void SetFlag()
+		internal void CropToArea()
 		{
 			this.Owner.CopyImage(true);
 		}
@@ -165,7 +165,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void ApplyRange(int first, int second)
 		{
-			this.Owner.BeginItemDrag(this.ListControl, first, second);
+			this.Owner.ToggleItemFlagLater(this.ListControl, first, second);
 		}
 
 		
@@ -177,7 +177,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void HandleListSelection(object sender, EventArgs e)
 		{
-			if (this.Owner.isLocked || this.Owner.dragState.IsHovered || this.ListControl.SelectedIndex < 0)
+			if (this.Owner.isSyncingSelection || this.Owner.dragState.IsDragging || this.ListControl.SelectedIndex < 0)
 			{
 				return;
 			}
@@ -201,14 +201,14 @@ internal sealed partial class EditorForm : Form
 				this.Owner.RefreshList();
 				return;
 			}
-			// isLocked is raised around the editor call so the selection change it triggers is
+			// isSyncingSelection is raised around the editor call so the selection change it triggers is
 			// ignored by the guard at the top of this handler instead of re-entering it.
-			this.Owner.isLocked = true;
+			this.Owner.isSyncingSelection = true;
 			this.Owner.editor.SelectShape(item);
-			this.Owner.isLocked = false;
+			this.Owner.isSyncingSelection = false;
 			if (this.ListControl.ignoreNextUp)
 			{
-				this.Owner.dragState.IsFocused = true;
+				this.Owner.dragState.refreshOnDrop = true;
 				this.ListControl.Invalidate();
 				return;
 			}
@@ -326,7 +326,7 @@ internal sealed partial class EditorForm : Form
 		public EditorForm.LayoutContext Context;
 		internal void ToggleCheck()
 		{
-			this.Context.Owner.ApplyFlags(null, new bool?(!this.IsChecked));
+			this.Context.Owner.ApplyArrowOptions(null, new bool?(!this.IsChecked));
 		}
 	}
 
@@ -345,7 +345,7 @@ internal sealed partial class EditorForm : Form
 		/// </summary>
 		internal void CommitPendingChange()
 		{
-			if (this.Owner.isBackgroundReady || this.Owner.document == null)
+			if (this.Owner.isRebuildingPropertyPanel || this.Owner.document == null)
 			{
 				return;
 			}
@@ -362,7 +362,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void InvokeCallback(int value)
 		{
-			if (!this.Owner.isBackgroundReady)
+			if (!this.Owner.isRebuildingPropertyPanel)
 			{
 				this.Callback.Invoke(value);
 			}
@@ -377,7 +377,7 @@ internal sealed partial class EditorForm : Form
 				// The document may have been closed since the checkpoint, hence the null check.
 				this.Owner.document?.CommitChange();
 			}
-			if (!this.Owner.isBackgroundReady)
+			if (!this.Owner.isRebuildingPropertyPanel)
 			{
 				this.Owner.host.GetSettings().Save();
 			}
@@ -584,9 +584,9 @@ internal sealed partial class EditorForm : Form
 				return;
 			}
 			int index = this.ListBox.IndexFromPoint(e.Location);
-			this.Owner.dragState.hoverIndex = index;
+			this.Owner.dragState.startIndex = index;
 			this.Owner.dragState.anchor = e.Location;
-			this.Owner.dragState.IsHovered = false;
+			this.Owner.dragState.IsDragging = false;
 			int itemIndex = this.Owner.document.GetItems().Count - 1 - index;
 			this.Owner.dragState.item = ((index >= 0 && itemIndex >= 0 && itemIndex < this.Owner.document.GetItems().Count) ? (Shape)this.Owner.document.GetItems()[itemIndex] : null);
 		}
@@ -601,7 +601,7 @@ internal sealed partial class EditorForm : Form
 			{
 				return;
 			}
-			if (!this.Owner.dragState.IsHovered)
+			if (!this.Owner.dragState.IsDragging)
 			{
 				// The drag starts only after the pointer moves vertically by the system drag
 				// height, so a plain click still selects.
@@ -609,13 +609,13 @@ internal sealed partial class EditorForm : Form
 				{
 					return;
 				}
-				this.Owner.dragState.IsHovered = true;
+				this.Owner.dragState.IsDragging = true;
 				if (this.Owner.editor.SelectedShape != this.Owner.dragState.item)
 				{
-					this.Owner.isLocked = true;
+					this.Owner.isSyncingSelection = true;
 					this.Owner.editor.SelectShape(this.Owner.dragState.item);
-					this.Owner.isLocked = false;
-					this.Owner.dragState.IsFocused = true;
+					this.Owner.isSyncingSelection = false;
+					this.Owner.dragState.refreshOnDrop = true;
 				}
 				this.ListBox.Cursor = Cursors.SizeNS;
 			}
@@ -637,9 +637,9 @@ internal sealed partial class EditorForm : Form
 			{
 				target = this.ListBox.Items.Count - 1;
 			}
-			if (target != this.Owner.dragState.pressedIndex)
+			if (target != this.Owner.dragState.dropIndex)
 			{
-				this.Owner.dragState.pressedIndex = target;
+				this.Owner.dragState.dropIndex = target;
 				this.ListBox.Invalidate();
 			}
 		}
@@ -653,23 +653,23 @@ internal sealed partial class EditorForm : Form
 			}
 			bool moved = false;
 			Shape item = this.Owner.dragState.item;
-			int target = this.Owner.dragState.pressedIndex;
+			int target = this.Owner.dragState.dropIndex;
 			// The item and target are read before ResetDragState so the move uses the values from
 			// this drag. A drop on the row where the press started is not a move.
-			bool shouldMove = this.Owner.dragState.IsHovered && item != null && this.Owner.document != null && target >= 0 && target != this.Owner.dragState.hoverIndex;
+			bool shouldMove = this.Owner.dragState.IsDragging && item != null && this.Owner.document != null && target >= 0 && target != this.Owner.dragState.startIndex;
 			this.Owner.ResetDragState(this.ListBox);
 			if (shouldMove)
 			{
 				// The target row is turned back into document order: with 4 items, dropping on row
 				// 0 moves the item to index 3.
 				moved = this.Owner.document.MoveItem(item, this.Owner.document.GetItems().Count - 1 - target);
-				this.Owner.isLocked = true;
+				this.Owner.isSyncingSelection = true;
 				this.Owner.editor.SelectShape(item);
-				this.Owner.isLocked = false;
+				this.Owner.isSyncingSelection = false;
 			}
-			if (moved || this.Owner.dragState.IsFocused)
+			if (moved || this.Owner.dragState.refreshOnDrop)
 			{
-				this.Owner.dragState.IsFocused = false;
+				this.Owner.dragState.refreshOnDrop = false;
 				this.Owner.RefreshPropertyPanel();
 			}
 		}
@@ -677,7 +677,7 @@ internal sealed partial class EditorForm : Form
 		
 		internal void CancelDragOnEscape(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Escape && this.Owner.dragState.IsHovered)
+			if (e.KeyCode == Keys.Escape && this.Owner.dragState.IsDragging)
 			{
 				this.Owner.ResetDragState(this.ListBox);
 				e.Handled = true;
@@ -748,7 +748,7 @@ internal sealed partial class EditorForm : Form
 		{
 			// Skips the message when the form is gone or a different document is now open, so a
 			// late save does not report on the wrong image.
-			if (this.Owner.IsDisposed || this.Owner.document != this.Scheme || this.Owner.forceVisible)
+			if (this.Owner.IsDisposed || this.Owner.document != this.Scheme || this.Owner.isDirty)
 			{
 				return;
 			}
@@ -771,12 +771,12 @@ internal sealed partial class EditorForm : Form
 	{
 		public Button CopyButton;
 
-		public Button RefreshButton;
+		public Button InstallButton;
 
 		public Label StatusLabel;
 
 		public Form Dialog;
-		internal void CopyStatusText(object sender, EventArgs e)
+		internal void CopyInstallCommand(object sender, EventArgs e)
 		{
 			// Clipboard access can throw when another process holds the clipboard; the copy is
 			// then silently skipped.
@@ -791,9 +791,9 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal async void RefreshStatusAsync(object sender, EventArgs e)
+		internal async void InstallLanguageAsync(object sender, EventArgs e)
 		{
-			this.RefreshButton.Enabled = false;
+			this.InstallButton.Enabled = false;
 			this.StatusLabel.ForeColor = ThemeManager.TextColor;
 			this.StatusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.YO(), LazyStringTable.Yo());
 			string result = await EditorForm.InstallOcrLanguageAsync();
@@ -807,7 +807,7 @@ internal sealed partial class EditorForm : Form
 			this.StatusLabel.ForeColor = (OcrService.HasPreferredLanguage() ? Color.FromArgb(34, 197, 94) : Color.FromArgb(251, 191, 36));
 			// Refresh stays disabled once a preferred language is available, since there is
 			// nothing left to refresh.
-			this.RefreshButton.Enabled = !OcrService.HasPreferredLanguage();
+			this.InstallButton.Enabled = !OcrService.HasPreferredLanguage();
 		}
 	}
 
@@ -899,7 +899,7 @@ internal sealed partial class EditorForm : Form
 		internal void PaintRow(object sender, PaintEventArgs e)
 		{
 			// The draw delegate is created once and reused on each paint.
-			this.Owner.thumbnailCache.Draw(this.Row, e.Graphics, this.Owner.BuildStateKey(this.Row), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawGroups)));
+			this.Owner.buttonRowCache.Draw(this.Row, e.Graphics, this.Owner.BuildStateKey(this.Row), this.PaintAction ?? (this.PaintAction = new Action<Graphics>(this.DrawGroups)));
 		}
 
 		
@@ -909,9 +909,9 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal void DisposeRenderer(object sender, EventArgs e)
+		internal void DisposeRowCache(object sender, EventArgs e)
 		{
-			this.Owner.thumbnailCache.Dispose();
+			this.Owner.buttonRowCache.Dispose();
 		}
 
 		
@@ -1105,7 +1105,7 @@ internal sealed partial class EditorForm : Form
 		public RoundedButton Preview;
 
 		public Color Tint;
-		internal void OpenColorPicker(object sender, EventArgs e)
+		internal void OpenInfoDialog(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1227,7 +1227,7 @@ internal sealed partial class EditorForm : Form
 		}
 
 		
-		internal bool IsNotRootOrOwner(Control control)
+		internal bool IsNotRootOrExpandButton(Control control)
 		{
 			return control != this.Root && control != this.Owner.expandButton;
 		}

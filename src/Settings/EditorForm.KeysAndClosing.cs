@@ -59,7 +59,7 @@ namespace App.Settings
                 case Keys.Delete:
                     if (editor.Tool() == LazyStringTable.GetString1643() && !editor.MarkedArea().IsEmpty)
                     {
-                        // This is the same pair of calls that HandleCommand makes for command ps.
+                        // This is the same pair of calls that OnAreaCommand makes for command ps.
                         editor.EraseMarkedArea();
                         editor.ClearMarkedArea();
                         return true;
@@ -141,10 +141,10 @@ namespace App.Settings
         }
 
         /// <summary>
-        /// This is true only with a document loaded. OnDocumentChanged sets both forceVisible and
+        /// This is true only with a document loaded. OnDocumentChanged sets both isDirty and
         /// hasSaveError, so after it runs this reduces to document != null.
         /// </summary>
-        public bool HasUnsavedChanges() => document != null && (forceVisible || (document.GetHasChanges() && hasSaveError));
+        public bool HasUnsavedChanges() => document != null && (isDirty || (document.GetHasChanges() && hasSaveError));
 
         public void SaveSession()
         {
@@ -241,7 +241,7 @@ namespace App.Settings
             (LazyStringTable.sI(), LazyStringTable.si(), new[] { LazyStringTable.GetString495(), LazyStringTable.GetString5(), LazyStringTable.GetString1643(), LazyStringTable.GetString1652() })
         };
 
-        private void PaintHeader(object sender, PaintEventArgs e)
+        private void PaintPropertyPanel(object sender, PaintEventArgs e)
         {
             // The cached header bitmap is reused whenever this key matches, so every input that
             // changes its look must appear here. The '|' separators keep neighbouring fields
@@ -254,11 +254,11 @@ namespace App.Settings
             foreach (var item in cardItems)
                 cacheKey.Append('|').Append(item.ToString());
 
-            headerRenderer.Draw(propertyPanel, e.Graphics, cacheKey.ToString(), PaintCards);
+            propertyPanelCache.Draw(propertyPanel, e.Graphics, cacheKey.ToString(), PaintCards);
         }
 
-        private void DisposeHeaderRenderer(object sender, EventArgs e) => headerRenderer.Dispose();
-        private void ApplyHeaderTheme(object sender, EventArgs e)
+        private void DisposePropertyPanelCache(object sender, EventArgs e) => propertyPanelCache.Dispose();
+        private void ApplyPropertyPanelTheme(object sender, EventArgs e)
         {
             if (ThemeManager.IsDarkMode())
             {
@@ -279,13 +279,13 @@ namespace App.Settings
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
         }
 
-        private void OnSelectionChanged(object sender, EventArgs e) { if (!isLocked) RefreshPropertyPanel(); }
+        private void OnSelectionChanged(object sender, EventArgs e) { if (!isSyncingSelection) RefreshPropertyPanel(); }
         private void OnViewChanged(object sender, EventArgs e) => RefreshView();
         private void OnShapesCleared(object sender, EventArgs e) => SelectTool(LazyStringTable.GetString1652());
 
         private void OnTextAreaRequested(object sender, Rectangle bounds) => CopyTextFromAreaAsync(bounds);
 
-        private void HandleCommand(object sender, string command)
+        private void OnAreaCommand(object sender, string command)
         {
             try
             {
@@ -309,7 +309,7 @@ namespace App.Settings
 
         private void OnDocumentChanged(object sender, EventArgs e)
         {
-            forceVisible = true;
+            isDirty = true;
             hasSaveError = true;
             // A selected shape that is no longer among the document's items is dropped before the
             // view refreshes.
@@ -318,16 +318,16 @@ namespace App.Settings
             editor.RequestRedraw();
         }
 
-        private void OnRefreshTick(object state)
+        private void OnUncloakTimeout(object state)
         {
-            if (!isAttributeApplied) return;
+            if (!isCloaked) return;
             Logger.LogError(LazyStringTable.sl());
             try
             {
                 // The timer callback may run off the UI thread, so the repaint is marshalled with
                 // BeginInvoke. The handle can still be destroyed between the check and the call,
                 // and that exception is swallowed.
-                if (!this.IsDisposed && this.IsHandleCreated) this.BeginInvoke(new Action(RepaintLayout));
+                if (!this.IsDisposed && this.IsHandleCreated) this.BeginInvoke(new Action(RepaintAndUncloak));
             }
             catch { }
         }
@@ -361,7 +361,7 @@ namespace App.Settings
             }
         }
 
-        private void OnOpenFolder(object sender, EventArgs e)
+        private void OnSettingsClicked(object sender, EventArgs e)
         {
             try { host.ShowSettings(null, null); }
             catch (Exception ex) { TrayApplicationContext.ReportError(ex); }
@@ -376,11 +376,11 @@ namespace App.Settings
         private void OnBodyPanelWheel(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
         private void OnItemWheel(object sender, MouseEventArgs e) => ScrollBy(e.Delta > 0 ? -1 : 1);
 
-        private void DisposeRenderCache(object sender, EventArgs e) => renderCache.Dispose();
+        private void DisposeSidebarCache(object sender, EventArgs e) => sidebarCache.Dispose();
 
         private void PaintBodyPanel(object sender, PaintEventArgs e)
         {
-            var primary = cardsByKey.Values.FirstOrDefault(button => button.Mutable() && button.Visible);
+            var primary = toolButtons.Values.FirstOrDefault(button => button.Mutable() && button.Visible);
             // The sidebar cache key follows the same rule as the header key: theme, direction, row
             // offset, per-group counts and the primary card's position and icon.
             var cacheKey = new StringBuilder(128).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.BorderColor.ToArgb()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.CustomTheme()?.Key)
@@ -391,7 +391,7 @@ namespace App.Settings
             }
             if (primary != null) cacheKey.Append('|').Append(primary.Top).Append(',').Append(primary.Height).Append(primary.IconKey()).Append(primary.IconColor().ToArgb());
 
-            renderCache.Draw(bodyPanel, e.Graphics, cacheKey.ToString(), PaintSidebar);
+            sidebarCache.Draw(bodyPanel, e.Graphics, cacheKey.ToString(), PaintSidebar);
         }
 
         private void RelayoutBodyPanel()
@@ -487,8 +487,8 @@ namespace App.Settings
 
         private sealed class ItemState
         {
-            public int hoverIndex = -1, pressedIndex = -1;
-            public bool IsHovered, IsFocused;
+            public int startIndex = -1, dropIndex = -1;
+            public bool IsDragging, refreshOnDrop;
             public Point anchor;
             public Shape item;
         }
@@ -609,8 +609,8 @@ namespace App.Settings
             internal bool IsVisibleResult(RoundedButton button) => button.Mutable() && button.Visible;
             internal bool IsSelectableResult(RoundedButton button) => button.Mutable() && button.Visible;
 
-            internal string[] GetSectionKeys((string, string, string[]) section) => section.Item3.Where(IsPending).ToArray();
-            internal bool IsPending(string key) => EditorForm.GetPendingLanguages().Contains(key);
+            internal string[] GetSectionKeys((string, string, string[]) section) => section.Item3.Where(IsSidebarTool).ToArray();
+            internal bool IsSidebarTool(string key) => EditorForm.GetSidebarToolKeys().Contains(key);
             internal bool HasItems(string[] items) => items.Length != 0;
 
             internal bool HasValue((string, string) item) => item.Item2 != null;

@@ -79,7 +79,7 @@ namespace App.Settings {
                     }
                 }
             } finally {
-                isResizing = false;
+                isRedacting = false;
                 if (!IsDisposed) {
                     RunDeferredRefresh();
                 }
@@ -159,7 +159,7 @@ namespace App.Settings {
                     } catch (Exception ex) {
                         Logger.LogError(LazyStringTable.GetString2512() + ex.Message);
                     }
-                    forceVisible = false;
+                    isDirty = false;
                     statusLabel.Text = LocalizationHelper.SelectByDirection(LazyStringTable.GetString2513(), LazyStringTable.GetString2514());
                     ShowTextDialog(text);
                 }

@@ -18,7 +18,7 @@ namespace App.Settings;
 
 internal sealed partial class EditorForm : Form
 {
-    private NumericSpinner AddToggleRow(ref int curY, int leftBound, int width, string label, int minimum, int maximum, int value, string unit, bool requireCustomItem, Action<int> apply, string tooltipAction, Color? selectedColor = null)
+    private NumericSpinner AddSpinnerRow(ref int curY, int leftBound, int width, string label, int minimum, int maximum, int value, string unit, bool requireCustomItem, Action<int> apply, string tooltipAction, Color? selectedColor = null)
     {
         // Pending is cleared before the spinner events are wired. Each spinner change runs begin
         // (CommitPendingChange), value (InvokeCallback) and end (FlushPending) through this one
@@ -183,7 +183,7 @@ internal sealed partial class EditorForm : Form
         curY += height + LogicalToDeviceUnits(10);
     }
 
-    private void SetDisplayMode(int mode)
+    private void SetShadowBlur(int mode)
     {
         mode = Math.Clamp(mode, 0, 2);
         // Read before the write below; the restore branch needs the mode that was active before
@@ -192,7 +192,7 @@ internal sealed partial class EditorForm : Form
         editor.toolSizes[LazyStringTable.GetString897()] = mode;
         // Entering mode 2 lowers a stored value above 60 to 40. Leaving mode 2 restores 100, but
         // only if the value is still exactly 40, so a 40 chosen by hand in mode 2 also becomes
-        // 100. This key is the same one SetIconSize writes.
+        // 100. This key is the same one SetShadowOpacity writes.
         if (mode == 2 && editor.GetToolSize(LazyStringTable.GetString896()) > 60)
         {
             editor.toolSizes[LazyStringTable.GetString896()] = 40;
@@ -349,7 +349,7 @@ internal sealed partial class EditorForm : Form
         RefreshPropertyPanel();
     }
 
-    private void ApplySettingValue(string key, int value)
+    private void ApplyToolSize(string key, int value)
     {
         var selectedShape = editor.SelectedShape;
         // The value is always stored, even with no selection. Keys without a dedicated branch set
@@ -391,7 +391,7 @@ internal sealed partial class EditorForm : Form
         editor.RequestRedraw();
     }
 
-    private void SetIconSize(int value)
+    private void SetShadowOpacity(int value)
     {
         // Clamped to 10..100 and applied as the shadow's Opacity.
         value = Math.Clamp(value, 10, 100);
@@ -404,7 +404,7 @@ internal sealed partial class EditorForm : Form
         editor.RequestRedraw();
     }
 
-    private void ApplyFlags(bool? closed, bool? snap)
+    private void ApplyArrowOptions(bool? closed, bool? snap)
     {
         // A null argument leaves that flag unchanged on both the editor and the selected arrow.
         if (closed.HasValue)
@@ -434,7 +434,7 @@ internal sealed partial class EditorForm : Form
         }
     }
 
-    private void SetPreviewFlag(bool value)
+    private void SetTextOutlined(bool value)
     {
         editor.OutlineText = value;
         if (editor.SelectedShape is TextShape textShape && document != null)
@@ -453,8 +453,8 @@ internal sealed partial class EditorForm : Form
             return;
         }
 
-        // isLocked stays true while the items are replaced and the selection is restored.
-        isLocked = true;
+        // isSyncingSelection stays true while the items are replaced and the selection is restored.
+        isSyncingSelection = true;
         list.BeginUpdate();
         list.Items.Clear();
         if (document != null)
@@ -472,7 +472,7 @@ internal sealed partial class EditorForm : Form
         }
 
         list.EndUpdate();
-        isLocked = false;
+        isSyncingSelection = false;
         if (undoButton != null)
         {
             undoButton.Enabled = document?.CanUndo() ?? false;
@@ -493,7 +493,7 @@ internal sealed partial class EditorForm : Form
         var listBox = (ListBox)sender;
         var shape = (Shape)listBox.Items[e.Index];
         // During a drag the highlight follows the dragged item instead of the selection.
-        var flag = ReferenceEquals(shape, dragState.IsHovered ? dragState.item : editor.SelectedShape);
+        var flag = ReferenceEquals(shape, dragState.IsDragging ? dragState.item : editor.SelectedShape);
         var graphics = e.Graphics;
         graphics.SmoothingMode = SmoothingMode.AntiAlias;
         var flag2 = document != null && document.IsPinned(shape);
@@ -562,9 +562,9 @@ internal sealed partial class EditorForm : Form
             TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter | (isRtl ? TextFormatFlags.RightToLeft | TextFormatFlags.Right : TextFormatFlags.Left));
         // The drop line is drawn at the top edge when dragging toward higher indexes and at the
         // bottom edge otherwise, only when the row has moved.
-        if (dragState.IsHovered && e.Index == dragState.pressedIndex && dragState.pressedIndex != dragState.hoverIndex)
+        if (dragState.IsDragging && e.Index == dragState.dropIndex && dragState.dropIndex != dragState.startIndex)
         {
-            var num3 = dragState.pressedIndex < dragState.hoverIndex
+            var num3 = dragState.dropIndex < dragState.startIndex
                 ? e.Bounds.Top + 1
                 : e.Bounds.Bottom - 2;
             using var pen2 = new Pen(ThemeManager.PrimaryColor, LogicalToDeviceUnits(3)) { StartCap = LineCap.Round, EndCap = LineCap.Round };
@@ -692,7 +692,7 @@ internal sealed partial class EditorForm : Form
         return 1;
     }
 
-    private void BeginItemDrag(ListBox listBox, int index, int mode)
+    private void ToggleItemFlagLater(ListBox listBox, int index, int mode)
     {
         var toggle = new VisibilityToggleHandler();
         toggle.Owner = this;
@@ -749,10 +749,10 @@ internal sealed partial class EditorForm : Form
     private void ResetDragState(ListBox listBox)
     {
         // Read before clearing so the list repaints only if a drag indicator may still be drawn.
-        var wasDragging = dragState.IsHovered;
-        dragState.IsHovered = false;
-        dragState.hoverIndex = -1;
-        dragState.pressedIndex = -1;
+        var wasDragging = dragState.IsDragging;
+        dragState.IsDragging = false;
+        dragState.startIndex = -1;
+        dragState.dropIndex = -1;
         dragState.item = null;
         // This can run after the list is gone; then only the state is reset.
         if (!listBox.IsDisposed)

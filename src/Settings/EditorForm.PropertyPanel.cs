@@ -46,7 +46,7 @@ internal sealed partial class EditorForm : Form
         var shape = editor.SelectedShape;
         // A selected shape decides the page. The active tool is used only when nothing is
         // selected.
-        layout.PageKey = shape?.Kind ?? editor.Tool();
+        layout.ToolKey = shape?.Kind ?? editor.Tool();
         layout.RightAligned = LocalizationHelper.IsRightToLeft();
         var num = LogicalToDeviceUnits(10);
         layout.ItemSpacing = LogicalToDeviceUnits(12);
@@ -61,10 +61,10 @@ internal sealed partial class EditorForm : Form
         Color color = GetCardFill();
         layout.SectionTop = 0;
 
-        var label = ResolveLabel(layout.PageKey);
+        var label = ResolveLabel(layout.ToolKey);
         var title = label.Item1;
         var titleColor = label.Item2;
-        var keyName = FindKeyName(layout.PageKey);
+        var keyName = FindKeyName(layout.ToolKey);
         var iconSize = LogicalToDeviceUnits(40);
         var badgeWidth = LogicalToDeviceUnits(28);
         var badgeHeight = LogicalToDeviceUnits(26);
@@ -83,7 +83,7 @@ internal sealed partial class EditorForm : Form
             : Rectangle.FromLTRB(iconRect.Right + gap, layout.CursorY, right - reserved, layout.CursorY + iconSize);
         var badgeX = layout.RightAligned ? left : right - badgeWidth;
         var badgeRect = new Rectangle(badgeX, layout.CursorY + (iconSize - badgeHeight) / 2, badgeWidth, badgeHeight);
-        var description = NumberFormatting.ResolveLocalizedText(layout.PageKey);
+        var description = NumberFormatting.ResolveLocalizedText(layout.ToolKey);
         var status = shape == null
             ? LocalizationHelper.SelectByDirection(LazyStringTable.GetString1772(), LazyStringTable.GetString1773())
             : LocalizationHelper.SelectByDirection(LazyStringTable.GetString1774(), LazyStringTable.GetString1775());
@@ -92,7 +92,7 @@ internal sealed partial class EditorForm : Form
         cachedSnapshot = (title, titleColor, description, status, keyName, iconRect, textRect, badgeRect);
         layout.CursorY += iconSize + LogicalToDeviceUnits(14);
 
-        var text = layout.PageKey;
+        var text = layout.ToolKey;
         // These pages show no colour section at all.
         var noColors = text == LazyStringTable.GetString1652() || text == LazyStringTable.GetString1() || text == LazyStringTable.GetString5() || text == LazyStringTable.GetString1730();
         if (!noColors)
@@ -105,7 +105,7 @@ internal sealed partial class EditorForm : Form
             {
                 swatches.SelectedColor = shape.StrokeColor;
             }
-            else if (swatches.Context.PageKey == LazyStringTable.GetString495())
+            else if (swatches.Context.ToolKey == LazyStringTable.GetString495())
             {
                 // With no shape selected, this page starts from a fixed colour instead of the
                 // editor's default colour.
@@ -170,7 +170,7 @@ internal sealed partial class EditorForm : Form
                 : swatches.Context.ContentLeft;
             indicator.Location = new Point(indicatorX, swatches.Context.CursorY);
             tooltip.SetToolTip(indicator, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1112(), LazyStringTable.GetString1113()));
-            indicator.Click += swatches.Context.ApplyAccentColor;
+            indicator.Click += swatches.Context.PickScreenColor;
             propertyPanel.Controls.Add(indicator);
 
             var custom = new ColorSwatch(swatches.SelectedColor);
@@ -209,7 +209,7 @@ internal sealed partial class EditorForm : Form
         }
 
         (string, int, int, int)? slider;
-        text = layout.PageKey;
+        text = layout.ToolKey;
         if (text == LazyStringTable.GetString8())
         {
             float fontSize = shape is TextShape textShape ? textShape.FontSize : editor.GetToolSize(LazyStringTable.GetString8());
@@ -227,7 +227,7 @@ internal sealed partial class EditorForm : Form
         }
         else if (text == LazyStringTable.GetString493() || text == LazyStringTable.GetString489() || text == LazyStringTable.GetString491() || text == LazyStringTable.GetString495() || text == LazyStringTable.GetString13())
         {
-            float strokeWidth = shape != null ? shape.StrokeWidth : editor.GetToolSize(layout.PageKey);
+            float strokeWidth = shape != null ? shape.StrokeWidth : editor.GetToolSize(layout.ToolKey);
             slider = (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1785(), LazyStringTable.GetString1786()), 1, 200, (int)strokeWidth);
         }
         else if (text == LazyStringTable.GetString894())
@@ -243,23 +243,23 @@ internal sealed partial class EditorForm : Form
         var showOptions = slider.HasValue;
         if (!showOptions)
         {
-            showOptions = layout.PageKey == LazyStringTable.GetString13() || layout.PageKey == LazyStringTable.GetString8();
+            showOptions = layout.ToolKey == LazyStringTable.GetString13() || layout.ToolKey == LazyStringTable.GetString8();
         }
         if (showOptions)
         {
             layout.StartSection(false);
-            var accent = ResolveLabel(layout.PageKey).Item2;
+            var accent = ResolveLabel(layout.ToolKey).Item2;
             if (slider.HasValue)
             {
                 var value = slider.Value;
-                AddToggleRow(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, value.Item1, value.Item2, value.Item3, value.Item4, LazyStringTable.GetString0(), false, new Action<int>(layout.ApplyPage), LazyStringTable.GetString451(), accent);
+                AddSpinnerRow(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, value.Item1, value.Item2, value.Item3, value.Item4, LazyStringTable.GetString0(), false, new Action<int>(layout.ApplyPageToolSize), LazyStringTable.GetString451(), accent);
             }
 
-            if (layout.PageKey == LazyStringTable.GetString894())
+            if (layout.ToolKey == LazyStringTable.GetString894())
             {
                 var shadow = shape as ShadowPolyline;
                 var opacity = shadow != null ? shadow.Opacity : editor.GetToolSize(LazyStringTable.GetString896());
-                AddToggleRow(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1789(), LazyStringTable.GetString1790()), 10, 100, opacity, LazyStringTable.GetString1085(), true, new Action<int>(SetIconSize), LazyStringTable.GetString1791(), accent);
+                AddSpinnerRow(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1789(), LazyStringTable.GetString1790()), 10, 100, opacity, LazyStringTable.GetString1085(), true, new Action<int>(SetShadowOpacity), LazyStringTable.GetString1791(), accent);
                 // A stored setting is clamped to 0–2 to match the three buttons. A selected
                 // shape's blur is used as is, so a value outside 0–2 leaves no button marked.
                 var blur = shadow != null ? shadow.BlurRadius : Math.Clamp(editor.GetToolSize(LazyStringTable.GetString897()), 0, 2);
@@ -273,7 +273,7 @@ internal sealed partial class EditorForm : Form
                 });
             }
 
-            if (layout.PageKey == LazyStringTable.GetString13())
+            if (layout.ToolKey == LazyStringTable.GetString13())
             {
                 var toggle = new ToggleCheckHandler
                 {
@@ -286,21 +286,21 @@ internal sealed partial class EditorForm : Form
                 toggle.IsChecked = arrow != null ? arrow.ShowShadow : editor.ArrowShadow;
                 AddButtonGroup(ref toggle.Context.CursorY, toggle.Context.ContentLeft, toggle.Context.ContentWidth, new (string, bool, Action)[]
                 {
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1802(), LazyStringTable.GetString1803()), !curved, new Action(toggle.Context.HideOverlay)),
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1804(), LazyStringTable.GetString1805()), curved, new Action(toggle.Context.ShowOverlay)),
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1802(), LazyStringTable.GetString1803()), !curved, new Action(toggle.Context.SetStraightArrows)),
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1804(), LazyStringTable.GetString1805()), curved, new Action(toggle.Context.SetCurvedArrows)),
                     (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1806(), LazyStringTable.GetString1807()), toggle.IsChecked, new Action(toggle.ToggleCheck))
                 });
             }
 
-            if (layout.PageKey == LazyStringTable.GetString8())
+            if (layout.ToolKey == LazyStringTable.GetString8())
             {
                 var outlined = shape is TextShape outlinedText ? outlinedText.Outlined : editor.OutlineText;
                 layout.AddLabel(LocalizationHelper.SelectByDirection(LazyStringTable.GetString1808(), LazyStringTable.GetString1809()), 9f, FontStyle.Regular, null, 22);
                 layout.CursorY += LogicalToDeviceUnits(2);
                 AddButtonGroup(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, new (string, bool, Action)[]
                 {
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1810(), LazyStringTable.GetString1811()), outlined, new Action(layout.EnableSetting)),
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1812(), LazyStringTable.GetString1813()), !outlined, new Action(layout.DisableSetting))
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1810(), LazyStringTable.GetString1811()), outlined, new Action(layout.EnableTextOutline)),
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1812(), LazyStringTable.GetString1813()), !outlined, new Action(layout.DisableTextOutline))
                 });
             }
 
@@ -311,7 +311,7 @@ internal sealed partial class EditorForm : Form
         }
 
         string hint;
-        text = layout.PageKey;
+        text = layout.ToolKey;
         if (text == LazyStringTable.GetString1643())
         {
             hint = LocalizationHelper.SelectByDirection(LazyStringTable.GetString1814(), LazyStringTable.GetString1815());
@@ -346,13 +346,13 @@ internal sealed partial class EditorForm : Form
                 layout.AddLabel(hint, 9f, FontStyle.Regular, ThemeManager.MutedTextColor, (int)Math.Ceiling(height * 96f / DeviceDpi) + 6);
             }
 
-            if (layout.PageKey == LazyStringTable.GetString1643())
+            if (layout.ToolKey == LazyStringTable.GetString1643())
             {
                 layout.CursorY += LogicalToDeviceUnits(6);
                 AddButtonGroup(ref layout.CursorY, layout.ContentLeft, layout.ContentWidth, new (string, bool, Action)[]
                 {
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), false, new Action(layout.ClearFlag)),
-                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1648()), false, new Action(layout.SetFlag)),
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString199(), LazyStringTable.GetString200()), false, new Action(layout.CopyArea)),
+                    (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1647(), LazyStringTable.GetString1648()), false, new Action(layout.CropToArea)),
                     (LocalizationHelper.SelectByDirection(LazyStringTable.GetString1822(), LazyStringTable.GetString1823()), false, new Action(PasteImage))
                 });
                 // Same trailing-gap removal as for the options section.

@@ -47,7 +47,7 @@ namespace App.Settings
                 item.Click += delegate
                 {
                     // The action is looked up at click time, so a click does nothing once
-                    // RebuildControls has cleared the map.
+                    // RebuildButtonRow has cleared the map.
                     if (actionsByCard.TryGetValue(shortcut, out Action action))
                     {
                         action();
@@ -66,7 +66,7 @@ namespace App.Settings
         }
 
         /// <summary>
-        /// Fonts made here are collected so RebuildControls can dispose them when it clears the
+        /// Fonts made here are collected so RebuildButtonRow can dispose them when it clears the
         /// panel.
         /// </summary>
         private Font CreateFont(float size, FontStyle style = FontStyle.Regular)
@@ -76,7 +76,7 @@ namespace App.Settings
             return font;
         }
 
-        private void RebuildControls()
+        private void RebuildButtonRow()
         {
             // Cleared before the disposed check, so it is reset even when no rebuild happens.
             isScanning = false;
@@ -84,7 +84,7 @@ namespace App.Settings
             {
                 return;
             }
-            isBusy = true;
+            isRebuildingButtonRow = true;
             using (RedrawHelper.SuspendDrawing(contentPanel))
             {
                 try
@@ -122,9 +122,9 @@ namespace App.Settings
                     // Cleared in finally so a failed rebuild does not leave the form marked busy.
                     // The deferred action runs after the flag is cleared, while drawing is still
                     // suspended.
-                    isBusy = false;
+                    isRebuildingButtonRow = false;
                 }
-                deferredAction?.Invoke();
+                arrangeRowAction?.Invoke();
             }
         }
 
@@ -186,16 +186,16 @@ namespace App.Settings
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (ResizeSidebar() && IsHandleCreated)
+            if (ResizeRightPanel() && IsHandleCreated)
             {
                 // Clearing the cached key forces the next RefreshPropertyPanel to rebuild the options
                 // panel for the new width.
-                cachedLayout = null;
+                propertyPanelStateKey = null;
                 RefreshPropertyPanel();
             }
         }
 
-        private bool ResizeSidebar()
+        private bool ResizeRightPanel()
         {
             if (propertyPanel == null || WindowState == FormWindowState.Minimized)
             {
@@ -215,7 +215,7 @@ namespace App.Settings
             return true;
         }
 
-        private RoundedButton CreateMenuItem(string key, string text, Action action, bool wide = false,
+        private RoundedButton CreateRowButton(string key, string text, Action action, bool wide = false,
             string shortcut = null, bool mutable = true, bool compact = false, Color? fixedAccent = null, string mark = null)
         {
             float scale = ThemeManager.ScaleFactor() * dpiScale;
@@ -294,9 +294,9 @@ namespace App.Settings
             return surface;
         }
 
-        private void PopulateOptions()
+        private void BuildToolSidebar()
         {
-            string[] array = GetPendingLanguages();
+            string[] array = GetSidebarToolKeys();
             for (int index = 0; index < array.Length; index++)
             {
                 string navigationKey = array[index];
@@ -324,21 +324,21 @@ namespace App.Settings
                 RoundedButton navigationItem = item;
                 navigationItem.Click += delegate(object sender, EventArgs e) { SelectTool(navigationKey); };
                 bodyPanel.Controls.Add(navigationItem);
-                cardsByKey[navigationKey] = navigationItem;
+                toolButtons[navigationKey] = navigationItem;
                 // The separator and shortcut are appended only when a binding exists.
                 tooltip.SetToolTip(navigationItem, string.IsNullOrEmpty(shortcut) ? navigationItem.Text : navigationItem.Text + LazyStringTable.GetString499() + shortcut);
             }
-            headerCard = CreateSectionItem(LazyStringTable.GetString1762(), -1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1763(), LazyStringTable.GetString1764()));
-            footerCard = CreateSectionItem(LazyStringTable.GetString1765(), 1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1766(), LazyStringTable.GetString1767()));
+            scrollUpButton = CreateScrollArrow(LazyStringTable.GetString1762(), -1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1763(), LazyStringTable.GetString1764()));
+            scrollDownButton = CreateScrollArrow(LazyStringTable.GetString1765(), 1, LocalizationHelper.SelectByDirection(LazyStringTable.GetString1766(), LazyStringTable.GetString1767()));
             bodyPanel.BackColor = ThemeManager.SurfaceColor;
             bodyPanel.Resize += OnBodyPanelResize;
             bodyPanel.MouseWheel += OnBodyPanelWheel;
-            foreach (RoundedButton item2 in cardsByKey.Values)
+            foreach (RoundedButton item2 in toolButtons.Values)
             {
                 item2.MouseWheel += OnItemWheel;
             }
             LayoutItems();
-            Disposed += DisposeRenderCache;
+            Disposed += DisposeSidebarCache;
             bodyPanel.Paint += PaintBodyPanel;
         }
 
@@ -382,7 +382,7 @@ namespace App.Settings
                     using Pen dividerPen = new Pen(ThemeManager.Blend(ThemeManager.BorderColor, GetBackgroundColor(), 0.2f));
                     graphics.DrawLine(dividerPen, inset + LogicalToDeviceUnits(10), rowOffset, bodyPanel.ClientSize.Width - inset - LogicalToDeviceUnits(10), rowOffset);
                 }
-                RoundedButton value = cardsByKey.Values.FirstOrDefault(v => v.IsHighlighted() && v.Visible);
+                RoundedButton value = toolButtons.Values.FirstOrDefault(v => v.IsHighlighted() && v.Visible);
                 if (value != null)
                 {
                     Color color = ThemeManager.CustomTheme() != null ? ThemePalette.GetAccentColor(value.IconKey()) : (value.IconColor().IsEmpty ? ThemeManager.PrimaryColor : value.IconColor());
@@ -444,7 +444,7 @@ namespace App.Settings
             return (int)(LogicalToDeviceUnits(ThemeManager.CustomTheme() == null ? 84 : Math.Max(84, (int)(ThemeManager.CustomTheme().Size * (ThemeManager.CustomTheme().Key == LazyStringTable.GetString1769() ? 1.3f : 1f)) + 40)) * ThemeManager.ScaleFactor());
         }
 
-        private RoundedButton CreateSectionItem(string key, int increment, string accessibleName)
+        private RoundedButton CreateScrollArrow(string key, int increment, string accessibleName)
         {
             RoundedButton button = new RoundedButton();
             button.SetIconKey(key);
@@ -492,7 +492,7 @@ namespace App.Settings
         private void ScrollBy(int delta)
         {
             // Scrolling happens only while the arrows are shown, that is, while the list is paged.
-            if (headerCard != null && headerCard.Visible)
+            if (scrollUpButton != null && scrollUpButton.Visible)
             {
                 scrollOffset = Math.Max(0, scrollOffset + delta);
                 LayoutItems();
@@ -503,7 +503,7 @@ namespace App.Settings
         {
             RoundedButton value;
             // Works only while paging is active and the target row exists but is hidden.
-            if (headerCard == null || !headerCard.Visible || !cardsByKey.TryGetValue(key, out value) || value.Visible)
+            if (scrollUpButton == null || !scrollUpButton.Visible || !toolButtons.TryGetValue(key, out value) || value.Visible)
             {
                 return;
             }
@@ -534,11 +534,11 @@ namespace App.Settings
         {
             // A nested call made while a layout is running returns at once. The finally below
             // clears the flag even if layout throws.
-            if (isOpen)
+            if (isLayingOutSidebar)
             {
                 return;
             }
-            isOpen = true;
+            isLayingOutSidebar = true;
             PairListState state = default;
             try
             {
@@ -586,7 +586,7 @@ namespace App.Settings
                 }
                 // Buttons are only ever scaled down relative to the header height, never up.
                 float rowScale = Math.Min(1f, state.Depth / (float)suiteHeight);
-                foreach (RoundedButton value in cardsByKey.Values.Append(tertiaryAction))
+                foreach (RoundedButton value in toolButtons.Values.Append(tertiaryAction))
                 {
                     // The tolerance keeps repeated layouts from invalidating buttons whose scale
                     // has not really changed. Append can add a null tertiary action, hence the
@@ -656,7 +656,7 @@ namespace App.Settings
                     }
                     else
                     {
-                        RoundedButton item = cardsByKey[navigationKey];
+                        RoundedButton item = toolButtons[navigationKey];
                         // Text is refreshed on every layout, including for hidden rows.
                         item.Text = NumberFormatting.ResolveLocalizedText(navigationKey);
                         if (fits)
@@ -668,18 +668,18 @@ namespace App.Settings
                     }
                 }
 
-                if (headerCard != null)
+                if (scrollUpButton != null)
                 {
-                    headerCard.Visible = (footerCard.Visible = paged);
+                    scrollUpButton.Visible = (scrollDownButton.Visible = paged);
                 }
 
-                if (paged && headerCard != null)
+                if (paged && scrollUpButton != null)
                 {
                     int gap = LogicalToDeviceUnits(2);
-                    headerCard.Bounds = new Rectangle(navigationLeft, margin, navigationWidth, arrowHeight - gap);
-                    footerCard.Bounds = new Rectangle(navigationLeft, viewportBottom + gap, navigationWidth, arrowHeight - gap);
-                    headerCard.Enabled = scrollOffset > 0;
-                    footerCard.Enabled = exceedsPage;
+                    scrollUpButton.Bounds = new Rectangle(navigationLeft, margin, navigationWidth, arrowHeight - gap);
+                    scrollDownButton.Bounds = new Rectangle(navigationLeft, viewportBottom + gap, navigationWidth, arrowHeight - gap);
+                    scrollUpButton.Enabled = scrollOffset > 0;
+                    scrollDownButton.Enabled = exceedsPage;
                 }
 
                 rowOffset = -1;
@@ -697,7 +697,7 @@ namespace App.Settings
             }
             finally
             {
-                isOpen = false;
+                isLayingOutSidebar = false;
             }
         }
 
@@ -721,7 +721,7 @@ namespace App.Settings
                 editor.CancelPending();
             }
             editor.SetTool(key);
-            foreach (KeyValuePair<string, RoundedButton> entry in cardsByKey)
+            foreach (KeyValuePair<string, RoundedButton> entry in toolButtons)
             {
                 // One card is left out of the selection update.
                 if (entry.Key != LazyStringTable.GetString1770())
@@ -775,12 +775,12 @@ namespace App.Settings
             string stateKey = BuildStateKey();
             // The options panel is rebuilt only when its state key changes. The control count
             // check forces the first build even if the key happens to match.
-            if (stateKey == cachedLayout && propertyPanel.Controls.Count > 0)
+            if (stateKey == propertyPanelStateKey && propertyPanel.Controls.Count > 0)
             {
                 RefreshList();
                 return;
             }
-            cachedLayout = stateKey;
+            propertyPanelStateKey = stateKey;
             bool isHandleCreated = propertyPanel.IsHandleCreated;
             if (isHandleCreated)
             {
@@ -810,7 +810,7 @@ namespace App.Settings
             {
                 editor.Focus();
             }
-            isBackgroundReady = true;
+            isRebuildingPropertyPanel = true;
             try
             {
                 using (RedrawHelper.SuspendDrawing(propertyPanel))
@@ -821,7 +821,7 @@ namespace App.Settings
             }
             finally
             {
-                isBackgroundReady = false;
+                isRebuildingPropertyPanel = false;
             }
         }
     }

@@ -20,7 +20,7 @@ namespace App.Settings {
         private readonly Panel rightPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor });
         private readonly Panel bottomPanel = MakeDoubleBuffered<Panel>(new Panel { BackColor = ThemeManager.SurfaceAltColor, Dock = DockStyle.Bottom });
         private readonly Panel footerPanel = MakeDoubleBuffered<Panel>(new Panel { Dock = DockStyle.Bottom, BackColor = ThemeManager.SurfaceColor });
-        private readonly Dictionary<string, RoundedButton> cardsByKey = new Dictionary<string, RoundedButton>();
+        private readonly Dictionary<string, RoundedButton> toolButtons = new Dictionary<string, RoundedButton>();
         private RoundedButton primaryAction;
         private RoundedButton secondaryAction;
         private RoundedButton tertiaryAction;
@@ -30,10 +30,10 @@ namespace App.Settings {
         private Label descriptionLabel;
         private Label statusLabel;
         private PageCache document;
-        private bool forceVisible;
+        private bool isDirty;
         private bool hasSaveError;
         private string lastPath;
-        private bool isLocked;
+        private bool isSyncingSelection;
         private readonly ToolTip tooltip = new ToolTip { InitialDelay = 300 };
         private readonly List<(RoundedButton, string, string, int, bool)> pageEntries = [];
         private RoundedButton cropButton;
@@ -42,38 +42,38 @@ namespace App.Settings {
         private RoundedButton markButton;
         private int lastDpi;
         private bool isQuickCapture;
-        private const int DarkModeAttribute = 13;
-        private volatile bool isAttributeApplied;
+        private const int CloakAttribute = 13;
+        private volatile bool isCloaked;
         private IntPtr windowHandle;
-        private System.Threading.Timer darkModeTimer;
+        private System.Threading.Timer uncloakTimer;
         private System.Action layoutAction;
         private bool isVisibleCoreSet;
         private bool hasLoggedWarning;
         private System.Diagnostics.Stopwatch loadStopwatch;
-        private System.Action deferredAction;
+        private System.Action arrangeRowAction;
         private bool isRepainted;
         private int headerHeight;
         private readonly List<(string Title, Control[] Items)> controlGroups = [];
         private RoundedButton expandButton;
         private RoundedButton lastButton;
         private int panelHeight;
-        private bool isBusy;
+        private bool isRebuildingButtonRow;
         private bool isScanning;
-        private readonly BackdropCache thumbnailCache = new();
-        private readonly BackdropCache renderCache = new();
-        private readonly BackdropCache headerRenderer = new();
+        private readonly BackdropCache buttonRowCache = new();
+        private readonly BackdropCache sidebarCache = new();
+        private readonly BackdropCache propertyPanelCache = new();
         private int scrollOffset;
         private RoundedButton extraButton;
-        private RoundedButton footerCard;
-        private bool isOpen;
+        private RoundedButton scrollDownButton;
+        private bool isLayingOutSidebar;
         private readonly List<RoundedButton> flowOrder = [];
         private readonly Dictionary<RoundedButton, System.Action> actionsByCard = [];
         private HashSet<Control> hiddenControls = [];
         private readonly Dictionary<Control, (int, Padding)> originalSizes = [];
         private float dpiScale = 1f;
         private readonly List<Font> fontCache = [];
-        private string cachedLayout;
-        private bool isBackgroundReady;
+        private string propertyPanelStateKey;
+        private bool isRebuildingPropertyPanel;
         private (string, Color, string, string, string, Rectangle, Rectangle, Rectangle)? cachedSnapshot;
         private int scrollOffset2;
         private readonly List<(Rectangle, string, string)> cardItems = [];
@@ -90,7 +90,7 @@ namespace App.Settings {
         private PageCache lastFailedDocument;
         private System.Threading.Tasks.Task pendingSave = System.Threading.Tasks.Task.CompletedTask;
         private const string InstallArabicOcrCommand = "Add-WindowsCapability -Online -Name \"Language.OCR~~~ar-SA~0.0.1.0\"";
-        private bool isResizing;
+        private bool isRedacting;
         private PageCache previousDocument;
         private System.Drawing.Rectangle selectionBounds;
         private System.Drawing.Bitmap clipboardImage;
@@ -142,7 +142,7 @@ namespace App.Settings {
             Program.EditorTrace?.Invoke(LazyStringTable.QN());
             this.BuildButtonRow();
             Program.EditorTrace?.Invoke(LazyStringTable.Qn());
-            this.PopulateOptions();
+            this.BuildToolSidebar();
             Program.EditorTrace?.Invoke(LazyStringTable.QO());
             this.BuildStatusBar();
             this.BuildActionButton();
@@ -150,9 +150,9 @@ namespace App.Settings {
             this.editor.toolSizes = owner.GetSettings().GetToolSizes();
             this.editor.DefaultColor = owner.GetSettings().GetAnnotationColor();
             this.rightPanel.BackColor = this.bottomPanel.BackColor = this.propertyPanel.BackColor = GetHighlightTint();
-            this.propertyPanel.Paint += this.PaintHeader;
-            this.Disposed += this.DisposeHeaderRenderer;
-            this.propertyPanel.HandleCreated += this.ApplyHeaderTheme;
+            this.propertyPanel.Paint += this.PaintPropertyPanel;
+            this.Disposed += this.DisposePropertyPanelCache;
+            this.propertyPanel.HandleCreated += this.ApplyPropertyPanelTheme;
             this.propertyPanel.Scroll += this.OnPropertyPanelScroll;
             this.propertyPanel.MouseWheel += this.OnPropertyPanelWheel;
             this.editor.AddShapeCommandRequested(this.OnShapeCommand);
@@ -160,7 +160,7 @@ namespace App.Settings {
             this.editor.AddViewChanged(this.OnViewChanged);
             this.editor.AddCleared(this.OnShapesCleared);
             this.editor.AddTextAreaRequested(this.OnTextAreaRequested);
-            this.editor.AddAreaCommandRequested(this.HandleCommand);
+            this.editor.AddAreaCommandRequested(this.OnAreaCommand);
             this.editor.AddShapeDeleted(this.OnShapeDeleted);
             this.SelectTool(LazyStringTable.ek());
             Program.EditorTrace?.Invoke(LazyStringTable.QP());
@@ -175,7 +175,7 @@ namespace App.Settings {
         /// Except works as a set difference, so duplicate keys collapse. The one appended key is
         /// added even if it was removed just before.
         /// </summary>
-        private static string[] GetPendingLanguages() {
+        private static string[] GetSidebarToolKeys() {
             return CommandKeys.Except(AppDefaults.PrimaryKeys).Except(new[] { LazyStringTable.GetString1643() }).Concat(new[] { LazyStringTable.GetString1652() }).ToArray();
         }
         private void BuildActionButton() {
@@ -190,7 +190,7 @@ namespace App.Settings {
                 // Width is 260 logical units minus padding on both sides. At 96 DPI that is 260 -
                 // 2 * 14 = 232.
                 this.ApplyScaledStyle(handler.Preview, Color.FromArgb(217, 119, 6), LogicalToDeviceUnits(260) - 2 * handler.Padding);
-                handler.Preview.Click += handler.OpenColorPicker;
+                handler.Preview.Click += handler.OpenInfoDialog;
                 this.tooltip.SetToolTip(handler.Preview, LocalizationHelper.SelectByDirection(LazyStringTable.Qi(), LazyStringTable.QJ()));
             } else {
                 handler.Preview.SetGlyph(LazyStringTable.Qj());
@@ -276,7 +276,7 @@ namespace App.Settings {
             PageCache current = this.document;
             this.document = null;
             current?.ClearHandlers();
-            return (current, this.forceVisible, this.editor.Tool());
+            return (current, this.isDirty, this.editor.Tool());
         }
 
         /// <summary>
@@ -299,9 +299,9 @@ namespace App.Settings {
             this.selectionBounds = Rectangle.Empty;
             this.document.AddChanged(this.OnDocumentChanged);
             this.editor.SetDocument(this.document);
-            this.forceVisible = visible;
+            this.isDirty = visible;
             this.statusLabel.Text = visible ? LazyStringTable.GetString0() : LocalizationHelper.SelectByDirection(LazyStringTable.GetString211(), LazyStringTable.GetString212());
-            this.cachedLayout = null;
+            this.propertyPanelStateKey = null;
             this.RefreshPropertyPanel();
             this.RefreshView();
         }
@@ -316,7 +316,7 @@ namespace App.Settings {
             if (!base.Visible) {
                 this.WindowState = FormWindowState.Maximized;
                 if (base.IsHandleCreated) {
-                    this.ApplyDarkTitleBar(true);
+                    this.SetCloaked(true);
                 }
                 this.Show();
             }
@@ -329,23 +329,23 @@ namespace App.Settings {
         }
 
         /// <summary>
-        /// Only updates isAttributeApplied when DwmSetWindowAttribute returns 0, so the flag always
+        /// Only updates isCloaked when DwmSetWindowAttribute returns 0, so the flag always
         /// matches what the window really has. Turning the attribute off also drops the pending
         /// timer. Native failures are swallowed.
         /// </summary>
-        private void ApplyDarkTitleBar(bool enabled) {
+        private void SetCloaked(bool enabled) {
             if (this.windowHandle == IntPtr.Zero || !this.TopLevel) {
                 return;
             }
             try {
                 int num = (enabled ? 1 : 0);
-                if (DwmSetWindowAttribute(this.windowHandle, 13, ref num, 4) != 0) {
+                if (DwmSetWindowAttribute(this.windowHandle, CloakAttribute, ref num, 4) != 0) {
                     return;
                 }
-                this.isAttributeApplied = enabled;
+                this.isCloaked = enabled;
                 if (!enabled) {
-                    this.darkModeTimer?.Dispose();
-                    this.darkModeTimer = null;
+                    this.uncloakTimer?.Dispose();
+                    this.uncloakTimer = null;
                 }
             } catch {
             }
@@ -355,9 +355,9 @@ namespace App.Settings {
         /// Single-shot: due after 2000 ms, and a period of -1 means it never repeats. The old timer
         /// is disposed first, so at most one is pending.
         /// </summary>
-        private void RestartTimer() {
-            this.darkModeTimer?.Dispose();
-            this.darkModeTimer = new System.Threading.Timer(this.OnRefreshTick, null, 2000, -1);
+        private void RestartUncloakTimer() {
+            this.uncloakTimer?.Dispose();
+            this.uncloakTimer = new System.Threading.Timer(this.OnUncloakTimeout, null, 2000, -1);
         }
 
         [DllImport("dwmapi.dll")]
@@ -386,7 +386,7 @@ namespace App.Settings {
             Program.EditorTrace?.Invoke(LazyStringTable.QR() + (Program.EditorTrace == null ? LazyStringTable.GetString0() : LazyStringTable.Qr() + string.Join(LazyStringTable.QS(), new System.Diagnostics.StackTrace(1, false).GetFrames().Select((StackFrame frame) => frame.GetMethod()).Where((MethodBase method) => method?.DeclaringType != null).Take(12)
                 .Select((MethodBase method) => method.DeclaringType.Name + LazyStringTable.aiP() + method.Name))));
             if (this.TopLevel) {
-                this.ApplyDarkTitleBar(true);
+                this.SetCloaked(true);
             }
             FontScaling.ApplyScaling(this);
             if (this.DeviceDpi != this.lastDpi) {
@@ -429,10 +429,10 @@ namespace App.Settings {
             try {
                 FontScaling.ApplyScaling(this);
                 this.bodyPanel.Width = this.GetSidebarWidth();
-                this.ResizeSidebar();
+                this.ResizeRightPanel();
                 this.layoutAction?.Invoke();
-                this.RebuildControls();
-                this.cachedLayout = null;
+                this.RebuildButtonRow();
+                this.propertyPanelStateKey = null;
                 this.RefreshPropertyPanel();
                 this.Invalidate(invalidateChildren: true);
             } catch (System.Exception ex) {
@@ -483,19 +483,19 @@ namespace App.Settings {
         /// repaint, as a second path if that repaint does not happen.
         /// </summary>
         private void ScheduleRepaint() {
-            if (!this.isAttributeApplied || this.IsDisposed || !this.IsHandleCreated) {
+            if (!this.isCloaked || this.IsDisposed || !this.IsHandleCreated) {
                 return;
             }
-            this.RestartTimer();
-            base.BeginInvoke(new System.Action(this.RepaintLayout));
+            this.RestartUncloakTimer();
+            base.BeginInvoke(new System.Action(this.RepaintAndUncloak));
         }
 
         /// <summary>
-        /// ApplyDarkTitleBar(false) sits outside the try, so the attribute is cleared even when
+        /// SetCloaked(false) sits outside the try, so the attribute is cleared even when
         /// scaling, layout or redraw throws.
         /// </summary>
-        private void RepaintLayout() {
-            if (this.IsDisposed || !this.isAttributeApplied || !this.Visible) {
+        private void RepaintAndUncloak() {
+            if (this.IsDisposed || !this.isCloaked || !this.Visible) {
                 return;
             }
             System.Diagnostics.Stopwatch stopwatch = System.Diagnostics.Stopwatch.StartNew();
@@ -512,7 +512,7 @@ namespace App.Settings {
                 Program.EditorTrace?.Invoke(LazyStringTable.QZ());
             } catch {
             }
-            this.ApplyDarkTitleBar(false);
+            this.SetCloaked(false);
             Logger.LogInfo(LazyStringTable.Qz() + stopwatch.ElapsedMilliseconds.ToString() + LazyStringTable.qA());
         }
 
@@ -555,12 +555,12 @@ namespace App.Settings {
         }
 
         /// <summary>
-        /// The handle is zeroed so ApplyDarkTitleBar turns into a no-op. The timer is disposed so
+        /// The handle is zeroed so SetCloaked turns into a no-op. The timer is disposed so
         /// it cannot fire against a destroyed window.
         /// </summary>
         protected override void OnHandleDestroyed(System.EventArgs e) {
-            this.darkModeTimer?.Dispose();
-            this.darkModeTimer = null;
+            this.uncloakTimer?.Dispose();
+            this.uncloakTimer = null;
             this.windowHandle = IntPtr.Zero;
             base.OnHandleDestroyed(e);
         }
