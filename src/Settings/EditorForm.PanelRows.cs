@@ -404,30 +404,30 @@ internal sealed partial class EditorForm : Form
         editor.RequestRedraw();
     }
 
-    private void ApplyArrowOptions(bool? closed, bool? snap)
+    private void ApplyArrowOptions(bool? curved, bool? shadow)
     {
         // A null argument leaves that flag unchanged on both the editor and the selected arrow.
-        if (closed.HasValue)
+        if (curved.HasValue)
         {
-            editor.CurvedArrows = closed.Value;
+            editor.CurvedArrows = curved.Value;
         }
 
-        if (snap.HasValue)
+        if (shadow.HasValue)
         {
-            editor.ArrowShadow = snap.Value;
+            editor.ArrowShadow = shadow.Value;
         }
 
         if (editor.SelectedShape is ArrowShape arrowShape && document != null)
         {
             document.Checkpoint();
-            if (closed.HasValue)
+            if (curved.HasValue)
             {
-                arrowShape.IsCurved = closed.Value;
+                arrowShape.IsCurved = curved.Value;
             }
 
-            if (snap.HasValue)
+            if (shadow.HasValue)
             {
-                arrowShape.ShowShadow = snap.Value;
+                arrowShape.ShowShadow = shadow.Value;
             }
 
             document.CommitChange();
@@ -493,17 +493,17 @@ internal sealed partial class EditorForm : Form
         var listBox = (ListBox)sender;
         var shape = (Shape)listBox.Items[e.Index];
         // During a drag the highlight follows the dragged item instead of the selection.
-        var flag = ReferenceEquals(shape, dragState.IsDragging ? dragState.item : editor.SelectedShape);
+        var isHighlighted = ReferenceEquals(shape, dragState.IsDragging ? dragState.item : editor.SelectedShape);
         var graphics = e.Graphics;
         graphics.SmoothingMode = SmoothingMode.AntiAlias;
-        var flag2 = document != null && document.IsPinned(shape);
-        var flag3 = document != null && document.IsHidden(shape);
+        var isPinned = document != null && document.IsPinned(shape);
+        var isHidden = document != null && document.IsHidden(shape);
         using (var solidBrush = new SolidBrush(listBox.BackColor))
         {
             graphics.FillRectangle(solidBrush, e.Bounds);
         }
 
-        if (flag)
+        if (isHighlighted)
         {
             using var path = GraphicsHelpers.CreateRoundedRectPath(new RectangleF(e.Bounds.X, e.Bounds.Y + 2, e.Bounds.Width - 1, e.Bounds.Height - 4), 8f);
             using var brush = new SolidBrush(ThemeManager.PrimarySubtleColor);
@@ -511,10 +511,10 @@ internal sealed partial class EditorForm : Form
         }
 
         var isRtl = LocalizationHelper.IsRightToLeft();
-        var num = e.Bounds.Height - LogicalToDeviceUnits(8);
+        var thumbSize = e.Bounds.Height - LogicalToDeviceUnits(8);
         var bounds = new Rectangle(
-            isRtl ? e.Bounds.Right - num - LogicalToDeviceUnits(6) : e.Bounds.X + LogicalToDeviceUnits(6),
-            e.Bounds.Y + (e.Bounds.Height - num) / 2, num, num);
+            isRtl ? e.Bounds.Right - thumbSize - LogicalToDeviceUnits(6) : e.Bounds.X + LogicalToDeviceUnits(6),
+            e.Bounds.Y + (e.Bounds.Height - thumbSize) / 2, thumbSize, thumbSize);
         using (var path2 = GraphicsHelpers.CreateRoundedRectPath(bounds, LogicalToDeviceUnits(6)))
         {
             using (var brush2 = new SolidBrush(ThemeManager.IsDarkMode()
@@ -524,13 +524,13 @@ internal sealed partial class EditorForm : Form
                 graphics.FillPath(brush2, path2);
             }
 
-            if (GetItemIcon(shape, num) is { } image)
+            if (GetItemIcon(shape, thumbSize) is { } image)
             {
                 graphics.DrawImageUnscaled(image, bounds.X, bounds.Y);
             }
 
             // Pinned items get a 160-alpha overlay in the list colour, and their text is muted.
-            if (flag2)
+            if (isPinned)
             {
                 using var brush3 = new SolidBrush(Color.FromArgb(160, listBox.BackColor));
                 graphics.FillPath(brush3, path2);
@@ -541,34 +541,34 @@ internal sealed partial class EditorForm : Form
         }
 
         var glyphBounds = GetButtonRects(e.Bounds);
-        var rectangle = glyphBounds.Visibility;
-        var rectangle2 = glyphBounds.Lock;
+        var pinRect = glyphBounds.Visibility;
+        var hideRect = glyphBounds.Lock;
         var iconSize = new ResumeToken { Value = LogicalToDeviceUnits(18) };
-        SymbolRenderer.DrawSymbol(graphics, flag2 ? LazyStringTable.GetString1847() : LazyStringTable.GetString1846(), GetIconBounds(rectangle, ref iconSize),
-            flag2 ? ThemeManager.Blend(ThemeManager.MutedTextColor, listBox.BackColor, 0.25f) : ThemeManager.MutedTextColor, 2f, false);
-        SymbolRenderer.DrawSymbol(graphics, flag3 ? LazyStringTable.GetString258() : LazyStringTable.GetString1848(), GetIconBounds(rectangle2, ref iconSize),
-            flag3 ? ThemeManager.PrimaryColor : ThemeManager.Blend(ThemeManager.MutedTextColor, listBox.BackColor, 0.3f), 2f, false);
-        var num2 = LogicalToDeviceUnits(10);
+        SymbolRenderer.DrawSymbol(graphics, isPinned ? LazyStringTable.GetString1847() : LazyStringTable.GetString1846(), GetIconBounds(pinRect, ref iconSize),
+            isPinned ? ThemeManager.Blend(ThemeManager.MutedTextColor, listBox.BackColor, 0.25f) : ThemeManager.MutedTextColor, 2f, false);
+        SymbolRenderer.DrawSymbol(graphics, isHidden ? LazyStringTable.GetString258() : LazyStringTable.GetString1848(), GetIconBounds(hideRect, ref iconSize),
+            isHidden ? ThemeManager.PrimaryColor : ThemeManager.Blend(ThemeManager.MutedTextColor, listBox.BackColor, 0.3f), 2f, false);
+        var textGap = LogicalToDeviceUnits(10);
         // The text fills the space between the thumbnail (10-unit gap) and the lock button (4-unit
         // gap), mirrored in right-to-left.
-        var rectangle3 = isRtl
+        var textRect = isRtl
             ? Rectangle.FromLTRB(
-                rectangle2.Right + LogicalToDeviceUnits(4),
-                e.Bounds.Y, bounds.X - num2, e.Bounds.Bottom)
-            : Rectangle.FromLTRB(bounds.Right + num2, e.Bounds.Y,
-                rectangle2.X - LogicalToDeviceUnits(4), e.Bounds.Bottom);
-        TextRenderer.DrawText(graphics, shape.Description, listBox.Font, rectangle3,
-            flag2 ? ThemeManager.MutedTextColor : ThemeManager.TextColor,
+                hideRect.Right + LogicalToDeviceUnits(4),
+                e.Bounds.Y, bounds.X - textGap, e.Bounds.Bottom)
+            : Rectangle.FromLTRB(bounds.Right + textGap, e.Bounds.Y,
+                hideRect.X - LogicalToDeviceUnits(4), e.Bounds.Bottom);
+        TextRenderer.DrawText(graphics, shape.Description, listBox.Font, textRect,
+            isPinned ? ThemeManager.MutedTextColor : ThemeManager.TextColor,
             TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter | (isRtl ? TextFormatFlags.RightToLeft | TextFormatFlags.Right : TextFormatFlags.Left));
         // The drop line is drawn at the top edge when dragging toward higher indexes and at the
         // bottom edge otherwise, only when the row has moved.
         if (dragState.IsDragging && e.Index == dragState.dropIndex && dragState.dropIndex != dragState.startIndex)
         {
-            var num3 = dragState.dropIndex < dragState.startIndex
+            var dropLineY = dragState.dropIndex < dragState.startIndex
                 ? e.Bounds.Top + 1
                 : e.Bounds.Bottom - 2;
             using var pen2 = new Pen(ThemeManager.PrimaryColor, LogicalToDeviceUnits(3)) { StartCap = LineCap.Round, EndCap = LineCap.Round };
-            graphics.DrawLine(pen2, e.Bounds.X + 4, num3, e.Bounds.Right - 4, num3);
+            graphics.DrawLine(pen2, e.Bounds.X + 4, dropLineY, e.Bounds.Right - 4, dropLineY);
         }
     }
 
