@@ -75,7 +75,7 @@ public class EditorJobTests
 		Assert.True(opened.Editor.Visible);
 		Assert.Equal(path, opened.Page.GetSourcePath());
 		Assert.Equal(new Size(300, 120), opened.Page.GetSource().Size);
-		// The button row holds the tool, export and preview buttons, which ArrangeRow shows or
+		// The button row holds the tool, pointer and preview buttons, which ArrangeRow shows or
 		// moves to the expand button's menu.
 		Control row = ((Control)typeof(EditorForm).GetField("expandButton", Private).GetValue(opened.Editor)).Parent;
 		Assert.All(["historyButton", "pointerButton", "lastButton"], name => Assert.Same(row, ((Control)typeof(EditorForm).GetField(name, Private).GetValue(opened.Editor)).Parent));
