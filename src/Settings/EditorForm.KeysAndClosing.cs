@@ -380,7 +380,7 @@ namespace App.Settings
 
         private void PaintBodyPanel(object sender, PaintEventArgs e)
         {
-            var primary = toolButtons.Values.FirstOrDefault(button => button.Mutable() && button.Visible);
+            var primary = toolButtons.Values.FirstOrDefault(button => button.IsHighlighted() && button.Visible);
             // The sidebar cache key follows the same rule as the header key: theme, direction, row
             // offset, per-group counts and the primary card's position and icon.
             var cacheKey = new StringBuilder(128).Append(LocalizationHelper.IsRightToLeft()).Append(ThemeManager.IsDarkMode()).Append(ThemeManager.BorderColor.ToArgb()).Append(ThemeManager.PrimaryColor.ToArgb()).Append(ThemeManager.CustomTheme()?.Key)

@@ -25,9 +25,10 @@ namespace App.Settings
             int scalePixels = (int)(LogicalToDeviceUnits(20) * ThemeManager.ScaleFactor());
             ctx.ImageScalingSize = new Size(scalePixels, scalePixels);
 
-            // Reverse lists the buttons in the opposite of flowOrder. Only buttons that are
-            // highlighted or have their own icon key are included.
-            foreach (RoundedButton shortcut in flowOrder.Where(s => s.IsHighlighted() || !string.IsNullOrEmpty(s.IconKey())).Reverse())
+            MenuCloser closer = new MenuCloser { owner = this, contextMenu = ctx };
+            // Reverse lists the buttons in the opposite of flowOrder. Only the buttons that
+            // ArrangeRow hid from the row are included.
+            foreach (RoundedButton shortcut in flowOrder.Where(closer.ContainsControl).Reverse())
             {
                 Bitmap icon = new Bitmap(scalePixels, scalePixels);
                 using (Graphics graphics = Graphics.FromImage(icon))
@@ -44,15 +45,10 @@ namespace App.Settings
                 // A missing entry yields a default tuple with a null Item2, so the button text is
                 // used instead.
                 var item = new ToolStripMenuItem(pageEntries.FirstOrDefault(t => t.Item1 == shortcut).Item2 ?? shortcut.Text, icon);
-                item.Click += delegate
-                {
-                    // The action is looked up at click time, so a click does nothing once
-                    // RebuildButtonRow has cleared the map.
-                    if (actionsByCard.TryGetValue(shortcut, out Action action))
-                    {
-                        action();
-                    }
-                };
+                // lastButton's entry opens the host's menu at the expand button. Other actions are
+                // looked up at click time, so a click does nothing once RebuildButtonRow has
+                // cleared the map.
+                item.Click += new ItemClickHandler { targetItem = shortcut, parent = closer }.OnClick;
                 ctx.Items.Add(item);
             }
 
@@ -113,6 +109,7 @@ namespace App.Settings
                     cropButton?.SetSelected(tool == LazyStringTable.GetString1());
                     historyButton?.SetSelected(tool == LazyStringTable.GetString1660());
                     pointerButton?.SetSelected(tool == LazyStringTable.GetString1652());
+                    markButton?.SetSelected(tool == LazyStringTable.GetString1643());
                     contentPanel.ResumeLayout(true);
                     FontScaling.ApplyScaling(contentPanel);
                     RefreshView();
@@ -459,8 +456,9 @@ namespace App.Settings
             button.Visible = false;
             button.TabStop = false;
             RoundedButton sectionItem = button;
-            sectionItem.Click += delegate { ScrollBy(increment); };
-            sectionItem.MouseWheel += delegate { ScrollBy(increment); };
+            WheelHandler wheel = new WheelHandler { owner = this, delta = increment };
+            sectionItem.Click += wheel.OnStep;
+            sectionItem.MouseWheel += wheel.OnWheel;
             sectionItem.AccessibleName = accessibleName;
             tooltip.SetToolTip(sectionItem, accessibleName);
             bodyPanel.Controls.Add(sectionItem);
@@ -766,7 +764,8 @@ namespace App.Settings
                 (selectedSet as Shadows.TextRegionShape)?.FontSize ?? 0, (selectedSet as Shadows.ArrowShape)?.IsCurved ?? editor.CurvedArrows,
                 (selectedSet as Shadows.ArrowShape)?.ShowShadow ?? editor.ArrowShadow, (selectedSet as Shapes.TextShape)?.Outlined ?? editor.OutlineText,
                 (selectedSet as Shadows.ShadowPolyline)?.Opacity ?? editor.GetToolSize(LazyStringTable.GetString896()),
-                propertyPanel.Width, document?.GetItems().Count > 1);
+                (selectedSet as Shadows.ShadowPolyline)?.BlurRadius ?? editor.GetToolSize(LazyStringTable.GetString897()),
+                propertyPanel.Width, document?.GetItems().Count);
         }
 
         private void RefreshPropertyPanel()

@@ -244,8 +244,8 @@ namespace App.Settings {
         public void LoadCapture(System.Drawing.Bitmap bitmap, string name, string tool = "Freehand", bool showNotice = false) {
             RefreshIfCurrentHandler handler = new RefreshIfCurrentHandler();
             handler.Owner = this;
-            this.SaveIfNeeded();
             this.editor.CommitTextEdit();
+            this.SaveIfNeeded();
             PageCache previous = this.document;
             this.SetDocument(new PageCache(bitmap, name), false);
             // A new image has no save path or save error from the previous one.

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Settings;
+using Resources;
 using Shadows;
 using Xunit;
 
@@ -79,6 +80,11 @@ public class EditorJobTests
 		// moves to the expand button's menu.
 		Control row = ((Control)typeof(EditorForm).GetField("expandButton", Private).GetValue(opened.Editor)).Parent;
 		Assert.All(["historyButton", "pointerButton", "lastButton"], name => Assert.Same(row, ((Control)typeof(EditorForm).GetField(name, Private).GetValue(opened.Editor)).Parent));
+		// The expand button's menu lists the buttons that the row hides.
+		typeof(EditorForm).GetMethod("ShowOverflowMenu", Private).Invoke(opened.Editor, null);
+		var menu = (ToolStripDropDown)typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Assert.Equal(((HashSet<Control>)typeof(EditorForm).GetField("hiddenControls", Private).GetValue(opened.Editor)).Count, menu.Items.Count);
+		menu.Close();
 	}
 
 	[Fact]
@@ -106,6 +112,8 @@ public class EditorJobTests
 		Assert.Single(opened.Page.GetItems());
 		opened.Key(Keys.Control | Keys.Z);
 		Assert.Empty(opened.Page.GetItems());
+		// The list card's count follows the page.
+		Assert.Equal("0", ((List<(Rectangle, string, string)>)typeof(EditorForm).GetField("cardItems", Private).GetValue(opened.Editor)).Last().Item3);
 		opened.Key(Keys.Control | Keys.Y);
 		opened.Key(Keys.Control | Keys.Shift | Keys.Z);
 		Assert.Equal(2, opened.Page.GetItems().Count);
@@ -142,6 +150,14 @@ public class EditorJobTests
 		Assert.False(opened.Editor.HasUnsavedChanges());
 		ScreenCapture.WaitForTasks();
 		using (var saved = new Bitmap(path)) Assert.True(EditorTests.Changed(saved, new Rectangle(70, 160, 10, 10)));
+		// Text still being typed goes into the file before a new capture replaces the page.
+		opened.Tray.OpenLastCapture();
+		opened.Canvas.SetTool(LazyStringTable.GetString8());
+		opened.Drag(new PointF(300, 20), new PointF(300, 20));
+		opened.Canvas.Controls.OfType<TextBox>().Single().Text = "Ab";
+		opened.Editor.LoadCapture(new Bitmap(40, 20), "next");
+		ScreenCapture.WaitForTasks();
+		using (var saved = new Bitmap(path)) Assert.True(EditorTests.Changed(saved, new Rectangle(300, 20, 30, 30)));
 	}
 
 	// Right click on the shape, its menu's colour item, a swatch of the popup; then a key pressed in
