@@ -437,7 +437,7 @@ internal sealed partial class AppSettings
         PenWidth = InRangeOr(ReadInt(LazyStringTable.GetString918()), 1, 200, PenWidth);
         LineWidth = InRangeOr(ReadInt(LazyStringTable.GetString919()), 1, 200, LineWidth);
         ArrowWidth = InRangeOr(ReadInt(LazyStringTable.GetString920()), 1, 200, ArrowWidth);
-        ShapeWidth = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, ArrowWidth);
+        ShapeWidth = InRangeOr(ReadInt(LazyStringTable.GetString921()), 1, 200, ShapeWidth);
 
         // ToolSizes – carry over known keys with values in range only
         if (settingsJson.TryGetPropertyValue(LazyStringTable.GetString922(), out JsonNode? toolSizesNode) && toolSizesNode is JsonObject toolSizesObject)
