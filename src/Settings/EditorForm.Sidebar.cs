@@ -54,7 +54,7 @@ namespace App.Settings
 
             // Disposal is posted rather than done inside Closed, so the menu is not torn down
             // during its own event dispatch.
-            ctx.Closed += delegate { BeginInvoke(new Action(ctx.Dispose)); };
+            ctx.Closed += closer.OnClosed;
             // In right-to-left layout the menu is anchored at the button's right edge and opens
             // toward the left.
             ctx.Show(expandButton, new Point(RightToLeft == RightToLeft.Yes ? expandButton.Width : 0, expandButton.Height),
