@@ -174,7 +174,7 @@ internal sealed class ScreenCapture : IDisposable
 		SoundPlayback.PlayPrimary();
 
 		var path = SaveToNewFile(bitmap);
-		if (!IsCopyToClipboardEnabled())
+		if (IsCopyToClipboardEnabled())
 		{
 			// The clipboard gets its own clone, which may be used later on idle. The caller keeps
 			// and may dispose the original.
@@ -202,7 +202,7 @@ internal sealed class ScreenCapture : IDisposable
 
 	public bool IsCopyToClipboardEnabled()
 	{
-		return settings.GetScreenshotToClipboard() && false;
+		return settings.GetScreenshotToClipboard();
 	}
 
 	public static void CopyToClipboard(Image image, bool withPng = false)

@@ -167,5 +167,24 @@ public class CaptureTests
 		ScreenCapture.WaitForTasks();
 		Assert.Equal("kept", File.ReadAllText(taken));
 		Assert.Equal("43", File.ReadAllText(StoragePaths.GetSequenceFilePath()));
+		// A save copies the image to the clipboard, on idle, only while the setting is on.
+		void SaveAndIdle(ScreenCapture saving)
+		{
+			saving.SaveBitmap(image);
+			using var idle = new System.Windows.Forms.Timer { Interval = 300 };
+			idle.Tick += delegate { Application.ExitThread(); };
+			idle.Start();
+			Application.Run();
+		}
+		Clipboard.SetText("kept");
+		SaveAndIdle(capture);
+		Assert.Equal("kept", Clipboard.GetText());
+		var settings = new AppSettings();
+		settings.SetScreenshotFolder(folder);
+		settings.SetScreenshotToClipboard(true);
+		using var copying = new ScreenCapture(settings);
+		SaveAndIdle(copying);
+		ScreenCapture.WaitForTasks();
+		Assert.NotEqual("kept", Clipboard.GetText());
 	}
 }
