@@ -144,10 +144,11 @@ public class CaptureTests
 		Assert.False(session.IsCapturing());
 	}
 
-	private static ScreenCapture NewCapture(string folder)
+	private static ScreenCapture NewCapture(string folder, bool copyToClipboard = false)
 	{
 		var settings = new AppSettings();
 		settings.SetScreenshotFolder(folder);
+		settings.SetScreenshotToClipboard(copyToClipboard);
 		return new ScreenCapture(settings);
 	}
 
@@ -179,10 +180,7 @@ public class CaptureTests
 		Clipboard.SetText("kept");
 		SaveAndIdle(capture);
 		Assert.Equal("kept", Clipboard.GetText());
-		var settings = new AppSettings();
-		settings.SetScreenshotFolder(folder);
-		settings.SetScreenshotToClipboard(true);
-		using var copying = new ScreenCapture(settings);
+		using ScreenCapture copying = NewCapture(folder, true);
 		SaveAndIdle(copying);
 		ScreenCapture.WaitForTasks();
 		Assert.NotEqual("kept", Clipboard.GetText());
